@@ -1,0 +1,138 @@
+using System;
+using VL.Core;
+using VL.Lib.Basics.Resources;
+using VL.Core.Diagnostics;
+using VL.Lib.Collections;
+using System.Xml.Serialization;
+using System.Collections.Immutable;
+using VL.CoreLib;
+using Tilda.Sync;
+
+namespace Tilda
+{
+    [ProcessNode]
+    public class UploadTimelineToServerInstantly
+    {
+        /// <summary>
+        /// Static fields are shared by every instance of this node, so keys, flags and the target
+        /// database apply to all of them at once.
+        /// </summary>
+        public static string ID = "GUID";
+        public static string name = "Name";
+        public static string framebase = "Framebase";
+        public static string categories = "Categories";
+        public static bool uploadID = false;
+        public static bool uploadname = false;
+        public static bool uploadFramebase = false;
+        public static bool uploadCategories = false;
+        public static bool uploadClips = false;
+        public static TClient.Database databaseName = TClient.Database.Timeline;
+
+        private static IVLFactory categoriesFactory = IVLFactoryExperimental.CreateDefault();
+        private static IVLFactory clipsFactory = IVLFactoryExperimental.CreateDefault();
+
+        public FrameDelay<bool> previousFlush;
+
+        public UploadTimelineToServerInstantly(NodeContext nodeContext)
+        {
+            previousFlush = FrameDelay<bool>.Create(nodeContext, false);
+        }
+
+        public UploadTimelineToServerInstantly Update(VL.Tilda.TildaTimeline_C Timeline_In, TClient TClient_In, bool Upload_In)
+        {
+            Guid timelineID = default;
+            string timelineName = default;
+            int unusedValue1 = default, unusedValue2 = default;
+            ImmutableDictionary<Guid, VL.Tilda.IClip_I> clips = default;
+            IObservable<VL.Tilda.IClip_I> clipStream1 = default, clipStream2 = default, clipStream3 = default;
+            ImmutableDictionary<string, VL.Tilda.TildaCategory_R> timelineCategories = default;
+            int timelineFramebase = default;
+            IObservable<VL.Tilda.IClip_I> clipStream4 = default;
+            string unusedText = default;
+            Timeline_In.Split(ref timelineID, ref timelineName, ref unusedValue1, ref unusedValue2, ref clips, ref clipStream1, ref clipStream2, ref clipStream3, ref timelineCategories, ref timelineFramebase, ref clipStream4, ref unusedText);
+
+            //set up
+            var delay = previousFlush.GetValue(out var frame);
+
+            // Copied into locals because SetTimelineElement takes its arguments by ref and must
+            // not change the shared static keys.
+            var idKey = ID;
+            var nameKey = name;
+            var framebaseKey = framebase;
+            var categoriesKey = categories;
+
+            // A true frame value (the Upload_In of the previous frame) forces every part to be
+            // sent, so one frame after a flush the server is refilled even if no static upload
+            // flag is set.
+            var sendName = uploadname | frame;
+            var sendClips = uploadClips | frame;
+            var sendID = uploadID | frame;
+            var sendCategories = uploadCategories | frame;
+            var sendFramebase = uploadFramebase | frame;
+
+            // Stores this frame's request so the next Update reads it as frame; reading before
+            // writing gives exactly one frame of delay.
+            previousFlush = delay.SetValue(Upload_In);
+
+            #region Setting all the elements to the Database
+            // Fires only on the frame after a flush request, together with the full re-upload.
+            if (frame)
+            {
+                TClient_In.PushNotification();
+            }
+
+            // The flush runs before the sends below, so anything sent in this same frame goes into
+            // the emptied database only if the server applies calls in order.
+            if (Upload_In)
+            {
+                TClient_In.FlushDatabase(databaseName);
+            }
+
+            if (sendFramebase)
+            {
+                var framebaseText = timelineFramebase.ToString();
+                var framebaseTime = default(DateTimeOffset);
+                TClient_In.SetTimelineElement(ref framebaseKey, ref framebaseText, ref framebaseTime);
+            }
+
+            if (sendName)
+            {
+                var nameTime = default(DateTimeOffset);
+                TClient_In.SetTimelineElement(ref nameKey, ref timelineName, ref nameTime);
+            }
+
+            if (sendID)
+            {
+                var idText = timelineID.ToString();
+                var idTime = default(DateTimeOffset);
+                TClient_In.SetTimelineElement(ref idKey, ref idText, ref idTime);
+            }
+
+            if (sendCategories)
+            {
+                // A null serialization result is sent as an empty string rather than skipped.
+                var categoriesText = VL.Core.Serialization.Serialize<ImmutableDictionary<string, VL.Tilda.TildaCategory_R>>(categoriesFactory, timelineCategories, false)?.ToString() ?? string.Empty;
+                var categoriesTime = default(DateTimeOffset);
+                TClient_In.SetTimelineElement(ref categoriesKey, ref categoriesText, ref categoriesTime);
+            }
+
+            if (sendClips)
+            {
+                var clipTime = default(DateTimeOffset);
+                // With an empty clip dictionary nothing is sent, and no removal of earlier clips
+                // is made.
+                foreach (var clip in clips)
+                {
+                    var clipKey = clip.Key.ToString();
+                    // Double quotes are escaped with a backslash before sending, so a clip holding
+                    // "a" is sent as \"a\".
+                    var clipText = (VL.Core.Serialization.Serialize<VL.Tilda.IClip_I>(clipsFactory, clip.Value, false)?.ToString() ?? string.Empty).Replace("\"", "\\\"");
+                    TClient_In.SetTimelineElement(ref clipKey, ref clipText, ref clipTime);
+                }
+            }
+            #endregion
+
+            return this;
+        }
+    }
+}
