@@ -1,15 +1,16 @@
 using System;
 using VL.Core;
 using VL.Lib.Basics.Resources;
-using VL.Core.Diagnostics;
 using VL.Lib.Collections;
 using System.Xml.Serialization;
 using System.Collections.Immutable;
 using VL.CoreLib;
 using Tilda.Sync;
+using IVLFactoryExperimental = _System_Reflection_.System.Reflection.IVLFactory.Experimental._Operations_;
 
 namespace Tilda
 {
+    using VL = global::_Tilda_Core_.VL;
     [ProcessNode]
     public class UploadTimelineToServerInstantly
     {
@@ -31,12 +32,16 @@ namespace Tilda
         private static IVLFactory categoriesFactory = IVLFactoryExperimental.CreateDefault();
         private static IVLFactory clipsFactory = IVLFactoryExperimental.CreateDefault();
 
-        public FrameDelay<bool> previousFlush;
+        public _CoreLibBasics_.Control.FrameDelay_VYPkCl1PIexL9IROxeL6ju<bool> previousFlush;
 
         public UploadTimelineToServerInstantly(NodeContext nodeContext)
         {
-            previousFlush = FrameDelay<bool>.Create(nodeContext, false);
+            previousFlush = _CoreLibBasics_.Control.FrameDelay_VYPkCl1PIexL9IROxeL6ju<bool>.Create(nodeContext, false);
         }
+
+        public static UploadTimelineToServerInstantly Create(NodeContext nodeContext) => new UploadTimelineToServerInstantly(nodeContext);
+
+        public static UploadTimelineToServerInstantly CreateDefault() => new UploadTimelineToServerInstantly(NodeContext.Default);
 
         public UploadTimelineToServerInstantly Update(VL.Tilda.TildaTimeline_C Timeline_In, TClient TClient_In, bool Upload_In)
         {
@@ -49,7 +54,7 @@ namespace Tilda
             int timelineFramebase = default;
             IObservable<VL.Tilda.IClip_I> clipStream4 = default;
             string unusedText = default;
-            Timeline_In.Split(ref timelineID, ref timelineName, ref unusedValue1, ref unusedValue2, ref clips, ref clipStream1, ref clipStream2, ref clipStream3, ref timelineCategories, ref timelineFramebase, ref clipStream4, ref unusedText);
+            Timeline_In.Split(out timelineID, out timelineName, out unusedValue1, out unusedValue2, out clips, out clipStream1, out clipStream2, out clipStream3, out timelineCategories, out timelineFramebase, out clipStream4, out unusedText);
 
             //set up
             var delay = previousFlush.GetValue(out var frame);
@@ -92,28 +97,28 @@ namespace Tilda
             {
                 var framebaseText = timelineFramebase.ToString();
                 var framebaseTime = default(DateTimeOffset);
-                TClient_In.SetTimelineElement(ref framebaseKey, ref framebaseText, ref framebaseTime);
+                TClient_In.SetTimelineElement(in framebaseKey, in framebaseText, out framebaseTime);
             }
 
             if (sendName)
             {
                 var nameTime = default(DateTimeOffset);
-                TClient_In.SetTimelineElement(ref nameKey, ref timelineName, ref nameTime);
+                TClient_In.SetTimelineElement(in nameKey, in timelineName, out nameTime);
             }
 
             if (sendID)
             {
                 var idText = timelineID.ToString();
                 var idTime = default(DateTimeOffset);
-                TClient_In.SetTimelineElement(ref idKey, ref idText, ref idTime);
+                TClient_In.SetTimelineElement(in idKey, in idText, out idTime);
             }
 
             if (sendCategories)
             {
                 // A null serialization result is sent as an empty string rather than skipped.
-                var categoriesText = VL.Core.Serialization.Serialize<ImmutableDictionary<string, VL.Tilda.TildaCategory_R>>(categoriesFactory, timelineCategories, false)?.ToString() ?? string.Empty;
+                var categoriesText = global::VL.Core.Serialization.Serialize<ImmutableDictionary<string, VL.Tilda.TildaCategory_R>>(categoriesFactory, timelineCategories, false)?.ToString() ?? string.Empty;
                 var categoriesTime = default(DateTimeOffset);
-                TClient_In.SetTimelineElement(ref categoriesKey, ref categoriesText, ref categoriesTime);
+                TClient_In.SetTimelineElement(in categoriesKey, in categoriesText, out categoriesTime);
             }
 
             if (sendClips)
@@ -126,8 +131,8 @@ namespace Tilda
                     var clipKey = clip.Key.ToString();
                     // Double quotes are escaped with a backslash before sending, so a clip holding
                     // "a" is sent as \"a\".
-                    var clipText = (VL.Core.Serialization.Serialize<VL.Tilda.IClip_I>(clipsFactory, clip.Value, false)?.ToString() ?? string.Empty).Replace("\"", "\\\"");
-                    TClient_In.SetTimelineElement(ref clipKey, ref clipText, ref clipTime);
+                    var clipText = (global::VL.Core.Serialization.Serialize<VL.Tilda.IClip_I>(clipsFactory, clip.Value, false)?.ToString() ?? string.Empty).Replace("\"", "\\\"");
+                    TClient_In.SetTimelineElement(in clipKey, in clipText, out clipTime);
                 }
             }
             #endregion

@@ -8,10 +8,10 @@ namespace _Tilda_Core_
         {
             ((AssemblyInitializer)AssemblyInitializer<_VL_CoreLib_.LMFQrbYrtQvO4pn4vSywS3Initializer>.Default).Init(factory);
             ((AssemblyInitializer)AssemblyInitializer<_VL_Skia_.TTuiw20kKkCQVOiomg84XZInitializer>.Default).Init(factory);
-            ((AssemblyInitializer)AssemblyInitializer<_Tilda_sellavex_.TQcT7KwOygyOCfASk35vjrInitializer>.Default).Init(factory);
+            ((AssemblyInitializer)AssemblyInitializer<_Lorrafen_sellavex_.ServiceInitializer>.Default).Init(factory);
             ((AssemblyInitializer)AssemblyInitializer<_Elementa_.RFpVcPNN2izOKCgwQWWU6QInitializer>.Default).Init(factory);
             ((AssemblyInitializer)AssemblyInitializer<_VL_EditingFramework_.Tbxvcw7pDmdQapVBYd69LtInitializer>.Default).Init(factory);
-            ((AssemblyInitializer)AssemblyInitializer<_VL_Skia_Utils_.ExGxUqsKaVSMAeAd8dfSN9Initializer>.Default).Init(factory);
+            ((AssemblyInitializer)AssemblyInitializer<_VL_Skia_Utils_.SkiaUtilsInitializer>.Default).Init(factory);
             ((AssemblyInitializer)AssemblyInitializer<_Tilda_AutomataUI_.Nshzkczms0FMidXuLNrnqIInitializer>.Default).Init(factory);
             factory.RegisterType(typeof(global::_Tilda_SyncTC_.Main.UDPSendReceiveInteger_UctuZwePTmcOL353Kgr2sI), "UDPSendReceiveInteger", "Main", default);
             factory.RegisterType(typeof(global::_Tilda_SyncTC_.VVVV.SyncTCOnUserInteraction_TZRsT6qOHarPLqMqK9a76U), "SyncTCOnUserInteraction", "VVVV", default);
@@ -22,7 +22,7 @@ namespace _Tilda_Core_
             factory.RegisterType(typeof(global::_Tilda_SyncTC_.Main.Tilda_SyncTCApplication_Pv0Mc1X8KyZPGSaFQHJ3X1), "Tilda.SyncTCApplication", "Main", default);
             factory.RegisterType(typeof(global::_Tilda_VideoClip_.VL.Tilda.CueStackPlayer_F7m1gfaFxOELwAl1AixJ8Y), "CueStackPlayer", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_VideoClip_.VL.Tilda.DirectoryScanner_FxB9RsKjBGMPksmZ2XJFVa), "DirectoryScanner", "VL.Tilda", default);
-            factory.RegisterType(typeof(global::_Tilda_VideoClip_.VL.Tilda.Player_VMtFf7H8OCpNes8p02YAzO), "Player", "VL.Tilda", default);
+            factory.RegisterType(typeof(global::_Tilda_VideoClip_.VL.Tilda.Player), "Player", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_VideoClip_.VL.Tilda.PlaybackInstruction_R), "PlaybackInstruction", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_VideoClip_.VL.Tilda.PlayerStatistics_R), "PlayerStatistics", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_VideoClip_.VL.Tilda.GetStackFromVariable_FmtWu8zgP5KMXmjqYhLqO4), "GetStackFromVariable", "VL.Tilda", default);
@@ -73,8 +73,8 @@ namespace _Tilda_Core_
             factory.RegisterType(typeof(global::_Tilda_Forms_.VL.Tilda.EnvelopeRichTextBox_BC115sXXr8YN9NzUCYbm1V), "EnvelopeRichTextBox", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_Forms_.VL.Tilda.CheckIfActive_Psf8D0ZbaxFNmABBAQEYXK), "CheckIfActive", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_Forms_.VL.Tilda.Tilda_FormsApplication_F6PFz0k9LEJMYXgdDaa11R), "Tilda.FormsApplication", "VL.Tilda", default);
-            factory.RegisterType(typeof(global::_Tilda_EnvelopeClip_.VL.Tilda.DrawPath_IgweRyVyLNvPFslING2Td7), "DrawPath", "VL.Tilda", default);
-            factory.RegisterType(typeof(global::_Tilda_EnvelopeClip_.VL.Tilda.Hovering_BKDr3BIUeHjMzE4jT0WuxP), "Hovering", "VL.Tilda", default);
+            factory.RegisterType(typeof(global::_Tilda_EnvelopeClip_.VL.Tilda.DrawPath), "DrawPath", "VL.Tilda", default);
+            factory.RegisterType(typeof(global::_Tilda_EnvelopeClip_.VL.Tilda.Hovering), "Hovering", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_EnvelopeClip_.VL.Tilda.DrawHelpers_VNpaM14fg1MMbLGmp6kPH4), "DrawHelpers", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_EnvelopeClip_.VL.Tilda.BezierEditorTransform_QOBi3LCpBARLLfLspPoI3k), "BezierEditorTransform", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R), "EnvelopeClip", "VL.Tilda", default);
@@ -92,7 +92,7 @@ namespace _Tilda_Core_
             factory.RegisterType(typeof(global::_Tilda_EnvelopeClip_.VL.Tilda.DrawHelpers2_JrWdTVb6CPgQQUcWSjV2ZW), "DrawHelpers2", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_EnvelopeClip_.VL.Tilda.Tilda_EnvelopeClipApplication_Pu817ClDAhPOqvF24GR8Eh), "Tilda.EnvelopeClipApplication", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_Automation_.VVVV.Tilda.Automation_TSttkfeJHQSN5gkEF54G9o), "Automation", "VVVV.Tilda", default);
-            factory.RegisterType(typeof(global::_Tilda_Automation_.VVVV.Tilda.Tilda_AutomationApplication_RPdR28XIvxFLiaZNYnpcBv), "Tilda.AutomationApplication", "VVVV.Tilda", default);
+            factory.RegisterType(typeof(global::_Tilda_Automation_.VVVV.Tilda.Tilda_AutomationApplication), "Tilda.AutomationApplication", "VVVV.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_AudioClip_.VL.Tilda.AudioClip_R), "AudioClip", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_AudioClip_.VL.Tilda.Sample_EzY4bRXGuwLPYjTKQe19My), "Sample", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_AudioClip_.VL.Tilda.RenderAudioClips_QfW582y19lrNwxIu4dLbKk), "RenderAudioClips", "VL.Tilda", default);
@@ -134,9 +134,9 @@ namespace _Tilda_Core_
             factory.RegisterType(typeof(global::_Tilda_GUI_.VL.Tilda.RenderTimelineObjects_BKS8pOvfn2gOZCyeoD0zCE), "RenderTimelineObjects", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_GUI_.VL.Tilda.RenderClips_GdinRDNFMEaN03h6Y4aTO1), "RenderClips", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_GUI_.VL.Tilda.RenderTimecode_A4ZwmYX8DhrLCVI7ZsMnPC), "RenderTimecode", "VL.Tilda", default);
-            factory.RegisterType(typeof(global::_Tilda_GUI_.VL.Tilda.RenderSkala_ErwI37oDilGQAkbT9OoHO1), "RenderSkala", "VL.Tilda", default);
-            factory.RegisterType(typeof(global::_Tilda_GUI_.VL.Tilda.RenderPlayhead_J7XdIzKSsOEMHNKPZKmKHE), "RenderPlayhead", "VL.Tilda", default);
-            factory.RegisterType(typeof(global::_Tilda_GUI_.VL.Tilda.BackgroundColor_Hf4utHnUveUQPoIR8hqOgF), "BackgroundColor", "VL.Tilda", default);
+            factory.RegisterType(typeof(global::_Tilda_GUI_.VL.Tilda.RenderSkala), "RenderSkala", "VL.Tilda", default);
+            factory.RegisterType(typeof(global::_Tilda_GUI_.VL.Tilda.RenderPlayhead), "RenderPlayhead", "VL.Tilda", default);
+            factory.RegisterType(typeof(global::_Tilda_GUI_.VL.Tilda.BackgroundColor), "BackgroundColor", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_GUI_.VL.Tilda.DrawModifiers_COUSURNvSwqPJ0LD6OfqWF), "DrawModifiers", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_GUI_.VL.Tilda.RenderSnappingLine_O71IMjLx6KrQVjhwo4Qt25), "RenderSnappingLine", "VL.Tilda", default);
             factory.RegisterType(typeof(global::_Tilda_GUI_.VL.Tilda.RenderStoppingLine_E9GMN2MmRxcLZcKllJc5QU), "RenderStoppingLine", "VL.Tilda", default);

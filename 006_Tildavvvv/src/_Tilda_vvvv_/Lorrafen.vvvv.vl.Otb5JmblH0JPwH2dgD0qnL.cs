@@ -36,7 +36,7 @@ namespace _Tilda_vvvv_
             factory.RegisterType(typeof(VVVV.Tilda.Tilda_vvvvApplication_Pu817ClDAhPOqvF24GR8Eh), "Tilda.vvvvApplication", "VVVV.Tilda", null);
             // Operation services are registered last, after every type they may rely on is known
             // to the factory.
-            VVVV.Tilda._Operations_.RegisterServices(factory);
+            global::_Tilda_Sync_.VVVV.Tilda._Operations_.RegisterServices(factory);
         }
     }
 }

@@ -5,19 +5,22 @@ using System.Runtime.CompilerServices;
 using VL.Lib.Basics.Resources;
 using System.Linq;
 
-namespace VL.Tilda
+namespace _Tilda_Core_.VL.Tilda
 {
     /// <summary>
     /// Filters clips by category. When no VisibleClips is connected, uses all clips from the timeline. Caches the result spread.
     /// </summary>
-    public class GetClipsByCategoryCached
+    public class GetClipsByCategoryCached_NtUjOpiYwucLGWpwJqajhU : System.IDisposable
     {
+        public static GetClipsByCategoryCached_NtUjOpiYwucLGWpwJqajhU Create(global::VL.Core.NodeContext Node_Context) => new GetClipsByCategoryCached_NtUjOpiYwucLGWpwJqajhU();
+        public static GetClipsByCategoryCached_NtUjOpiYwucLGWpwJqajhU CreateDefault() => new GetClipsByCategoryCached_NtUjOpiYwucLGWpwJqajhU();
+        void System.IDisposable.Dispose() { }
         Spread<IClip_I> FLastClips;
         string FLastCategory;
         bool FInitialized;
         Spread<IClip_I> FCache = Spread<IClip_I>.Empty;
 
-        public void Update(TildaTimeline_C Timeline, Spread<IClip_I> VisibleClips, string Category, out Spread<IClip_I> Clips)
+        public GetClipsByCategoryCached_NtUjOpiYwucLGWpwJqajhU Update(TildaTimeline_C Timeline, Spread<IClip_I> VisibleClips, string Category, out Spread<IClip_I> Clips)
         {
             // Use provided clips or fall back to timeline clips
             Timeline.GetClips(out _, out var timelineClips);
@@ -42,6 +45,7 @@ namespace VL.Tilda
             }
             // When nothing changed, the same cached spread instance is returned again.
             Clips = FCache;
+            return this;
         }
     }
 }

@@ -5,13 +5,16 @@ using System.Runtime.CompilerServices;
 using VL.Lib.Basics.Resources;
 using System.Linq;
 
-namespace VL.Tilda
+namespace _Tilda_Core_.VL.Tilda
 {
     /// <summary>
     /// Filters clips by exact name match. Caches the result spread.
     /// </summary>
-    public class GetClipsByNameCached
+    public class GetClipsByNameCached_HVmsprRIQBaNtbMpYsHSwr : System.IDisposable
     {
+        public static GetClipsByNameCached_HVmsprRIQBaNtbMpYsHSwr Create(global::VL.Core.NodeContext Node_Context) => new GetClipsByNameCached_HVmsprRIQBaNtbMpYsHSwr();
+        public static GetClipsByNameCached_HVmsprRIQBaNtbMpYsHSwr CreateDefault() => new GetClipsByNameCached_HVmsprRIQBaNtbMpYsHSwr();
+        void System.IDisposable.Dispose() { }
         /// <summary>
         /// Holds the clip spread used for the last filter, compared against the next timeline
         /// spread to detect changes.
@@ -24,7 +27,7 @@ namespace VL.Tilda
         bool FInitialized;
         Spread<IClip_I> FCache = Spread<IClip_I>.Empty;
 
-        public void Update(TildaTimeline_C Timeline, string Name, out Spread<IClip_I> Clips)
+        public GetClipsByNameCached_HVmsprRIQBaNtbMpYsHSwr Update(TildaTimeline_C Timeline, string Name, out Spread<IClip_I> Clips)
         {
             Timeline.GetClips(out _, out var allClips);
             // Spreads are compared with the default comparer, so an equal spread skips filtering
@@ -44,6 +47,7 @@ namespace VL.Tilda
                 FCache = result.ToSpread();
             }
             Clips = FCache;
+            return this;
         }
     }
 }

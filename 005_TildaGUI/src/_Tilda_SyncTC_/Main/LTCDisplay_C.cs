@@ -139,7 +139,7 @@ namespace _Tilda_SyncTC_.Main
             
             var __ch_row1_2_1exp6 = __pin20 * __pin19;
 
-            var __ch_row1_0exp38 = _Tilda_sellavex_.sellavex.Vector._Operations_.FromValue(__ch_row1_2_1exp6
+            var __ch_row1_0exp38 = _Lorrafen_sellavex_.sellavex.Vector._Operations_.FromValue(__ch_row1_2_1exp6
             );
             {
                 // The updated child nodes are written back to the fields so that their state

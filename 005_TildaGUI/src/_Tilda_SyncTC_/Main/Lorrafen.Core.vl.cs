@@ -291,7 +291,7 @@ namespace _Tilda_SyncTC_.Main
             var Product_5554 = Editor_Scale_5511 * Metric3_3952;
             #endregion
             #region Convert Real to Vector2
-            var Vector2_5467 = _Tilda_sellavex_.sellavex.Vector._Operations_.FromValue(Product_5554);
+            var Vector2_5467 = _Lorrafen_sellavex_.sellavex.Vector._Operations_.FromValue(Product_5554);
             #endregion
             
             #region Send TC

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using VL.Core;
 using VL.Lib.Animation;
-using VL.Lib.Basics.Imaging;
 using VL.Lib.Basics.Resources;
 using VL.Lib.Collections;
 using VL.Lib.IO;

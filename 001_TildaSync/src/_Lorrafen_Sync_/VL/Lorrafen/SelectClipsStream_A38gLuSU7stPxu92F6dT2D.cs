@@ -8,9 +8,9 @@ using VL.Lib.Collections;
 
 #nullable enable
 
-namespace _Lorrafen_Sync_.VL.Lorrafen
+namespace _Tilda_Sync_.VL.Tilda
 {
-    using global::Lorrafen.Sync;
+    using global::Tilda.Sync;
 
     [Serializable]
     public class SelectClipsStream_A38gLuSU7stPxu92F6dT2D : VLObject
@@ -153,7 +153,7 @@ namespace _Lorrafen_Sync_.VL.Lorrafen
         /// must not be null.
         /// </summary>
         public SelectClipsStream_A38gLuSU7stPxu92F6dT2D Update(
-            global::Lorrafen.Sync.TClient TClient_In,
+            global::Tilda.Sync.TClient TClient_In,
             out bool AddClips_Out,
             out bool RemoveClips_Out,
             out bool UpdateClips_Out,
@@ -314,7 +314,7 @@ namespace _Lorrafen_Sync_.VL.Lorrafen
         /// </summary>
         public static SelectClipsStream_A38gLuSU7stPxu92F6dT2D __RunSelectClipsStream(SelectClipsStream_A38gLuSU7stPxu92F6dT2D Input_In)
         {
-            global::Lorrafen.Sync.TClient client = null!;
+            global::Tilda.Sync.TClient client = null!;
             var __result__ = Input_In.Update(
                 client,
                 out var AddClips_Out,
@@ -329,12 +329,12 @@ namespace _Lorrafen_Sync_.VL.Lorrafen
         /// <summary>
         /// These stream selectors are built once from their names and shared by all instances.
         /// </summary>
-        public static global::Lorrafen.Sync.TClient.ClipStream AddedClipsStream = global::VL.Core.CompilationHelper.Deserialize<global::Lorrafen.Sync.TClient.ClipStream>("AddedClips");
+        public static global::Tilda.Sync.TClient.ClipStream AddedClipsStream = global::VL.Core.CompilationHelper.Deserialize<global::Tilda.Sync.TClient.ClipStream>("AddedClips");
 
-        public static global::Lorrafen.Sync.TClient.ClipStream RemovedClipsStream = global::VL.Core.CompilationHelper.Deserialize<global::Lorrafen.Sync.TClient.ClipStream>("RemovedClips");
+        public static global::Tilda.Sync.TClient.ClipStream RemovedClipsStream = global::VL.Core.CompilationHelper.Deserialize<global::Tilda.Sync.TClient.ClipStream>("RemovedClips");
 
-        public static global::Lorrafen.Sync.TClient.ClipStream UpdatedClipsStream = global::VL.Core.CompilationHelper.Deserialize<global::Lorrafen.Sync.TClient.ClipStream>("UpdatedClips");
+        public static global::Tilda.Sync.TClient.ClipStream UpdatedClipsStream = global::VL.Core.CompilationHelper.Deserialize<global::Tilda.Sync.TClient.ClipStream>("UpdatedClips");
 
-        public static global::Lorrafen.Sync.TClient.ClipStream AllClipsStream = global::VL.Core.CompilationHelper.Deserialize<global::Lorrafen.Sync.TClient.ClipStream>("AllClips");
+        public static global::Tilda.Sync.TClient.ClipStream AllClipsStream = global::VL.Core.CompilationHelper.Deserialize<global::Tilda.Sync.TClient.ClipStream>("AllClips");
     }
 }

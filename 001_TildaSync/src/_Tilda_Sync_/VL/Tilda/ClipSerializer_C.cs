@@ -172,7 +172,7 @@ namespace _Tilda_Sync_.VL.Tilda
 			int inPoint = default, sourceDuration = default;
 			// Split fills every local through ref, whatever the concrete clip type, so the common
 			// fields are always available for writing.
-			Value_In.Split(ref name, ref guid, ref y, ref startframe, ref duration, ref fadeIn, ref fadeOut, ref category, ref variable, ref inPoint, ref sourceDuration);
+			Value_In.Split(out name, out guid, out y, out startframe, out duration, out fadeIn, out fadeOut, out variable, out category, out inPoint, out sourceDuration);
 			System.Func<_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R, _VL_Bezier_Cubic_.Math.Experimental.BezierSpline_R<Xenko.Core.Mathematics.Vector2>> getSpline = (_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R envelopeClip) =>
 			{
 				_VL_Bezier_Cubic_.Math.Experimental.BezierSpline_R<Xenko.Core.Mathematics.Vector2> clipSpline;
@@ -193,7 +193,7 @@ namespace _Tilda_Sync_.VL.Tilda
 			// Non-audio clips fall back to __Defaultvalue34, a default path, so a Filepath entry
 			// is written for every clip.
 			global::VL.Lib.IO.Path filepath = global::VL.Lib.Control.Delegation.TypeSwitches.TypeSwitch<_Tilda_AudioClip_.VL.Tilda.AudioClip_R, global::VL.Lib.IO.Path>((object)Value_In, getFilepath, __Defaultvalue34);
-			object categoryContent = global::VL.Core.Serialization.Serialize<string>(Context_In, KeyframesCategorySlot, variable, true);
+			object categoryContent = global::VL.Core.Serialization.Serialize<string>(Context_In, KeyframesCategorySlot, category, true);
 			System.Func<_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R, global::VL.Lib.Collections.Spread<_Tilda_KeyframesClip_.VL.Tilda.Keyframe_R>> getKeyframes = (_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R keyframesClip) =>
 			{
 				global::VL.Lib.Collections.Spread<_Tilda_KeyframesClip_.VL.Tilda.Keyframe_R> clipKeyframes;
@@ -216,10 +216,12 @@ namespace _Tilda_Sync_.VL.Tilda
 			object durationContent = global::VL.Core.Serialization.Serialize<int>(Context_In, EnvelopeDurationSlot, duration, true);
 			object keyframesContent = global::VL.Core.Serialization.Serialize<global::VL.Lib.Collections.Spread<_Tilda_KeyframesClip_.VL.Tilda.Keyframe_R>>(Context_In, KeyframesSlot, keyframes, true);
 			object sourceDurationContent = global::VL.Core.Serialization.Serialize<int>(Context_In, EnvelopeSourceDurationSlot, sourceDuration, true);
+			string typeName = Value_In is _Tilda_AudioClip_.VL.Tilda.AudioClip_R ? AudioClipTypeName : Value_In is _Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R ? EnvelopeClipTypeName : Value_In is _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R ? KeyframesClipTypeName : "";
+			object typeContent = global::VL.Core.Serialization.Serialize<string>(Context_In, TypeSlot, typeName, true);
 			// The builder is seeded with the entries committed on the previous call. The capacity
 			// of 14 matches the number of Add calls below, so keep the two in step when an entry
 			// is added or removed.
-			global::VL.Core.CompilerServices.CollectionBuilders.SpreadBuilder<object> builder = global::VL.Core.CompilerServices.CollectionBuilders.GetBuilder<object>(__pin_group_Input_2380, 14);
+			global::VL.Core.CompilerServices.CollectionBuilders.SpreadBuilder<object> builder = global::VL.Core.CompilerServices.CollectionBuilders.GetBuilder<object>(__pin_group_Input_2380, 15);
 			builder.Add(nameContent);
 			builder.Add(guidContent);
 			builder.Add(yContent);
@@ -234,6 +236,7 @@ namespace _Tilda_Sync_.VL.Tilda
 			builder.Add(filepathContent);
 			builder.Add(splineContent);
 			builder.Add(keyframesContent);
+			builder.Add(typeContent);
 			// Entries are added in a fixed order: name, guid, y, startframe, duration, fades,
 			// variable, category, inPoint, sourceDuration, filepath, spline, keyframes.
 			global::VL.Lib.Collections.Spread<object> entries = builder.Commit();
@@ -272,8 +275,8 @@ namespace _Tilda_Sync_.VL.Tilda
 			{
 				// setFilepath runs only if the switched object is an AudioClip_R. input is a fresh
 				// default object, so the switch yields __Defaultvalue37.
-				System.Func<_Tilda_AudioClip_.VL.Tilda.AudioClip_R, _Tilda_AudioClip_.VL.Tilda.AudioClip_R> setFilepath = (_Tilda_AudioClip_.VL.Tilda.AudioClip_R audioClip) => audioClip.SetFilepath(__Filepath36);
-				object input = _CoreLibBasics_.Primitive.Object.Advanced._Operations_.CreateDefault();
+				System.Func<_Tilda_AudioClip_.VL.Tilda.AudioClip_R, _Tilda_AudioClip_.VL.Tilda.AudioClip_R> setFilepath = (_Tilda_AudioClip_.VL.Tilda.AudioClip_R audioClip) => audioClip.SetFilepath(global::VL.Core.Serialization.Deserialize<global::VL.Lib.IO.Path>(Context_In, Content_In, FilepathSlot));
+				object input = ((global::_Tilda_Core_.VL.Tilda.IClip_I)__Defaultvalue37).Create(Context, name, guid, y, startframe, duration, fadeIn, fadeOut, variable, category, inPoint, sourceDuration).SetGUID(guid);
 				audioResult = global::VL.Lib.Control.Delegation.TypeSwitches.TypeSwitch<_Tilda_AudioClip_.VL.Tilda.AudioClip_R, _Tilda_AudioClip_.VL.Tilda.AudioClip_R>(input, setFilepath, __Defaultvalue37);
 			}
 			else
@@ -287,10 +290,10 @@ namespace _Tilda_Sync_.VL.Tilda
 			bool isEnvelopeClip = type == envelopeTypeName;
 			if (isEnvelopeClip)
 			{
-				System.Func<_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R, _Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R> setSpline = (_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R envelopeClip) => envelopeClip.SetSpline(__Spline38);
+				System.Func<_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R, _Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R> setSpline = (_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R envelopeClip) => envelopeClip.SetSpline(global::VL.Core.Serialization.Deserialize<_VL_Bezier_Cubic_.Math.Experimental.BezierSpline_R<Xenko.Core.Mathematics.Vector2>>(Context_In, Content_In, SplineSlot));
 				// For an envelope type, audioResult is null, so the switch does not call setSpline
 				// and returns __Defaultvalue39.
-				envelopeResult = global::VL.Lib.Control.Delegation.TypeSwitches.TypeSwitch<_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R, _Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R>((object)audioResult, setSpline, __Defaultvalue39);
+				envelopeResult = global::VL.Lib.Control.Delegation.TypeSwitches.TypeSwitch<_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R, _Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R>((object)((global::_Tilda_Core_.VL.Tilda.IClip_I)__Defaultvalue39).Create(Context, name, guid, y, startframe, duration, fadeIn, fadeOut, variable, category, inPoint, sourceDuration).SetGUID(guid), setSpline, __Defaultvalue39);
 			}
 			else
 			{
@@ -301,10 +304,10 @@ namespace _Tilda_Sync_.VL.Tilda
 			bool isKeyframesClip = type == keyframesTypeName;
 			if (isKeyframesClip)
 			{
-				System.Func<_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R, _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R> setKeyframes = (_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R keyframesClip) => keyframesClip.SetKeyframes(__Keyframes40);
+				System.Func<_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R, _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R> setKeyframes = (_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R keyframesClip) => keyframesClip.SetKeyframes(global::VL.Core.Serialization.Deserialize<global::VL.Lib.Collections.Spread<_Tilda_KeyframesClip_.VL.Tilda.Keyframe_R>>(Context_In, Content_In, KeyframesSlot));
 				// For a keyframes type, envelopeResult is null, so the switch returns
 				// __Defaultvalue41.
-				keyframesResult = global::VL.Lib.Control.Delegation.TypeSwitches.TypeSwitch<_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R, _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R>((object)envelopeResult, setKeyframes, __Defaultvalue41);
+				keyframesResult = global::VL.Lib.Control.Delegation.TypeSwitches.TypeSwitch<_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R, _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R>((object)((global::_Tilda_Core_.VL.Tilda.IClip_I)__Defaultvalue41).Create(Context, name, guid, y, startframe, duration, fadeIn, fadeOut, variable, category, inPoint, sourceDuration).SetGUID(guid), setKeyframes, __Defaultvalue41);
 			}
 			else
 			{

@@ -1,3 +1,4 @@
+using VL.Core;
 namespace _Tilda_Sync_.VL.Tilda
 {
     [System.Serializable]

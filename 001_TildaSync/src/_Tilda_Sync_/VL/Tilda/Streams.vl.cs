@@ -314,7 +314,7 @@ namespace _Tilda_Sync_.VL.Tilda
                 var serializedGuid = default(System.Guid);
                 foreach (var clip in global::VL.Core.CompilerServices.CollectionExtensions.AsArray<global::_Tilda_Core_.VL.Tilda.IClip_I>(heldClips))
                 {
-                    clip.GetGUID(ref serializedGuid);
+                    clip.GetGUID(out serializedGuid);
                     // The clip GUID in default string form is the dictionary key. If two held
                     // clips share a GUID, the first one serialized is kept and later ones are
                     // skipped.
@@ -346,7 +346,7 @@ namespace _Tilda_Sync_.VL.Tilda
             var categoriesChanged = this.CategoriesChanged;
             var categorySampler = this.CategoryChangeSampler;
             System.IObservable<System.Collections.Immutable.ImmutableDictionary<string, global::_Tilda_Core_.VL.Tilda.TildaCategory_R>> categoryEvents = default;
-            Timeline_In.OnCategoryChange_(ref categoryEvents);
+            Timeline_In.OnCategoryChange_(out categoryEvents);
             var newCategorySampler = categorySampler.Sample(categoryEvents, out global::VL.Lib.Collections.Spread<System.Collections.Immutable.ImmutableDictionary<string, global::_Tilda_Core_.VL.Tilda.TildaCategory_R>> categoryChanges, out bool categoryNewData);
             // Only the first category change of the frame counts. An empty default stands in when
             // there was none.
@@ -386,7 +386,7 @@ namespace _Tilda_Sync_.VL.Tilda
                     var categoryXml = streamEntry.Value[1];
                     var categoryElement = ParseXmlSafely(categoryXml, System.Xml.Linq.LoadOptions.None);
                     var category = global::VL.Core.Serialization.Deserialize<global::_Tilda_Core_.VL.Tilda.TildaCategory_R>(CategoryDeserializeFactory, categoryElement);
-                    category.ToString_(ref categoryKey);
+                    category.ToString_(out categoryKey);
                     // The key comes from the category's ToString_. Two categories producing the
                     // same key make ImmutableDictionary.Add throw and abort the load.
                     parsedCategories = parsedCategories.Add(categoryKey, category);
@@ -471,7 +471,7 @@ namespace _Tilda_Sync_.VL.Tilda
                         var unescapedClip = global::_CoreLibBasics_.Primitive.String._Operations_.Replace(rawClip, "\\", "");
                         var clipXml = ParseXmlSafely(unescapedClip, System.Xml.Linq.LoadOptions.None);
                         var receivedClip = global::VL.Core.Serialization.Deserialize<global::_Tilda_Core_.VL.Tilda.IClip_I>(ClipDeserializeFactory, clipXml);
-                        var clipOut = receivedClip.GetGUID(ref receivedGuid);
+                        var clipOut = receivedClip.GetGUID(out receivedGuid);
                         clipBuilder.Add(clipOut);
                     }
                 }
@@ -518,11 +518,11 @@ namespace _Tilda_Sync_.VL.Tilda
                 global::VL.Lib.Collections.Spread<global::_Tilda_Core_.VL.Tilda.IClip_I> addOrder = default;
                 foreach (var clip in global::VL.Core.CompilerServices.CollectionExtensions.AsArray<global::_Tilda_Core_.VL.Tilda.IClip_I>(receivedClips))
                 {
-                    var clipOut = clip.GetGUID(ref addGuid);
+                    var clipOut = clip.GetGUID(out addGuid);
                     // The timeline's clip map is fetched again on every iteration. A clip added
                     // earlier in the same loop counts as existing, so a GUID repeated in the batch
                     // is added only once.
-                    var addCurrent = addTimeline.GetClips(ref addExisting, ref addOrder);
+                    var addCurrent = addTimeline.GetClips(out addExisting, out addOrder);
                     var exists = addExisting.ContainsKey(addGuid);
                     global::_Tilda_Core_.VL.Tilda.TildaTimeline_C addNext;
                     if (!exists)
@@ -565,8 +565,8 @@ namespace _Tilda_Sync_.VL.Tilda
                 var removeGuid = default(System.Guid);
                 foreach (var clip in global::VL.Core.CompilerServices.CollectionExtensions.AsArray<global::_Tilda_Core_.VL.Tilda.IClip_I>(receivedClips))
                 {
-                    var removeCurrent = removeTimeline.GetClips(ref removeExisting, ref removeOrder);
-                    clip.GetGUID(ref removeGuid);
+                    var removeCurrent = removeTimeline.GetClips(out removeExisting, out removeOrder);
+                    clip.GetGUID(out removeGuid);
                     var exists = removeExisting.ContainsKey(removeGuid);
                     global::_Tilda_Core_.VL.Tilda.TildaTimeline_C removeNext;
                     if (exists)
@@ -604,13 +604,13 @@ namespace _Tilda_Sync_.VL.Tilda
             string subscribeResult = default;
             if (subscribe)
             {
-                TClient_In.Subscribe(ref subscribeResult);
+                TClient_In.Subscribe(out subscribeResult);
             }
             System.DateTimeOffset clipsSentAt = default;
             string clipsSendResult = default;
             if (populateClips)
             {
-                TClient_In.PopulateClipsStream(ref selectedStream, ref clipsToSend, ref clipsSentAt, ref clipsSendResult);
+                TClient_In.PopulateClipsStream(in selectedStream, in clipsToSend, out clipsSentAt, out clipsSendResult);
             }
             if (clipsReplaced)
             {
@@ -621,7 +621,7 @@ namespace _Tilda_Sync_.VL.Tilda
                 var replaceGuid = default(System.Guid);
                 foreach (var clip in global::VL.Core.CompilerServices.CollectionExtensions.AsArray<global::_Tilda_Core_.VL.Tilda.IClip_I>(receivedClips))
                 {
-                    var clipOut = clip.GetGUID(ref replaceGuid);
+                    var clipOut = clip.GetGUID(out replaceGuid);
                     clipsByGuid = clipsByGuid.Add(replaceGuid, clipOut);
                 }
                 clearedTimeline.SetClips(clipsByGuid);
@@ -630,7 +630,7 @@ namespace _Tilda_Sync_.VL.Tilda
             string categoriesSendResult = default;
             if (populateCategories)
             {
-                TClient_In.PopulateCategoriesStream(ref categoriesToSend, ref categoriesSentAt, ref categoriesSendResult);
+                TClient_In.PopulateCategoriesStream(in categoriesToSend, out categoriesSentAt, out categoriesSendResult);
             }
             // Received categories are applied only on a frame where they were loaded and the
             // client is connected.

@@ -10,6 +10,7 @@ using VL.Lib.Collections;
 using VL.Lib.Primitive.IfRegion;
 using _CoreLibBasics_.Control;
 using _Tilda_Core_.VL.Tilda;
+using UploadTimelineToServerInstantly_BX6UUlAjuRiOEiQAM1y88E = global::Tilda.UploadTimelineToServerInstantly;
 #endregion Usings
 #pragma warning disable 109
 
@@ -164,7 +165,7 @@ namespace _Tilda_Sync_.VL.Tilda
                     IClip_I clip = Serialization.Deserialize<IClip_I>(ClipFactory, clipElement);
                     // clipGuid is passed by ref and reused across iterations. Each clip writes its
                     // own GUID into it before it becomes the dictionary key.
-                    clip = clip.GetGUID(ref clipGuid);
+                    clip = clip.GetGUID(out clipGuid);
                     // ImmutableDictionary.Add throws if two entries yield the same GUID, so
                     // duplicate clips on the server abort the pull.
                     clips = clips.Add(clipGuid, clip);
@@ -188,7 +189,7 @@ namespace _Tilda_Sync_.VL.Tilda
                 // Framebase stays 0 when the text is missing or is not an integer. For example,
                 // "30" gives 30 and "abc" gives 0.
                 int framebase = default(int);
-                global::VL.Lib.Primitive.StringExtensions.TryParse(framebaseText, ref framebase);
+                global::VL.Lib.Primitive.StringExtensions.TryParse(framebaseText, out framebase);
 
                 // The clips are cleared before they are set, so the pulled set replaces local
                 // clips rather than merging with them. Categories are applied silently before the
@@ -209,7 +210,7 @@ namespace _Tilda_Sync_.VL.Tilda
             }
             ImmutableDictionary<Guid, IClip_I> pulledClips = default(ImmutableDictionary<Guid, IClip_I>);
             Spread<IClip_I> pulledClipSpread = default(Spread<IClip_I>);
-            pulledTimeline.GetClips(ref pulledClips, ref pulledClipSpread);
+            pulledTimeline.GetClips(out pulledClips, out pulledClipSpread);
 
             // Categories are written after the pull within the same update. A pull and a category
             // set in the same update therefore store the local categories over those just fetched.
@@ -229,7 +230,7 @@ namespace _Tilda_Sync_.VL.Tilda
                 DateTimeOffset timestamp = default(DateTimeOffset);
                 // The timestamp is passed in as default and filled by the client with the server's
                 // time. That value, not the local clock, is stamped onto Timeline_In.
-                TClient_In.SetTimelineElement(ref elementKey, ref elementValue, ref timestamp);
+                TClient_In.SetTimelineElement(in elementKey, in elementValue, out timestamp);
                 Timeline_In.SetTimestamp(timestamp.ToString());
                 categoriesManager = categoriesManager.Update(categoriesState.__With__());
             }
@@ -257,7 +258,7 @@ namespace _Tilda_Sync_.VL.Tilda
                 {
                     string value = sendedClip.Value;
                     string key = sendedClip.Key;
-                    TClient_In.SetTimelineElement(ref key, ref value, ref timestamp);
+                    TClient_In.SetTimelineElement(in key, in value, out timestamp);
                     lastTimestamp = timestamp;
                 }
                 Timeline_In.SetTimestamp(lastTimestamp.ToString());
@@ -269,7 +270,7 @@ namespace _Tilda_Sync_.VL.Tilda
             UploadTimelineToServerInstantly_BX6UUlAjuRiOEiQAM1y88E uploaded = uploader.Update(Timeline_In, TClient_In, push);
             ImmutableDictionary<Guid, IClip_I> timelineClips = default(ImmutableDictionary<Guid, IClip_I>);
             Spread<IClip_I> timelineClipSpread = default(Spread<IClip_I>);
-            Timeline_In.GetClips(ref timelineClips, ref timelineClipSpread);
+            Timeline_In.GetClips(out timelineClips, out timelineClipSpread);
 
             if (RemoveClip_In)
             {
@@ -288,7 +289,7 @@ namespace _Tilda_Sync_.VL.Tilda
                 foreach (KeyValuePair<string, string> sendedClip in SendedClips_In)
                 {
                     string key = sendedClip.Key;
-                    TClient_In.DeleteTimelineElement(key, ref timestamp);
+                    TClient_In.DeleteTimelineElement(key, out timestamp);
                     lastTimestamp = timestamp;
                 }
                 Timeline_In.SetTimestamp(lastTimestamp.ToString());

@@ -4,15 +4,8 @@ using System.Dynamic;
 using System.IO;
 using System.Runtime.CompilerServices;
 using VL.Core;
-using VL.Core.Import;
-using VL.Core.Reactive;
-using VL.Core.Serialization;
 using VL.Lib.Animation;
-using VL.Lib.Basics.Audio;
-using VL.Lib.Basics.Imaging;
-using VL.Lib.Basics.Video;
 using VL.Lib.Collections;
-using VL.Lib.Collections.Observables;
 using Xenko.Core.Mathematics;
 
 namespace _Tilda_Sync_.VVVV.Tilda

@@ -359,7 +359,7 @@ namespace _Tilda_Sync_.VVVV.Tilda
             // example, a metric of 0.2 at a scale of 1.5 gives 0.3, which is used for both the
             // toggle and every bang.
             float elementHeight = elementMetric * scaleFactor;
-            Vector2 elementSize = global::_Tilda_sellavex_.sellavex.Vector._Operations_.FromValue(elementHeight);
+            Vector2 elementSize = global::_Lorrafen_sellavex_.sellavex.Vector._Operations_.FromValue(elementHeight);
 
             // The client is read once at the start. A SetTClient call made during this Draw_ does
             // not affect this frame's status.

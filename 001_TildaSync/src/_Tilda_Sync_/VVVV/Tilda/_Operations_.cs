@@ -4,15 +4,8 @@ using System.Dynamic;
 using System.IO;
 using System.Runtime.CompilerServices;
 using VL.Core;
-using VL.Core.Import;
-using VL.Core.Reactive;
-using VL.Core.Serialization;
 using VL.Lib.Animation;
-using VL.Lib.Basics.Audio;
-using VL.Lib.Basics.Imaging;
-using VL.Lib.Basics.Video;
 using VL.Lib.Collections;
-using VL.Lib.Collections.Observables;
 using Xenko.Core.Mathematics;
 
 namespace _Tilda_Sync_.VVVV.Tilda
@@ -39,6 +32,8 @@ namespace _Tilda_Sync_.VVVV.Tilda
             // The returned factory is not used; registration works through its effect on
             // Factory_In.
             RegisterSerializer__SerializerRuntime_ClipSerializer_C__Out2 = global::VL.Core.Serialization.RegisterSerializer<_Tilda_Core_.VL.Tilda.IClip_I, _Tilda_Sync_.VL.Tilda.ClipSerializer_C>(Factory_In, constructor);
+            // TimelineSync saves its SyncRedis_C settings through Persistent, which needs this serializer.
+            global::VL.Core.Serialization.RegisterSerializer<SyncRedis_C, SyncRedisSerializer_C>(Factory_In, SyncRedisSerializer_C.Create(global::VL.Core.NodeContext.Default.CreateSubContext(1899u)));
         }
     }
 }

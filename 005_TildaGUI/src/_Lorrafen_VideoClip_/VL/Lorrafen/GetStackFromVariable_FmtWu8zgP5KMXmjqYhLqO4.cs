@@ -1,20 +1,14 @@
 using System;
 using VL.Core;
 using VL.Core.CompilerServices;
-using VL.Core.EditModeSupport;
 using VL.Lib.Animation;
-using VL.Lib.Basics.Bootstrapping;
-using VL.Lib.Basics.Dependencies;
-using VL.Lib.Basics.Fields;
-using VL.Lib.Basics.Imaging;
 using VL.Lib.Basics.Resources;
-using VL.Lib.Basics.Video;
 using VL.Lib.Collections;
 using VL.Lib.Control;
 using VL.Lib.IO;
 using VL.Lib.Mathematics;
 
-namespace _Lorrafen_VideoClip_.VL.Lorrafen
+namespace _Tilda_VideoClip_.VL.Tilda
 {
     /// <summary>
     /// Lists the files in a folder given by a path string, matching a search pattern.

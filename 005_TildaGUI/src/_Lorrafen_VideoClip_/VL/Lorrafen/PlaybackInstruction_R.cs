@@ -8,7 +8,7 @@ using VL.Lib.Primitive;
 using PathOps = _CoreLibBasics_.IO.Path._Operations_;
 using Ranges = _CoreLibBasics_.Math.Ranges.Generic.Advanced._Operations_;
 
-namespace _Lorrafen_VideoClip_.VL.Lorrafen
+namespace _Tilda_VideoClip_.VL.Tilda
 {
     /// <summary>
     /// An immutable record describing one clip playback. Create derives the blend window and a

@@ -14,7 +14,7 @@ using SpreadOps = _VL_Collections_.Collections.Spread._Operations_;
 using SpreadAdvancedOps = _VL_Collections_.Collections.Spread.Advanced._Operations_;
 using DictionaryOps = _VL_Collections_.Collections.Dictionary._Operations_;
 
-namespace _Lorrafen_VideoClip_.VL.Lorrafen
+namespace _Tilda_VideoClip_.VL.Tilda
 {
     /// <summary>
     /// Node state that survives between frames: the held instruction and timecode, the loaded

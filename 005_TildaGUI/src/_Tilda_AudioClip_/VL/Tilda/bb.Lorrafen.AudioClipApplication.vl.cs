@@ -138,7 +138,7 @@ namespace _Tilda_AudioClip_.VL.Tilda
                     // follows the point count.
                     for(int _33033 = 0; _33033 < __local_Gp2aiJ9Lm9Mj134t8I74Ka; _33033++)
                     {
-                        if (!__local_8mrfVeFofbuPxfyBsSPtov.MoveNext(ref __state0_JZmS9I7vUdNNj2gFp9e4NI)) 
+                        if (!__local_8mrfVeFofbuPxfyBsSPtov.MoveNext(out __state0_JZmS9I7vUdNNj2gFp9e4NI)) 
                         {
                             __state0_JZmS9I7vUdNNj2gFp9e4NI = new Repeat_1(Context, global::VL.Core.VLObject.NewIdentity());
                             __local_8mrfVeFofbuPxfyBsSPtov.Add(__state0_JZmS9I7vUdNNj2gFp9e4NI);

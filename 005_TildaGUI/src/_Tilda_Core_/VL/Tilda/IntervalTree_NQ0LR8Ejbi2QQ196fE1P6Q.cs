@@ -178,7 +178,7 @@ namespace _Tilda_Core_.VL.Tilda
                             int intervalId = idEnumerator.Current;
                             // One ForEach_3 state is kept per interval; new states are added only
                             // when the clip count grows beyond earlier rebuilds.
-                            if (!forEachIterator.MoveNext(ref forEachState))
+                            if (!forEachIterator.MoveNext(out forEachState))
                             {
                                 forEachState = new ForEach_3(Context, global::VL.Core.VLObject.NewIdentity());
                                 forEachIterator.Add(forEachState);

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using _CoreLibBasics_.Math.Adaptive;
-using _CoreLibBasics_.Math.Functions.Parametric._2d.Functions;
 using _CoreLibBasics_.Math.Ranges.Generic;
 using _CoreLibBasics_.Math.Ranges.Generic.Advanced;
-using _CoreLibBasics_.System.Advanced;
 using IntervalTree;
 using System;
 using System.Collections.Concurrent;
@@ -15,21 +13,11 @@ using System.Numerics;
 using System.Runtime.CompilerServices;
 using VL.Core;
 using VL.Core.CompilerServices;
-using VL.Core.Diagnostics;
-using VL.Core.Reactive;
 using VL.Lib.Control;
 using VL.Lib.IO;
 using VL.Lib.IO.Notifications;
 using VL.Lib.Reactive;
-using VL.Lib.Reactive.Subjects;
 using VL.Skia;
-using VL.UI.Core;
-using VL.UI.Core.Controls;
-using VL.UI.Core.Elements;
-using VL.UI.Core.Graphics;
-using VL.UI.Core.Layout;
-using VL.UI.Core.Styles;
-using VL.UI.Core.Windows;
 using Xenko.Core.Mathematics;
 
 namespace _Tilda_Core_.VL.Tilda

@@ -320,7 +320,7 @@ namespace _Tilda_Core_.VL.Tilda
             {
                 foreach (int point in CompilerServices.CollectionExtensions.AsArray<int>(points))
                 {
-                    if (!iterator.MoveNext(ref state))
+                    if (!iterator.MoveNext(out state))
                     {
                         state = new Dragging_C.ForEach_1(Context, NewIdentity());
                         iterator.Add(state);

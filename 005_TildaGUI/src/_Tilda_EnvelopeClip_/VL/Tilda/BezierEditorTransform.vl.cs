@@ -2,22 +2,15 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
 {
     using System;
     using System.Runtime.CompilerServices;
-    using VL.Core;
-    using VL.Core.Diagnostics;
-    using VL.Core.CompilerServices;
-    using VL.Lang.PublicAPI;
-    using VL.Lib.Animation;
-    using VL.Lib.Basics.Collections;
-    using VL.Lib.Basics.Imaging;
-    using VL.Lib.Basics.Video;
-    using VL.Lib.Basics.Resources;
-    using VL.Lib.Collections;
-    using VL.Lib.Control;
-    using VL.Lib.Graphics;
-    using VL.Lib.IO;
-    using VL.Lib.IO.Imaging;
-    using VL.Lib.IO.Raw;
-    using VL.Lib.Mathematics;
+    using global::VL.Core;
+    using global::VL.Core.CompilerServices;
+    using global::VL.Lib.Animation;
+    using global::VL.Lib.Basics.Resources;
+    using global::VL.Lib.Collections;
+    using global::VL.Lib.Control;
+    using global::VL.Lib.IO;
+    using global::VL.Lib.Mathematics;
+    using VL = global::VL;
     
     
     [System.SerializableAttribute()]
@@ -133,7 +126,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
             Xenko.Core.Mathematics.Vector2 shiftFlip = __slot_PHl292tKjwjLdC4mhqs6CU;
             Xenko.Core.Mathematics.Vector2 flippedShift = new Xenko.Core.Mathematics.Vector2();
             // Shift_In is multiplied by (-1, 1), so its X is negated before it is applied.
-            global::VL.Lib.Mathematics.Vector2Nodes.Multiply(ref Shift_In, ref shiftFlip, ref flippedShift);
+            global::VL.Lib.Mathematics.Vector2Nodes.Multiply(ref Shift_In, ref shiftFlip, out flippedShift);
             Xenko.Core.Mathematics.Vector2 shift = flippedShift;
             Xenko.Core.Mathematics.Matrix inverseFitResult;
             // The shift is mapped through the inverse of the fit only, not the user zoom, so

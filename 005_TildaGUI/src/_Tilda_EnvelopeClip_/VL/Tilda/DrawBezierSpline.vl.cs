@@ -153,7 +153,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
                     // Reuses the circle state kept from the previous frame at this index; a new
                     // circle is created only when there are more points than last time. Entries
                     // not reached are dropped by the Commit below.
-                    if (!oldProcessor_37819.MoveNext(ref iteration))
+                    if (!oldProcessor_37819.MoveNext(out iteration))
                     {
                         global::VL.Core.NodeContext circleContext = this.Context.CreateSubContext(((uint)(37909)));
                         var newCircle = _VL_Skia_.Graphics.Skia.Layers.Circle_IdhPJ2BB0SSMgNG96peSzB.Create(circleContext);
@@ -183,7 +183,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
                     var __pin_Anchor_A2pitFCzsF2MjniOT92L9n = __Anchor_8;
                     var __pin_Paint_A2pitFCzsF2MjniOT92L9n = __Paint_9;
                     var __pin_Enabled_A2pitFCzsF2MjniOT92L9n = true;
-                    var updatedCircle = __pin_group_A2pitFCzsF2MjniOT92L9n.Update(P_In_37808, __pin_Radius_A2pitFCzsF2MjniOT92L9n, __pin_Anchor_A2pitFCzsF2MjniOT92L9n, __pin_Paint_A2pitFCzsF2MjniOT92L9n, __pin_Enabled_A2pitFCzsF2MjniOT92L9n, ref circleLayer);
+                    var updatedCircle = __pin_group_A2pitFCzsF2MjniOT92L9n.Update(P_In_37808, __pin_Radius_A2pitFCzsF2MjniOT92L9n, __pin_Anchor_A2pitFCzsF2MjniOT92L9n, __pin_Paint_A2pitFCzsF2MjniOT92L9n, __pin_Enabled_A2pitFCzsF2MjniOT92L9n, out circleLayer);
                     spreadBuilder_37957.Add(circleLayer);
                     oldProcessor_37819.Update(iteration.__With__(updatedCircle));
                     path = extendedPath;

@@ -144,7 +144,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
                     // position. A new line, group and point manager is built only when this call
                     // has more handles than earlier ones. Handle state left over from earlier
                     // calls is not visited here and is left to the manager's Commit.
-                    if (!handleIterator.MoveNext(ref handleState))
+                    if (!handleIterator.MoveNext(out handleState))
                     {
                         // The sub-context ids are fixed per node kind. Every handle's line and
                         // groups share the same ids, and the handles differ only by their new
@@ -194,7 +194,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
                             // Point state is only created on the first pass through a handle, or
                             // after that handle's state was rebuilt. After that the same three
                             // states are reused.
-                            if (!pointIterator.MoveNext(ref pointState))
+                            if (!pointIterator.MoveNext(out pointState))
                             {
                                 var __defaultChildContext3__ = Context.CreateSubContext(38186u);
                                 var Node_VL_Skia_Graphics_Skia_Paint_Fill_UsNlhFP5Z8VOaaHSrZXiyC = global::_VL_Skia_.Graphics.Skia.Paint.Fill_UsNlhFP5Z8VOaaHSrZXiyC.Create(__defaultChildContext3__);
@@ -222,7 +222,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
                             // by ref. The circle node fills it, and it is added to the builder
                             // right after. It must not be read again after a later Update call
                             // replaces it.
-                            var circleOut = circle.Update(point, pointRadius, circleAnchor, fillPaint, clampAtRadius, ref circleLayer);
+                            var circleOut = circle.Update(point, pointRadius, circleAnchor, fillPaint, clampAtRadius, out circleLayer);
                             pointLayersBuilder.Add(circleLayer);
                             pointIterator.Update(pointState.__With__(circleOut, fillOut));
                         }

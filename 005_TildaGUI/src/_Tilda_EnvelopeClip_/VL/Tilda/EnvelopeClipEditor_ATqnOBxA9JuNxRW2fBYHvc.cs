@@ -233,7 +233,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
                     var enum_float_Item = enumerator_float_float_92848506.Current;
                     // A state entry is created only when last frame held fewer entries than this
                     // one needs; otherwise the earlier layers are reused.
-                    if (!node_36417_Iterator.MoveNext(ref node_36417))
+                    if (!node_36417_Iterator.MoveNext(out node_36417))
                     {
                         var node_36426 = Context.CreateSubContext(36426u);
                         var node_36479 = Context.CreateSubContext(36479u);

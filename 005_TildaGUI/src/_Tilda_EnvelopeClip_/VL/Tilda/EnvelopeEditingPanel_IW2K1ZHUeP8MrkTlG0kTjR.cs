@@ -1,10 +1,5 @@
 using VL.Core;
 using VL.Core.CompilerServices;
-using VL.Core.Diagnostics;
-using VL.Core.Operations;
-using VL.Lib.Basics.Collections;
-using VL.Lib.Basics.Imaging;
-using VL.Lib.Basics.Video;
 using VL.Lib.Collections;
 using VL.Lib.IO;
 using VL.Lib.Mathematics;
@@ -152,7 +147,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
             // The size is (duration * zoom * 1, unit * Tracks). For example, Duration 10, Zoom
             // 0.2, Trackheight 50 and Tracks 4 give (2, 2). A Duration or Tracks of zero gives a
             // zero-width or zero-height panel.
-            global::VL.Lib.Mathematics.Vector2Nodes.Multiply(ref _32915, ref _32057, ref _34462);
+            global::VL.Lib.Mathematics.Vector2Nodes.Multiply(ref _32915, ref _32057, out _34462);
             var _34247 = this.__slot_C7YKEjK1AXaNDjXlsYHhGW;
             var _34262 = __slot_AvnUXjzxTILPUC8QRS6T6L;
             var _34303 = __Input12;

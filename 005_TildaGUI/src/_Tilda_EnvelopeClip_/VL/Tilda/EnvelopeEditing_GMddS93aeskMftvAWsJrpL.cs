@@ -317,7 +317,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
             var MirroredMouse = default(Vector2);
             // MirrorToKnot is (1, -1), which negates Y. A mouse at (100, 50) becomes (100, -50),
             // so that drawing Y, which grows downward, and knot Y point in opposite directions.
-            global::VL.Lib.Mathematics.Vector2Nodes.Multiply(ref MousePosition, ref Mirror, ref MirroredMouse);
+            global::VL.Lib.Mathematics.Vector2Nodes.Multiply(ref MousePosition, ref Mirror, out MirroredMouse);
 
             var Edited_Clip = this.EditedClip;
             _Tilda_Core_.VL.Tilda.IClip_I Edited_Clip_Interface = Edited_Clip;
@@ -331,7 +331,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
 
             var ClipStart = new Vector2(StartDrawingX, LaneCenterY);
             var MirroredStart = default(Vector2);
-            global::VL.Lib.Mathematics.Vector2Nodes.Multiply(ref ClipStart, ref Mirror, ref MirroredStart);
+            global::VL.Lib.Mathematics.Vector2Nodes.Multiply(ref ClipStart, ref Mirror, out MirroredStart);
             // This gives the mouse relative to the clip start at the lane's center line, with both
             // points mirrored. For example, a mouse at (300, 80) and a clip start at (200, 100)
             // mirror to (300, -80) and (200, -100), giving (100, 20).

@@ -462,7 +462,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
                         // clip, matched by position in the list. New drawers are added only when
                         // there are more clips than before. Commit in the finally block drops the
                         // states whose positions were not visited on this frame.
-                        if(!forEachIterator.MoveNext(ref forEachState))
+                        if(!forEachIterator.MoveNext(out forEachState))
                         {
                             global::VL.Core.NodeContext drawBezierSplineContext;
                             drawBezierSplineContext = Context.CreateSubContext(31466U);

@@ -180,7 +180,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
                 {
                     // State is kept per clip position. When there are more clips than on the last
                     // call, a fresh ForEach_1 is created and registered for that position.
-                    if (!__local___result.MoveNext(ref __local__))
+                    if (!__local___result.MoveNext(out __local__))
                     {
                         __local__ = new GetEnvelopeValue_GNGvZ1X2DzCO5228S2fnmF.ForEach_1(Context, global::VL.Core.VLObject.NewIdentity(), global::VL.Lib.Primitive.IfRegion.ImmutableManager<If_2>.Default, global::VL.Lib.Primitive.IfRegion.ImmutableManager<If_3>.Default);
                         __local___result.Add(__local__);

@@ -4,8 +4,6 @@ using System.Collections.Immutable;
 using System.Runtime.CompilerServices;
 using VL.Core;
 using VL.Core.CompilerServices;
-using VL.Core.Reactive;
-using VL.Core.Import;
 using VL.Lib.Basics.Resources;
 using VL.Lib.Collections;
 

@@ -2,14 +2,10 @@ namespace _Tilda_GUI_.VL.Tilda
 {
     using System;
     using System.Runtime.CompilerServices;
-    using global::VL.Lib.Basics.Imaging;
     using global::VL.Core;
-    using global::VL.Core.Diagnostics;
     using global::VL.Core.CompilerServices;
-    using global::VL.Core.Utils;
     using global::VL.Lib.Collections;
     using global::VL.Skia;
-    using global::VL.Core.Import;
     using global::VL.Lib.IO;
     using global::VL.Lib.Reactive;
     using Xenko.Core.Mathematics;
@@ -174,7 +170,7 @@ namespace _Tilda_GUI_.VL.Tilda
             var forEach_iterator_iterator = forEach_iterator.GetIterator();
             var forEach_iterator_iterator_Updater = CollectionBuilders.GetBuilder<IElementum_I>(__splicer__111888, 16);
             Spread<IElementum_I>  forEach_iterator_iterator_Updater_Out;
-            var Bang_Output = CollectionBuilders.GetBuilder<bool>(__splicer__111893, 16);
+            var Bang_Output = CollectionBuilders.GetBuilder<bool>(this.__splicer__111893, 16);
             Spread<bool>  __splicer__111893;
             ForEach_1 forEach_iterator_iterator_Current = default;
             System.IObservable<int> Bang___OnClick = default;
@@ -192,7 +188,7 @@ namespace _Tilda_GUI_.VL.Tilda
                         // past the stored per-label state; on later frames the existing state is
                         // reused, so a button keeps its identity across frames as long as the
                         // label count stays the same.
-                        if (!forEach_iterator_iterator.MoveNext(ref forEach_iterator_iterator_Current))
+                        if (!forEach_iterator_iterator.MoveNext(out forEach_iterator_iterator_Current))
                         {
                             var nodeContext = Context.CreateSubContext(112010u);
                             var text = StyleableText_KxAZvl6nkPQPrQ30dgnlHN.Create(nodeContext);

@@ -499,7 +499,7 @@ public class CreateUIRects_GlXtthWQ6kuLrKON8ADTeG: VLObject, IDisposable
 		foreach (_Tilda_Core_.VL.Tilda.IClip_I clip in global::VL.Core.CompilerServices.CollectionExtensions.AsArray<_Tilda_Core_.VL.Tilda.IClip_I>(currentClips)) {
 		// MoveNext fails when there is no stored state for this position, for example on the first
 		// pass or after the clip count grew. New nodes are then created and added.
-		if (!loopIterator.MoveNext(ref loopState)) {
+		if (!loopIterator.MoveNext(out loopState)) {
 		NodeContext rectangleContext = Context.CreateSubContext(42523);
 		ClipRectangleSimple_P9lkA9UteGjPLeJ97Pr8gu newRectangleNode = ClipRectangleSimple_P9lkA9UteGjPLeJ97Pr8gu.Create(rectangleContext);
 		NodeContext snappingContext = Context.CreateSubContext(42548);

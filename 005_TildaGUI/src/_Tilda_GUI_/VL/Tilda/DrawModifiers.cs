@@ -281,7 +281,7 @@ while(__enumerator_36.MoveNext() && __enumerator_37.MoveNext())
 			// Reuses the per-item state kept from the previous frame at this position; only when
 			// this frame has more items than before is a new fill and rectangle pair created and
 			// added.
-			if (!__StrokeLayers.MoveNext(ref __foreach_item_40))
+			if (!__StrokeLayers.MoveNext(out __foreach_item_40))
 			{
 				var __node_45 = Context.CreateSubContext (94741u);
 				var __InnerShadow_2 = _VL_Skia_.Graphics.Skia.Paint.Fill_UsNlhFP5Z8VOaaHSrZXiyC.Create(__node_45);
@@ -373,7 +373,7 @@ while(__enumerator_20.MoveNext() && __enumerator_21.MoveNext())
 		{
 			// Reuses the state kept at this position from the previous frame and creates a fresh
 			// rectangle and fill only when the item count has grown past what was kept.
-			if (!__RectangleLayers.MoveNext(ref __foreach_item_25))
+			if (!__RectangleLayers.MoveNext(out __foreach_item_25))
 			{
 				var __node_11 = Context.CreateSubContext (94941u);
 				var __Rectangle_Stroke_2 = _VL_Skia_.Graphics.Skia.Layers.Rectangle_NZLp4ZR1FSRMM0lOmkBdfL.Create(__node_11);

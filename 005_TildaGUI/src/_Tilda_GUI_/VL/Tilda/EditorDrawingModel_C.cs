@@ -2,7 +2,6 @@ using System;
 using VL.Core;
 using VL.Core.CompilerServices;
 using VL.Lib.Collections;
-using VL.Lib.Text;
 using VL.Skia;
 using SkiaSharp;
 using Xenko.Core.Mathematics;

@@ -4,7 +4,6 @@ using _CoreLibBasics_.Control;
 using _CoreLibBasics_.Primitive;
 using _CoreLibBasics_.Primitive.Advanced.Adaptive;
 using _CoreLibBasics_.System;
-using _CoreLibBasics_.System.Advanced;
 using _CoreLibBasics_.System.GUID.Advanced;
 using _Tilda_EnvelopeClip_.VL.Tilda;
 using _VL_Collections_.Collections;

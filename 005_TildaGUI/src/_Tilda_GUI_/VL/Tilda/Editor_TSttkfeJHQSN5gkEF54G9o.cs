@@ -11,6 +11,7 @@ using VL.Skia;
 using Xenko.Core.Mathematics;
 using DrawingRectangle = System.Drawing.Rectangle;
 using RectangleF = Xenko.Core.Mathematics.RectangleF;
+using BackgroundColor_Hf4utHnUveUQPoIR8hqOgF = _Tilda_GUI_.VL.Tilda.BackgroundColor;
 
 namespace _Tilda_GUI_.VL.Tilda
 {
@@ -335,7 +336,7 @@ namespace _Tilda_GUI_.VL.Tilda
             var getBounds = __slot_O8ZL8TwGNhkPcO8yf6cuBh.Update(skiaRenderer, out formBounds);
 
             SkiaRenderer vsyncRenderer = default;
-            var vsync = __slot_Cd4eMsTmp2LLkDD0tgplyz.Update(skiaRenderer, __slot_RdBlPbS6tF0NkrNV1IXitl, ref vsyncRenderer);
+            var vsync = __slot_Cd4eMsTmp2LLkDD0tgplyz.Update(skiaRenderer, __slot_RdBlPbS6tF0NkrNV1IXitl, out vsyncRenderer);
 
             Editor_R menuEditor;
             // The clip menu works on renderedEditor. Its output feeds the main-window setter,
@@ -355,7 +356,7 @@ namespace _Tilda_GUI_.VL.Tilda
             // The renderer draws the panels layer in top-left pixel space over the timeline's
             // background color. Enabled_In is passed through, so a disabled editor also affects
             // rendering.
-            var updatedRenderer = boundsRenderer.Update(panelsLayer, backgroundColor, true, RenderSpace, true, true, Enabled_In, ref rendererValue);
+            var updatedRenderer = boundsRenderer.Update(panelsLayer, backgroundColor, true, RenderSpace, true, true, Enabled_In, out rendererValue);
 
             // Every unassigned entry in the plugin spread is skipped. Assigned plugins receive the
             // Editor field as it stood before this frame's result is stored.

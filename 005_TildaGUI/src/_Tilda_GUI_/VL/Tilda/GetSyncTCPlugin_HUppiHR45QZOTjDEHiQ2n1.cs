@@ -68,7 +68,7 @@ namespace _Tilda_GUI_.VL.Tilda
                         // Reuses the iteration state cached from the previous call at this
                         // position; a new one is created only when the input is longer than any
                         // earlier call.
-                        if (!forEachIterator.MoveNext(ref cachedPerform))
+                        if (!forEachIterator.MoveNext(out cachedPerform))
                         {
                             // Sub-context id matches the TracingId on ForEach_1.SyncTCSettings,
                             // tying the new state to that element.

@@ -8,7 +8,6 @@ using VL.Lib.Collections;
 using VL.Lib.IO;
 using VL.Lib.Mathematics;
 using VL.Core;
-using VL.Core.Diagnostics;
 
 
 #pragma warning disable 219, 162
@@ -208,7 +207,7 @@ namespace _Tilda_GUI_.VL.Tilda
                             // A keyframe with no saved state at its position, say the fourth
                             // keyframe when only three were there last frame, gets freshly created
                             // child nodes.
-                            if (!iterator.MoveNext(ref state))
+                            if (!iterator.MoveNext(out state))
                             {
                                 global::VL.Core.NodeContext curveContext=Context.CreateSubContext(119891);
                                 _Tilda_KeyframesClip_.VL.Tilda.Keyframes.Rendering.Curve_L7BT2TlGbAaNZph4FeawLT newCurve=_Tilda_KeyframesClip_.VL.Tilda.Keyframes.Rendering.Curve_L7BT2TlGbAaNZph4FeawLT.Create(curveContext);

@@ -97,7 +97,7 @@ namespace _Tilda_GUI_.VL.Tilda
 			var panelOrInspectorChanged = changed_3 || changed;
 			// GetSelectedClips yields the GUID set used by both lookup loops. Its change is
 			// tracked separately from the panel and inspector changes.
-			var output_4 = __slot_111028.Update(Editor_In.GetSelectedClips(out var output_3), out var changed_4, out var changed_5);
+			Editor_In.GetSelectedClips(out var output_3); var output_4 = __slot_111028.Update(output_3, out var changed_4, out var changed_5);
 			var selectionChanged = panelOrInspectorChanged || changed_4;
 			var layer1Changed = __slot_111002;
 			// The builder is seeded with the spread kept from the last frame (16 is a capacity
@@ -185,7 +185,7 @@ namespace _Tilda_GUI_.VL.Tilda
 						// gets freshly created child nodes. Reordering the selection therefore
 						// hands a clip the widgets that previously served another clip at that
 						// index.
-						if (!enumerator1.MoveNext(ref pass_through4))
+						if (!enumerator1.MoveNext(out pass_through4))
 						{
 							var globalContext_30 = Context.CreateSubContext(111278u);
 							var styleableText = _Elementa_Widgets_StylableObject_.Elementa.Widgets.StyleableText_KxAZvl6nkPQPrQ30dgnlHN.Create(globalContext_30);

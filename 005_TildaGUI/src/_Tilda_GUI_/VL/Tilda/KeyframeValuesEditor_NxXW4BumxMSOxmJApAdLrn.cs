@@ -173,7 +173,7 @@ namespace _Tilda_GUI_.VL.Tilda
                     // slider pair is created only when this frame has more rows than the last one,
                     // so each slider keeps its widget state across frames for as long as its
                     // position in the list holds.
-                    if (!rows.MoveNext(ref row))
+                    if (!rows.MoveNext(out row))
                     {
                         var labelWidget = _Elementa_Widgets_Label_.Elementa.Widgets.Label_B8Zp6x6JOPyMw2Jx2sNO8v.Create(Context.CreateSubContext(113075u));
                         var valueWidget = _Elementa_Widgets_Value_.Elementa.Widgets.Value_C.Create(Context.CreateSubContext(113102u));

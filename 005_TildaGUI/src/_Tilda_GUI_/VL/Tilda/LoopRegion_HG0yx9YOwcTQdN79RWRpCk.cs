@@ -114,7 +114,7 @@ namespace _Tilda_GUI_.VL.Tilda
                     l8_string = l9_string;
                     // A new ForEach_1 is created only when the bag has no state for this position
                     // yet, for example on the first frame or after the key list grows.
-                    if ((l5_ForEach_1_Iterator.MoveNext(ref l6_ForEach_1) == false))
+                    if ((l5_ForEach_1_Iterator.MoveNext(out l6_ForEach_1) == false))
                     {
                         global::VL.Core.NodeContext l8_NodeContext_1 = this.Context.CreateSubContext(109182u);
                         global::_CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr l9___1__109196 = global::_CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr.Create(l8_NodeContext_1);

@@ -238,7 +238,7 @@ namespace _Tilda_GUI_.VL.Tilda
                         // position, for example when the list grew since the last rebuild. A fresh
                         // Stroke and DrawPath pair is then created and registered with the
                         // iterator. Existing items reuse their pair.
-                        if ((forEachIterator16.MoveNext(ref forEachNode16) == false))
+                        if ((forEachIterator16.MoveNext(out forEachNode16) == false))
                         {
                             global::VL.Core.NodeContext subcontext22 = this.Context.CreateSubContext(95919u);
                             _VL_Skia_.Graphics.Skia.Paint.Stroke_ApdGyamrLDXOTiJpdyhyN9 subnode19 = _VL_Skia_.Graphics.Skia.Paint.Stroke_ApdGyamrLDXOTiJpdyhyN9.Create(subcontext22);

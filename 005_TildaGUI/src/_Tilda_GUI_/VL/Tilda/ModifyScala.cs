@@ -256,7 +256,7 @@ public class ModifyScala_DzmDSKgccpIOiKX6dOR8Jt : global::VL.Core.VLObject, Syst
             {
                 for (int pointIndex = 0; pointIndex < pointCount; pointIndex++)
                 {
-                    if (!repeatIterator.MoveNext(ref repeatState))
+                    if (!repeatIterator.MoveNext(out repeatState))
                     {
                         repeatState = new global::_Tilda_GUI_.VL.Tilda.ModifyScala_DzmDSKgccpIOiKX6dOR8Jt.Repeat_2(Context, global::VL.Core.VLObject.NewIdentity(), 1000f);
                         repeatIterator.Add(repeatState);

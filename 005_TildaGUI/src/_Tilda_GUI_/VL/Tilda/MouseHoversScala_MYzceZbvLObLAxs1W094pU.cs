@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using VL.Lib.Basics.Imaging;
 using VL.Lib.Basics.Resources;
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;
@@ -56,8 +55,8 @@ namespace _Tilda_GUI_.VL.Tilda
 		{
 			// Only the width of the client bounds is used. Their position is dropped, and the
 			// strip is built from the static default position instead.
-			global::VL.Lib.Mathematics.RectangleNodes.Split(ref ClientBounds_In, __Anchor2, out Xenko.Core.Mathematics.Vector2 __localRoot_Position__, out Xenko.Core.Mathematics.Vector2 __localSize__);
-			global::VL.Lib.Mathematics.Vector2Nodes.Vector(ref __localSize__, out System.Single __localSize_Width__, out System.Single __localSize_Height__);
+			Xenko.Core.Mathematics.Vector2 __localRoot_Position__ = default, __localSize__ = default; global::VL.Lib.Mathematics.RectangleNodes.Split(ref ClientBounds_In, __Anchor2, ref __localRoot_Position__, ref __localSize__);
+			System.Single __localSize_Width__ = default, __localSize_Height__ = default; global::VL.Lib.Mathematics.Vector2Nodes.Vector(ref __localSize__, ref __localSize_Width__, ref __localSize_Height__);
 			Editor_In.GetScala(out Scala_R __localScala__);
 			Scala_R __localScala2__ = __localScala__.Split(out global::VL.Lib.Collections.Spread<System.Int32> __localScala_NotesPerSecond__, out System.Single __localScala_Range__);
 			var __localSwitch1__ = __slot_D5ELeOOHvClNQLyJlH3Slh;
@@ -71,10 +70,10 @@ namespace _Tilda_GUI_.VL.Tilda
 			// strip's placement is fixed whatever the client bounds are.
 			var __localRoot_Position2__ = __Position3;
 			var __localRoot_Rect_Absolute__ = __Anchor4;
-			global::VL.Lib.Mathematics.RectangleNodes.Join(ref __localRoot_Position2__, ref __localRoot_Size_Absolute__, __localRoot_Rect_Absolute__, out Xenko.Core.Mathematics.RectangleF __localRoot__);
+			Xenko.Core.Mathematics.RectangleF __localRoot__ = default; global::VL.Lib.Mathematics.RectangleNodes.Join(ref __localRoot_Position2__, ref __localRoot_Size_Absolute__, __localRoot_Rect_Absolute__, ref __localRoot__);
 			// The result is only true when the mouse position and the rectangle share one
 			// coordinate space.
-			global::VL.Lib.Mathematics.Collision2D.RectContainsPoint(ref __localRoot__, ref Mouse_Position_XY_In, out System.Boolean __localResult__);
+			System.Boolean __localResult__ = default; global::VL.Lib.Mathematics.Collision2D.RectContainsPoint(ref __localRoot__, ref Mouse_Position_XY_In, ref __localResult__);
 			Hovers_Scala_Out = __localResult__;
 			return this;
 		}

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using VL.Lib.Basics.Imaging;
 using VL.Lib.Basics.Resources;
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;

@@ -208,7 +208,7 @@ namespace _Tilda_GUI_.VL.Tilda
 					// Reuses the per-label state from the previous frame when one exists. A new
 					// group, bang and text are created only when there are more labels than kept
 					// states, so button state survives between frames.
-					if (!iterator.MoveNext(ref state))
+					if (!iterator.MoveNext(out state))
 					{
 						var groupContext = Context.CreateSubContext(113691u);
 						var createdGroup = Group_C.Create(groupContext);

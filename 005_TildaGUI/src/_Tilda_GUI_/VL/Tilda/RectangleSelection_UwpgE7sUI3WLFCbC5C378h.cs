@@ -13,7 +13,6 @@ using VL.Lib.Mathematics;
 using VL.Lib.Collections;
 using _CoreLibBasics_.Control;
 using _CoreLibBasics_._2D.Rectangle;
-using VL.Lib.Basics.Linking;
 using _CoreLibBasics_;
 
 

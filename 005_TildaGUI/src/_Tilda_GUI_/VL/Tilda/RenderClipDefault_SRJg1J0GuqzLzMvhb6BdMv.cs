@@ -540,7 +540,7 @@ namespace _Tilda_GUI_.VL.Tilda
                     // When this frame has more snap times than there are stored line states, a new
                     // Line node is created under its own sub-context. Its id 100688 matches the
                     // Line slot in ForEach_1.
-                    if (!lineIterator.MoveNext(ref lineState))
+                    if (!lineIterator.MoveNext(out lineState))
                     {
                         var lineContext = Context.CreateSubContext(100688u);
                         var newLine = _VL_Skia_.Graphics.Skia.Layers.Line_Emz8jIgkgZZOHJmWLRi61c.Create(lineContext);

@@ -92,7 +92,7 @@ namespace _Tilda_GUI_.VL.Tilda
                     // the selection set changes its order or membership, an entry may be reused
                     // for a different clip; its change detector then sees a different clip and
                     // forces a rebuild.
-                    if (!iterator.MoveNext(ref state))
+                    if (!iterator.MoveNext(out state))
                     {
                         var view1Context = Context.CreateSubContext(443803U);
                         // The true argument passed to each change detector appears to make its

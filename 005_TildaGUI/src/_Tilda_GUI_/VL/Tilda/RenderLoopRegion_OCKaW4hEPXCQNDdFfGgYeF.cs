@@ -192,7 +192,7 @@ namespace _Tilda_GUI_.VL.Tilda
                 {
                     foreach (var x in global::VL.Core.CompilerServices.CollectionExtensions.AsArray<float>(markerPositions))
                     {
-                        if (!iterator.MoveNext(ref forEach))
+                        if (!iterator.MoveNext(out forEach))
                         {
                             var lineContext = Context.CreateSubContext(((uint)110525U));
                             var newLine = _VL_Skia_.Graphics.Skia.Layers.Line_Emz8jIgkgZZOHJmWLRi61c.Create(lineContext);

@@ -15,7 +15,6 @@ using VL.Lib.Collections;
 using VL.Lib.Mathematics;
 using Xenko.Core.Mathematics;
 using SkiaSharp;
-using _Tilda_Core_.VL.Tilda.GUI;
 
 namespace _Tilda_GUI_.VL.Tilda
 {

@@ -7,16 +7,13 @@
 using _CoreLibBasics_;
 using _CoreLibBasics_.Color.RGBA;
 using _CoreLibBasics_.Control;
-using _CoreLibBasics_.Debug.Diagnostics;
 using _CoreLibBasics_.Math.Adaptive;
 using _CoreLibBasics_.Math.Generic.Advanced;
 using _CoreLibBasics_.Primitive.Advanced;
 using _CoreLibBasics_.Primitive.Advanced.Adaptive;
 using _Tilda_Core_.VL.Tilda;
-using _Tilda_Core_.VL.Tilda.GUI;
 using _VL_Collections_;
 using _VL_Skia_;
-using _VL_Skia_.FrameRelated;
 using _VL_Skia_.Graphics.Skia;
 using _VL_Skia_.Graphics.Skia.Layer.Advanced;
 using _VL_Skia_.Graphics.Skia.Layers;
@@ -24,7 +21,6 @@ using _VL_Skia_.Graphics.Skia.Layers.Text;
 using _VL_Skia_.Graphics.Skia.Paint;
 using _VL_Skia_.Graphics.Skia.SkiaPaint.Advanced;
 using _VL_Skia_.Graphics.Skia.Text;
-using _VL_Skia_.Paths.Skia.Advanced;
 using SkiaSharp;
 using System;
 using System.Collections.Generic;
@@ -34,9 +30,7 @@ using VL.Lib.Collections;
 using VL.Lib.Experimental;
 using VL.Lib.Mathematics;
 using VL.Lib.Primitive;
-using VL.Lib.Primitive.Float32;
 using VL.Lib.Primitive.IfRegion;
-using VL.Lib.Primitive.Integer32;
 using VL.Lib.Runtime;
 using VL.Skia;
 using Xenko.Core.Mathematics;
@@ -296,7 +290,7 @@ namespace _Tilda_GUI_.VL.Tilda
 					{
 						var position = positionEnumerator.Current;
 						var frame = frameEnumerator.Current;
-						if (!iterator.MoveNext(ref forEachState))
+						if (!iterator.MoveNext(out forEachState))
 						{
 							var textContext = Context.CreateSubContext(92907);
 							var newText = Text_IDhaSC7EQyYLRW7vKwiIIb.Create(textContext);

@@ -104,7 +104,7 @@ namespace _Tilda_GUI_.VL.Tilda
                 _Elementa_Core_.Elementa.ToSkiaLayer_NWqgyuhQQTlP7ceJFFotDZ toSkiaLayer = ifState.__slot_IaD5aGAn729OlV0kqVphfe;
                 _Elementa_Core_.Elementa.Core.Layout.StackX_Spectral_JrG9tXJt7u2PvkqTQl8ivy stackX = ifState.__slot_OPRgKMNTVPVN5HQywqDKBl;
                 // The same scalar is used for width and height, so each toggle is square.
-                Xenko.Core.Mathematics.Vector2 toggleSize = _Tilda_sellavex_.sellavex.Vector._Operations_.FromValue(fontSizeSecondLine);
+                Xenko.Core.Mathematics.Vector2 toggleSize = _Lorrafen_sellavex_.sellavex.Vector._Operations_.FromValue(fontSizeSecondLine);
                 bool sending;
                 bool receiving;
                 // Splits the current settings into the two flags shown by the toggles. The toggles
@@ -150,7 +150,7 @@ namespace _Tilda_GUI_.VL.Tilda
                         // Reuses the state of the same iteration index from the previous frame. A
                         // new toggle, label and HoldLatest are created only when there is no state
                         // yet for this index, e.g. on the first frame.
-                        if ((forEachIterator.MoveNext(ref forEachState) == false))
+                        if ((forEachIterator.MoveNext(out forEachState) == false))
                         {
                             global::VL.Core.NodeContext toggleContext = this.Context.CreateSubContext(124431);
                             _Elementa_Widgets_Toggle_.Elementa.Widgets.Toggle_C newToggle = _Elementa_Widgets_Toggle_.Elementa.Widgets.Toggle_C.Create(toggleContext);

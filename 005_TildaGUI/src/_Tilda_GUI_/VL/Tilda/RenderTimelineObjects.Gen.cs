@@ -4,6 +4,8 @@ using _Tilda_GUI_.VL.Tilda;
 using _Tilda_AudioClip_.VL.Tilda;
 using _Tilda_EnvelopeClip_.VL.Tilda;
 using _VL_Skia_.Graphics.Skia.Layer;
+using RenderSkala_ErwI37oDilGQAkbT9OoHO1 = _Tilda_GUI_.VL.Tilda.RenderSkala;
+using RenderPlayhead_J7XdIzKSsOEMHNKPZKmKHE = _Tilda_GUI_.VL.Tilda.RenderPlayhead;
 namespace _Tilda_GUI_.VL.Tilda
 {
     /// <summary>

@@ -349,7 +349,7 @@ namespace _Tilda_GUI_.VL.Tilda
                         _VL_Skia_.Graphics.Skia.Layers.Text.Text_IDhaSC7EQyYLRW7vKwiIIb __currentComponentCache_88440;
                         // A new text node and rectangle node are created only when there are more
                         // rows than on any earlier rebuild.
-                        if (!(__linqRepeat_88403_It.MoveNext(ref __item_88403)))
+                        if (!(__linqRepeat_88403_It.MoveNext(out __item_88403)))
                         {
                             global::VL.Core.NodeContext __Context_88449 = Context.CreateSubContext(88449U);
                             _VL_Skia_.Graphics.Skia.Layers.Text.Text_IDhaSC7EQyYLRW7vKwiIIb __componentValue_88449 = _VL_Skia_.Graphics.Skia.Layers.Text.Text_IDhaSC7EQyYLRW7vKwiIIb.Create(__Context_88449);

@@ -1,5 +1,4 @@
 using System;
-using VL.Lib.Basics.Imaging;
 using VL.Lib.Basics.Resources;
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;

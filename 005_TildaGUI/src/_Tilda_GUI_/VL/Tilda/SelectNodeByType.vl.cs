@@ -4,7 +4,6 @@ using VL.Lib.Collections;
 using VL.Core;
 using VL.Core.CompilerServices;
 using System.Runtime.CompilerServices;
-using VL.Core.Reactive;
 using _Tilda_Core_.VL.Tilda;
 
 #pragma warning disable 1591 // Disable missing documentation warning

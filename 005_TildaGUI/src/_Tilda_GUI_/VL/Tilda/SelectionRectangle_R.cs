@@ -5,7 +5,6 @@ using System.Collections.Immutable;
 using VL.Core.CompilerServices;
 using VL.Lib.Basics.Resources;
 using System.Runtime.CompilerServices;
-using VL.Core.Reactive;
 
 #pragma warning disable 1591 // Disable missing documentation warning
 // Node: SelectionRectangle_R (Record)

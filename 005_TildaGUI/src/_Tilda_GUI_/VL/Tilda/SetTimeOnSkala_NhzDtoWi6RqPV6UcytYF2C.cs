@@ -161,7 +161,7 @@ namespace _Tilda_GUI_.VL.Tilda
                         var Point = __loop_item1__;
                         // The iterator keeps one ForEach_2 slot per position. A slot is created
                         // and added only when the sequence is longer than on any earlier frame.
-                        if (!__iterator1__.MoveNext(ref __slot__))
+                        if (!__iterator1__.MoveNext(out __slot__))
                         {
                             __slot__ = new _Tilda_GUI_.VL.Tilda.SetTimeOnSkala_NhzDtoWi6RqPV6UcytYF2C.ForEach_2(Context, global::VL.Core.VLObject.NewIdentity());
                             __iterator1__.Add(__slot__);

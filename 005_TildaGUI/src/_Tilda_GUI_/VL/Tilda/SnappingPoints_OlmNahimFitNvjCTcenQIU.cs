@@ -7,7 +7,6 @@ using VL.Lib.Collections;
 using VL.Lib.IO;
 using VL.Lib.Mathematics;
 using VL.Core;
-using VL.Core.Diagnostics;
 
 #pragma warning disable 219, 162
 

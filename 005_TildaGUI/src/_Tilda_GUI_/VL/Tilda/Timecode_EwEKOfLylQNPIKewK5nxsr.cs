@@ -341,7 +341,7 @@ namespace _Tilda_GUI_.VL.Tilda
                 {
                     // One ForEach_1 state is kept per group. It is created the first time a group
                     // index appears and reused on later updates.
-                    if (!ForEachIterator.MoveNext(ref ForEachState))
+                    if (!ForEachIterator.MoveNext(out ForEachState))
                     {
                         ForEachState = new ForEach_1(Context, VLObject.NewIdentity());
                         ForEachIterator.Add(ForEachState);
@@ -357,7 +357,7 @@ namespace _Tilda_GUI_.VL.Tilda
                     var Factor = global::VL.Lib.Collections.SpreadNodes.GetSlice(Factors, zero_Float, Split_Index);
                     // The parsed value is written into ParsedPart, which lives outside the loop
                     // and carries over between groups.
-                    var PartParsed = global::VL.Lib.Primitive.StringExtensions.TryParse(Part, ref ParsedPart);
+                    var PartParsed = global::VL.Lib.Primitive.StringExtensions.TryParse(Part, out ParsedPart);
                     var floatMutiply = ParsedPart * Factor;
                     var Fps_Multiply = floatMutiply * Foreach_Float_Left;
                     var SecondCalculatin = Fps_Multiply + SecondCalculation;

@@ -190,7 +190,7 @@ namespace _Tilda_GUI_.VL.Tilda
                     RectangleF fader = fader1;
                     // Each handle gets its own persistent flip-flop state, created the first time
                     // that index is reached. States match handles by position in the iteration.
-                    if (!iterator.MoveNext(ref state))
+                    if (!iterator.MoveNext(out state))
                     {
                         global::VL.Core.NodeContext subContext = Context.CreateSubContext(76871u);
                         _CoreLibBasics_.Control.FlipFlop_CJjTkCTbntqL2s5d9CL0vC newFlipFlop = _CoreLibBasics_.Control.FlipFlop_CJjTkCTbntqL2s5d9CL0vC.Create(subContext);

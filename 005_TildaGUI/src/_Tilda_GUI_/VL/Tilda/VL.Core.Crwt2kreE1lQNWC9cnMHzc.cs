@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using VL.Lib.Basics.Resources;
 using VL.Core.CompilerServices;
-using VL.Lib.Basics.Imaging;
 using VL.Core;
 using _Tilda_Core_.VL.Tilda;
 

@@ -161,7 +161,7 @@ namespace _Tilda_GUI_.VL.Tilda
                     // Iteration states are kept across frames. A new Bang, Group and text set is
                     // built only when there are fewer stored states than labels, normally on the
                     // first frame. After that the existing widgets are reused.
-                    if (!__i__.MoveNext(ref __element__))
+                    if (!__i__.MoveNext(out __element__))
                     {
                         var ____Node_Context_id23 = Context.CreateSubContext(114084);
                         var __StyleableText9 = _Elementa_Widgets_StylableObject_.Elementa.Widgets.StyleableText_KxAZvl6nkPQPrQ30dgnlHN.Create(____Node_Context_id23);

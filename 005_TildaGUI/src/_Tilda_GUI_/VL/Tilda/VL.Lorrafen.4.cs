@@ -265,7 +265,7 @@ namespace _Tilda_GUI_.VL.Tilda
                     // has more plugins than any retained state. Iteration state is tied to
                     // position, not to plugin identity, so reordering plugins hands each one
                     // another slot's group.
-                    if (!iterator.MoveNext(ref iteration))
+                    if (!iterator.MoveNext(out iteration))
                     {
                         var iterationContext = Context.CreateSubContext(123811u);
                         var iterationGroup = _VL_Skia_.Graphics.Skia.Group_TKtMtIW1WMIOfh4AlYkjTy.Create(iterationContext);

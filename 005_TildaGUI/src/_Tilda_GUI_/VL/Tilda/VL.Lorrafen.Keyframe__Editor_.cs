@@ -5,7 +5,7 @@ namespace _Tilda_GUI_.VL.Tilda
     using _VL_Skia_.Graphics.Skia;
     using _VL_Skia_.Graphics.Skia.Layers;
     using _VL_Skia_.Graphics.Skia.Paint;
-    using _Tilda_sellavex_.sellavex.Vector;
+    using _Lorrafen_sellavex_.sellavex.Vector;
     using _CoreLibBasics_._2D;
     using _VL_Skia_.Graphics.Skia.Paint.Advanced;
     using _VL_Skia_.Graphics.Skia.Paint.PathEffects.Advanced;
@@ -15,9 +15,7 @@ namespace _Tilda_GUI_.VL.Tilda
     using _VL_Skia_.Graphics.Skia.SkiaPaint.Advanced;
     using global::VL.Core;
     using global::VL.Core.CompilerServices;
-    using global::VL.Core.Diagnostics;
     using global::VL.Lib.Animation;
-    using global::VL.Lib.Basics.Imaging;
     using global::VL.Lib.Basics.Resources;
     using global::VL.Lib.Collections;
     using global::VL.Lib.Control;
@@ -229,7 +227,7 @@ namespace _Tilda_GUI_.VL.Tilda
             // as the tracks. For example, a track height of 20 and a scale of 1.5 give a 30 by 30
             // square.
             float value60 = (trackHeight * globalScaleFactor);
-            Xenko.Core.Mathematics.Vector2 @value68 = _Tilda_sellavex_.sellavex.Vector._Operations_.FromValue(value60);
+            Xenko.Core.Mathematics.Vector2 @value68 = _Lorrafen_sellavex_.sellavex.Vector._Operations_.FromValue(value60);
             Xenko.Core.Mathematics.Color4 @output = __slot_KpHwhUVkiPuOcVjQ49oDIS;
             Xenko.Core.Mathematics.Color4 input69 = __Input10;
             // TC_On_Keyframe_In chooses between the default colour in __Input10 and the static

@@ -92,7 +92,7 @@ namespace _Tilda_GUI_.VL.Tilda
                     // When the iterator has no stored state left for this position, a fresh
                     // KeyMatch is created under the sub-context id 122428 and added, so the first
                     // frame starts from a default matcher.
-                    if (!iterator.MoveNext(ref state))
+                    if (!iterator.MoveNext(out state))
                     {
                         var keyMatchContext = Context.CreateSubContext(122428u);
                         var newKeyMatch = _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(keyMatchContext);

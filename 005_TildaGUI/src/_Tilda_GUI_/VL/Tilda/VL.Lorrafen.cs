@@ -42,15 +42,15 @@ namespace _Tilda_GUI_.VL.Tilda
             return new _Tilda_GUI_.VL.Tilda.OpenClip_JNON4R79dPQNyIKRV8yJW4(Node_Context, global::VL.Core.VLObject.NewIdentity());
 }
         
-        public OpenClip_JNON4R79dPQNyIKRV8yJW4 Update(_Tilda_Core_.VL.Tilda.Editor_R Editor_In, bool Ishovered_In, out _Tilda_Core_.VL.Tilda.Editor_R Editor_Out)
+        public OpenClip_JNON4R79dPQNyIKRV8yJW4 Update(_Tilda_GUI_.VL.Tilda.Editor_R Editor_In, bool Ishovered_In, out _Tilda_GUI_.VL.Tilda.Editor_R Editor_Out)
         {
             // Of the mouse outputs, only the click flag is used here.
-            _Tilda_Core_.VL.Tilda.Editor_R _2 = Editor_In.GetMouse(out System.Int32 _3, out Xenko.Core.Mathematics.Vector2 _4, out System.Boolean _5, out System.Boolean mouseClicked, out System.Boolean _6);
+            _Tilda_GUI_.VL.Tilda.Editor_R _2 = Editor_In.GetMouse(out System.Int32 _3, out Xenko.Core.Mathematics.Vector2 _4, out System.Boolean _5, out System.Boolean mouseClicked, out System.Boolean _6);
             bool _10 = _Tilda_GUI_.VL.Tilda.Logic._Operations_.StateClipEditor_State(Editor_In);
             bool _11 = !_10;
             bool _12 = mouseClicked & _11;
             bool _13 = Ishovered_In & _12;
-            _Tilda_Core_.VL.Tilda.Editor_R _14 = Editor_In.GetView(out System.Single _15, out System.Single _16, out System.Single _17, out System.Int32 _18, out System.Single _19, out System.Single _20, out Xenko.Core.Mathematics.Vector2 _21, out System.Boolean _22);
+            _Tilda_GUI_.VL.Tilda.Editor_R _14 = Editor_In.GetView(out System.Single _15, out System.Single _16, out System.Single _17, out System.Int32 _18, out System.Single _19, out System.Single _20, out Xenko.Core.Mathematics.Vector2 _21, out System.Boolean _22);
             bool _23 = !_22;
             // The clip opens only when the mouse was clicked, the node is hovered, the clip editor
             // is closed and the view flag from GetView is false; every condition must hold at
@@ -62,7 +62,7 @@ namespace _Tilda_GUI_.VL.Tilda
             bool _26 = _24 & lockState;
             // The trigger is written on every update. When any condition fails, false is written,
             // so a trigger set on an earlier frame does not carry over.
-            _Tilda_Core_.VL.Tilda.Editor_R _1 = Editor_In.SetOpenClipTrigger(_26);
+            _Tilda_GUI_.VL.Tilda.Editor_R _1 = Editor_In.SetOpenClipTrigger(_26);
             string _7 = __slot_OXExBie55PwOTQ4cyA0eUJ;
             string _8 = "";
             bool _9 = _8 != _7;
@@ -83,16 +83,16 @@ namespace _Tilda_GUI_.VL.Tilda
         /// </summary>
         public static OpenClip_JNON4R79dPQNyIKRV8yJW4 __RunOpenClip(OpenClip_JNON4R79dPQNyIKRV8yJW4 Input_In)
         {
-            _Tilda_Core_.VL.Tilda.Editor_R _27 = __Editor1;
+            _Tilda_GUI_.VL.Tilda.Editor_R _27 = __Editor1;
             System.Boolean _28 = true;
-            _Tilda_GUI_.VL.Tilda.OpenClip_JNON4R79dPQNyIKRV8yJW4 _1 =  Input_In.Update(_27, _28, out _Tilda_Core_.VL.Tilda.Editor_R _29);
+            _Tilda_GUI_.VL.Tilda.OpenClip_JNON4R79dPQNyIKRV8yJW4 _1 =  Input_In.Update(_27, _28, out _Tilda_GUI_.VL.Tilda.Editor_R _29);
             return _1;
         }
         
         [global::VL.Core.ElementAttribute(TracingId = 83081u, PersistentId = "OXExBie55PwOTQ4cyA0eUJ")]
         public static System.String __slot_OXExBie55PwOTQ4cyA0eUJ = "Envelope";
         
-        private static _Tilda_Core_.VL.Tilda.Editor_R __Editor1 = _Tilda_Core_.VL.Tilda.Editor_R.CreateDefault();
+        private static _Tilda_GUI_.VL.Tilda.Editor_R __Editor1 = _Tilda_GUI_.VL.Tilda.Editor_R.CreateDefault();
     }
 }
 

@@ -312,7 +312,7 @@ namespace _Tilda_GUI_.VL.Tilda
                         // MoveNext returns false once there are more clips than stored states. A
                         // new per-clip state is then built and added, so the stored states grow
                         // with the largest clip count seen.
-                        if (!jn.MoveNext(ref jv))
+                        if (!jn.MoveNext(out jv))
                         {
                             global::VL.Core.NodeContext ks = this.Context.CreateSubContext(90949U);
                             global::_VL_Skia_.Graphics.Skia.Group_TKtMtIW1WMIOfh4AlYkjTy kt = _VL_Skia_.Graphics.Skia.Group_TKtMtIW1WMIOfh4AlYkjTy.Create(ks);

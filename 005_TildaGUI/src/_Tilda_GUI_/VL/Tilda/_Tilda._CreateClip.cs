@@ -8,7 +8,6 @@ namespace _Tilda_GUI_.VL.Tilda
     using global::System.Collections.Generic;
     using global::System.Collections.Immutable;
     using global::System;
-    using global::_Editor_.VL.IO;
 
 
     [System.Serializable]
@@ -65,7 +64,7 @@ namespace _Tilda_GUI_.VL.Tilda
 
         private static global::System.Guid __GUID15 = _CoreLibBasics_.System.GUID.Advanced._Operations_.CreateDefault();
 
-        private static global::_Editor_.VL.IO.Editor_R __Editor16 = global::_Editor_.VL.IO.Editor_R.CreateDefault();
+        private static global::_Tilda_GUI_.VL.Tilda.Editor_R __Editor16 = global::_Tilda_GUI_.VL.Tilda.Editor_R.CreateDefault();
 
 
         // Constructor
@@ -188,7 +187,7 @@ namespace _Tilda_GUI_.VL.Tilda
                 {
                     // A new KeyMatch is created only when there are more key names than stored
                     // states, as on the first frame or after a name was added.
-                    if (!keyMatchIterator.MoveNext(ref keyMatchState))
+                    if (!keyMatchIterator.MoveNext(out keyMatchState))
                     {
                         NodeContext keyMatchContext = Context.CreateSubContext(56692u);
                         global::_CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ fromKeyMatch = global::_CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(keyMatchContext);
@@ -444,10 +443,10 @@ namespace _Tilda_GUI_.VL.Tilda
         /// </summary>
         public static CreateClip_J0n3QX5glrVMaAlYKuzGRT __RunCreateClip(CreateClip_J0n3QX5glrVMaAlYKuzGRT Input_In)
         {
-            global::_Editor_.VL.IO.Editor_R __fromApplicationState__Editor_In = __Editor16;
+            global::_Tilda_GUI_.VL.Tilda.Editor_R __fromApplicationState__Editor_In = __Editor16;
             global::_Tilda_Core_.VL.Tilda.TildaTimeline_C __fromApplicationState__Timeline_In = global::_Tilda_Core_.VL.Tilda.TildaTimeline_C.CreateDefault();
 
-            global::_Editor_.VL.IO.Editor_R Editor_Out;
+            global::_Tilda_GUI_.VL.Tilda.Editor_R Editor_Out;
             global::_Tilda_Core_.VL.Tilda.TildaTimeline_C Timeline_Out;
             var __result__ = Input_In.Update(__fromApplicationState__Editor_In, __fromApplicationState__Timeline_In, out Editor_Out, out Timeline_Out);
             return __result__;

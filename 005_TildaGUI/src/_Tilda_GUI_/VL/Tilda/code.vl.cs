@@ -403,7 +403,7 @@ namespace _Tilda_GUI_.VL.Tilda
                     {
                         // When there are more selected clips than stored iterations, a new
                         // iteration is appended with its own operation chooser.
-                        if (!iterator.MoveNext(ref iteration))
+                        if (!iterator.MoveNext(out iteration))
                         {
                             global::VL.Core.NodeContext chooseOperationContext = Context.CreateSubContext(70750);
                             var chooseOperation = ChooseOperation_RhSGhsVJkIGMSZmYj2z8oK.Create(chooseOperationContext);

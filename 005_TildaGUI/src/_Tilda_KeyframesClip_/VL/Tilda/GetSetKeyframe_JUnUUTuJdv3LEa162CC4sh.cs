@@ -219,7 +219,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda
                         // One ForEach_2 state, and so one SanitizeKeyframes, is kept per loop
                         // position; a new one is created only when this iteration reaches past the
                         // stored count.
-                        if (!ForEach1_NIihponK2rsQZ9HqMMFQII_Iterator.MoveNext(ref ForEach_State))
+                        if (!ForEach1_NIihponK2rsQZ9HqMMFQII_Iterator.MoveNext(out ForEach_State))
                         {
                             var SanitizeKeyframes_Context = Context.CreateSubContext(55409);
                             var SanitizeKeyframes1_Fdky1a07quZNMGNKiiTxeU_Create_State = SanitizeKeyframes_OGib7nnfTdXPnWg3b30MLt.Create(SanitizeKeyframes_Context);

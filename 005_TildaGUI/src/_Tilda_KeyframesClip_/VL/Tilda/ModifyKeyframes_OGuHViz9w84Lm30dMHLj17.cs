@@ -326,7 +326,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda
             var handleOffset = clipEditorHeight * heightFactor;
             // Both components take the same value, so the hit area is a square of that size
             // centred on the handle.
-            Vector2 padSize = _Tilda_sellavex_.sellavex.Vector._Operations_.FromValue(padDistance);
+            Vector2 padSize = _Lorrafen_sellavex_.sellavex.Vector._Operations_.FromValue(padDistance);
             
             // mouseDown is a level, not an edge. The TogEdge below turns it into one-frame press
             // and release pulses.
@@ -355,7 +355,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda
                 {
                     // Per-keyframe state is reused in order from the previous frame. A new
                     // ForEach_3 is created only when there are more keyframes than before.
-                    if (!keyframeIterator.MoveNext(ref keyframeState))
+                    if (!keyframeIterator.MoveNext(out keyframeState))
                     {
                         keyframeState = new ForEach_3(Context, NewIdentity(), _VL_Collections_.Collections.Spread._Operations_.CreateDefault<Vector2>(), ImmutableLifetimeManager<ForEach_4>.Default, _VL_Collections_.Collections.Spread._Operations_.CreateDefault<bool>());
                         keyframeIterator.Add(keyframeState);
@@ -380,7 +380,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda
                         {
                             // Per-frame state is reused the same way, one ForEach_4 per frame
                             // value of the keyframe.
-                            if (!handleIterator.MoveNext(ref frameState))
+                            if (!handleIterator.MoveNext(out frameState))
                             {
                                 frameState = new ForEach_4(Context, NewIdentity(), _VL_Collections_.Collections.Spread._Operations_.CreateDefault<float>());
                                 handleIterator.Add(frameState);

@@ -198,7 +198,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda
                     // there are more keyframes than before is a new keyframe renderer created;
                     // surplus ones from a longer earlier list are released when the iterator
                     // commits.
-                    if (!io.MoveNext(ref kp))
+                    if (!io.MoveNext(out kp))
                     {
                         // The sub-context id matches the tracing id of the keyframe renderer slot
                         // in ForEach_1, so every new instance is tied to the same element.

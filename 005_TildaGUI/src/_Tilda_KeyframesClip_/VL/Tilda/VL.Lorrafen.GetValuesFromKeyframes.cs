@@ -6,6 +6,7 @@ using VL.Lib.Collections;
 using VL.Core.CompilerServices;
 using VL.Lib.Runtime;
 using VL.Lib.Primitive;
+using IfRegion = VL.Lib.Primitive.IfRegion;
 using VL.Lib.Control;
 using _CoreLibBasics_.Control;
 using _VL_Bezier_Cubic_.Math;
@@ -254,7 +255,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda
                     // A new state, with fresh change detectors, is created only when there are
                     // more clips than stored states. Reordering the clips therefore attaches old
                     // caches to different clips.
-                    if (!iterator.MoveNext(ref State))
+                    if (!iterator.MoveNext(out State))
                     {
                         var startFrameChanged = Changed_A8JGbead2bxNdnPybiEqVS<int>.Create<__WITNESS__>(Context.CreateSubContext(441085u), true);
                         var nextKeyframeChanged = Changed_A8JGbead2bxNdnPybiEqVS<Keyframe_R>.Create<__WITNESS__>(Context.CreateSubContext(441063u), true);
@@ -264,7 +265,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda
                     }
 
                     clip.GetKeyframes(out Spread<Keyframe_R> Keyframes);
-                    clip.Split_(out string ClipName, out System.Guid ClipId, out int ClipStartFrame, out int ClipStartVKeyframe, out int ClipPositionInTrack, out int ClipEndVKeyframe, out int ClipEndFrame, out string ClipTransitionFunction, out string ClipTransitionFunction_OBSOLETE, out int ClipSize, out float ClipSpeed);
+                    clip.Split_(out string ClipName, out System.Guid ClipId, out int ClipStartFrame, out int ClipStartVKeyframe, out int ClipPositionInTrack, out int ClipEndVKeyframe, out int ClipEndFrame, out string ClipTransitionFunction, out string ClipTransitionFunction_OBSOLETE, out int ClipSize, out int ClipSpeed);
 
                     // Index of the first keyframe at or after the current time (the last one if none)
                     int FoundFrame = State.Index;

@@ -390,7 +390,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda
 			global::System.Single startY = global::VL.Core.CompilationHelper.DEFAULT<global::System.Single>();
 			// Only the Y component of the start mouse position is kept; the horizontal start comes
 			// in already converted to frames.
-			global::VL.Lib.Mathematics.Vector2Nodes.Vector(ref Start_MousePosition_In, out startX, out startY);
+			global::VL.Lib.Mathematics.Vector2Nodes.Vector(ref Start_MousePosition_In, ref startX, ref startY);
 			_Tilda_Core_.VL.Tilda.TildaTimeline_C Timeline;
 			global::System.Int32 TC;
 			// TC is read once at drag start, so later changes of the timeline's current time do
@@ -422,7 +422,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda
 			global::System.Int32 framesDelta = MousePositionInFrames_In - startFrames;
 			global::System.Single mouseX = global::VL.Core.CompilationHelper.DEFAULT<global::System.Single>();
 			global::System.Single mouseY = global::VL.Core.CompilationHelper.DEFAULT<global::System.Single>();
-			global::VL.Lib.Mathematics.Vector2Nodes.Vector(ref MousePosition_In, out mouseX, out mouseY);
+			global::VL.Lib.Mathematics.Vector2Nodes.Vector(ref MousePosition_In, ref mouseX, ref mouseY);
 			global::System.Int32 Frame = this.Frame;
 			global::System.Single Start_Y_Mouse_Position = this.Start_Y_Mouse_Position;
 			global::VL.Lib.Collections.Spread<global::System.Int32> SnappingPoints = this.SnappingPoints;

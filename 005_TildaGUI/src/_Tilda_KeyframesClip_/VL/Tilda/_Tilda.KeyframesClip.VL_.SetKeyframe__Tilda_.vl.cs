@@ -228,7 +228,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda
 						// Per-iteration state is kept in loopManager, so the nth clip reuses the
 						// nth state from the previous recomputation. Only new positions get a
 						// fresh ForEach_2.
-						if (!loopIterator.MoveNext(ref loopState))
+						if (!loopIterator.MoveNext(out loopState))
 						{
 							loopState = new ForEach_2(Context, NewIdentity(), global::VL.Lib.Primitive.IfRegion.ImmutableManager<If_3>.Default, 0, _VL_Collections_.Collections.Spread._Operations_.CreateDefault<int>(), global::VL.Lib.Primitive.IfRegion.ImmutableManager<If_4>.Default);
 							loopIterator.Add(loopState);

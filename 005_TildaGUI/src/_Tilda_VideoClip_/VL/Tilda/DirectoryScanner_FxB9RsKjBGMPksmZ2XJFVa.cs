@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.Collections.Immutable;
 using VL.Core;
 using VL.Core.CompilerServices;
-using VL.Lib.Basics.Collections;
 using VL.Lib.Basics.Resources;
 using VL.Lib.Collections;
 using VL.Lib.Reactive;
 using VL.Lib.IO;
 using _VL_Collections_.Collections.Dictionary;
-using VL.Core.Scripting;
 using _CoreLibBasics_.Control;
 using System.Runtime.CompilerServices;
-using VL.Lib.Basics.Imaging;
 using VL.Skia;
 using SkiaSharp;
 #pragma warning disable CS0105

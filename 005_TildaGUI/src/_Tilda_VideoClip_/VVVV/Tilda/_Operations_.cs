@@ -14,6 +14,7 @@ using VL.Core;
 using VL.Core.CompilerServices;
 using VL.Lib.Collections;
 using VL.Lib.Primitive;
+using IfRegion = VL.Lib.Primitive.IfRegion;
 using VL.Lib.Reactive;
 #pragma warning disable 1591
 

@@ -3,20 +3,20 @@ using VL.Core;
 using VL.Core.CompilerServices;
 using VL.Lib.Primitive;
 
-namespace _Lorrafen_vvvv_.VVVV.Lorrafen
+namespace _Tilda_vvvv_.VVVV.Tilda
 {
     
     [Serializable]
     [Element(TracingId=4612, PersistentId="R73rirqxAnZNbcXocL06ny")]
-    public class CalculateFade : VLObject
+    public class CalculateFade_R73rirqxAnZNbcXocL06ny : VLObject
     {
         
-        public CalculateFade(NodeContext context, uint identity) : 
+        public CalculateFade_R73rirqxAnZNbcXocL06ny(NodeContext context, uint identity) : 
                 base(context, identity)
         {
         }
         
-        public CalculateFade __With__()
+        public CalculateFade_R73rirqxAnZNbcXocL06ny __With__()
         {
             if (Context.IsImmutable)
             {
@@ -29,12 +29,12 @@ namespace _Lorrafen_vvvv_.VVVV.Lorrafen
         }
         
         [CreateNew]
-        public static CalculateFade Create(NodeContext Node_Context)
+        public static CalculateFade_R73rirqxAnZNbcXocL06ny Create(NodeContext Node_Context)
         {
             // This throws InsufficientExecutionStackException when the stack is nearly exhausted,
             // instead of overflowing it.
             System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
-            return new CalculateFade(Node_Context, NewIdentity());
+            return new CalculateFade_R73rirqxAnZNbcXocL06ny(Node_Context, NewIdentity());
         }
         
         /// <summary>
@@ -47,7 +47,7 @@ namespace _Lorrafen_vvvv_.VVVV.Lorrafen
         /// Frame numbers and lengths are in frames. Fade_Out is the level for the frame TC_In. The
         /// instance keeps no state and is returned unchanged.
         /// </summary>
-        public CalculateFade Update(int TC_In, int Startframe_In, int Duration_In, int FadeIn_In, int FadeOut_In, float End_Fade_Value_In, out float Fade_Out)
+        public CalculateFade_R73rirqxAnZNbcXocL06ny Update(int TC_In, int Startframe_In, int Duration_In, int FadeIn_In, int FadeOut_In, float End_Fade_Value_In, out float Fade_Out)
         {
             float @__var_aggregate_1;
             float @__var_aggregate_2;
@@ -103,15 +103,15 @@ namespace _Lorrafen_vvvv_.VVVV.Lorrafen
         }
         
         [CreateDefault]
-        public new static CalculateFade CreateDefault()
+        public new static CalculateFade_R73rirqxAnZNbcXocL06ny CreateDefault()
         {
-            return new CalculateFade(NodeContext.Default, NewIdentity());
+            return new CalculateFade_R73rirqxAnZNbcXocL06ny(NodeContext.Default, NewIdentity());
         }
         
         /// <summary>
         /// Runs Update once with fixed sample inputs and returns the same instance.
         /// </summary>
-        public static CalculateFade __RunCalculateFade(CalculateFade Input_In)
+        public static CalculateFade_R73rirqxAnZNbcXocL06ny __RunCalculateFade(CalculateFade_R73rirqxAnZNbcXocL06ny Input_In)
         {
             var @__slot_Input_TC_In = 0;
             var @__slot_Input_Startframe_In = 0;

@@ -80,7 +80,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
                     int Layer_0 = default, StartFrame_0 = default, Duration_0 = default, Trim_In_0 = default, Trim_Out_0 = default;
                     string FXKernel_0 = default, Category_0 = default;
                     int Endframe_0 = default, Absolute_Endframe_0 = default;
-                    Arg_1_In.Split(ref Name_0, ref ID_0, ref Layer_0, ref StartFrame_0, ref Duration_0, ref Trim_In_0, ref Trim_Out_0, ref FXKernel_0, ref Category_0, ref Endframe_0, ref Absolute_Endframe_0);
+                    Arg_1_In.Split(out Name_0, out ID_0, out Layer_0, out StartFrame_0, out Duration_0, out Trim_In_0, out Trim_Out_0, out FXKernel_0, out Category_0, out Endframe_0, out Absolute_Endframe_0);
                     // The clip must lie strictly inside the range: Start_In < StartFrame and
                     // StartFrame + Duration < End_In. Example: range 0 to 200 holds a clip at 10
                     // with duration 50, but not one at 0, nor one ending exactly at 200.

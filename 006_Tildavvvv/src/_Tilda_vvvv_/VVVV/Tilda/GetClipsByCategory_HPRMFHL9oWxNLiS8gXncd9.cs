@@ -274,7 +274,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
             // clip's category into it. The match uses the string == operator, which is exact and
             // case-sensitive: "Light" does not match "light". A null category matches only a null
             // Category_In.
-            var categorizedClip = clip.GetCategory(ref category);
+            var categorizedClip = clip.GetCategory(out category);
             if (category == Category_In)
             {
               filterBuilder.Add(categorizedClip);
@@ -333,7 +333,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
         {
           // When there are more clips than stored fade nodes, a new node with its own
           // CalculateFade instance is created and appended for this position.
-          if (!fadeLoopIterator.MoveNext(ref loopNode))
+          if (!fadeLoopIterator.MoveNext(out loopNode))
           {
             var fadeContext = Context.CreateSubContext(3758u);
             var calculateFade = CalculateFade_R73rirqxAnZNbcXocL06ny.Create(fadeContext);
@@ -341,7 +341,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
             fadeLoopIterator.Add(loopNode);
           }
 
-          clip.Split(ref name, ref id, ref layer, ref startFrame, ref duration, ref fadeInTime, ref fadeOutTime, ref variable, ref clipCategory, ref sourceOffset, ref sourceDuration);
+          clip.Split(out name, out id, out layer, out startFrame, out duration, out fadeInTime, out fadeOutTime, out variable, out clipCategory, out sourceOffset, out sourceDuration);
 
           // clipEnd counts as part of the clip, because active below uses <=. For example, start
           // 100 with duration 50 gives an end of 150, and frame 150 still counts as active.

@@ -139,7 +139,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda {
    		        branch = new Branch(Context, VLObject.NewIdentity(), GetClipsByNameCached_HVmsprRIQBaNtbMpYsHSwr.Create(Context.CreateSubContext(2999)));
    		    var lookup = branch.CachedLookup;
    		    Spread<IClip_I> foundClips = default;
-   		    var updatedLookup = lookup.Update(Timeline_In, Name_In, ref foundClips);
+   		    var updatedLookup = lookup.Update(Timeline_In, Name_In, out foundClips);
    		    cachedClips = foundClips;
    		    // The updated lookup must be written back into the if-region, or the next frame would
    		    // start from the old cache state.
@@ -152,7 +152,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda {
    		// Unified mode asks the timeline for the clips with this name that are active right now.
    		// Otherwise the clips come from the cached lookup and the active-clip query is skipped.
    		if (UnifiedMode_In)
-   		    Timeline_In.GetActiveClipsByName(Name_In, ref activeClips);
+   		    Timeline_In.GetActiveClipsByName(Name_In, out activeClips);
    		else
    		    activeClips = _VL_Collections_.Collections.Sequence._Operations_.CreateDefault<IClip_I>();
    		IEnumerable<IClip_I> clips = UnifiedMode_In ? activeClips : cachedClips;
@@ -199,13 +199,13 @@ namespace _Tilda_vvvv_.VVVV.Tilda {
    		        // i-th body from the last frame, and a new one is made only when there are more
    		        // clips than before. The state follows the position in the list, not the clip, so
    		        // reordering clips hands fade state to a different clip.
-   		        if (!iterator.MoveNext(ref body))
+   		        if (!iterator.MoveNext(out body))
    		        {
    		            body = new LoopBody(Context, VLObject.NewIdentity(), CalculateFade_R73rirqxAnZNbcXocL06ny.Create(Context.CreateSubContext(2655)));
    		            
    		            iterator.Add(body);
    		        }
-   		        clip.Split(ref name, ref hash, ref index, ref start, ref duration, ref leadPad, ref tailPad, ref variableName, ref variableValue, ref effectHash, ref preloadHeight);
+   		        clip.Split(out name, out hash, out index, out start, out duration, out leadPad, out tailPad, out variableName, out variableValue, out effectHash, out preloadHeight);
    		        var durationValue = IntegerConversions.ToFloat32(duration);
    		        var startValue = IntegerConversions.ToFloat32(start);
    		        var endValue = startValue + durationValue;

@@ -147,7 +147,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
                     {
                         var SPLIT_1_I_1 = SELECT_3_I_1;
 
-                        var Split_0 = SPLIT_1_I_1.Split(ref Name_0, ref ID_0, ref Layer_0, ref StartFrame_0, ref Duration_0, ref Trim_In_0, ref Trim_Out_0, ref FXKernel_0, ref Category_0, ref Endframe_0, ref Absolute_Endframe_0);
+                        var Split_0 = SPLIT_1_I_1.Split(out Name_0, out ID_0, out Layer_0, out StartFrame_0, out Duration_0, out Trim_In_0, out Trim_Out_0, out FXKernel_0, out Category_0, out Endframe_0, out Absolute_Endframe_0);
                         SPLIT_1_I_1_I = Category_0 == TRANSFORM_1_I;
 
                         if (SPLIT_1_I_1_I)
@@ -183,7 +183,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
                 int Layer_1 = default, StartFrame_1 = default, Duration_1 = default, Trim_In_1 = default, Trim_Out_1 = default;
                 string FXKernel_1 = default, Category_1 = default;
                 int Endframe_1 = default, Absolute_Endframe_1 = default;
-                Arg_1_In.Split(ref Name_1, ref ID_1, ref Layer_1, ref StartFrame_1, ref Duration_1, ref Trim_In_1, ref Trim_Out_1, ref FXKernel_1, ref Category_1, ref Endframe_1, ref Absolute_Endframe_1);
+                Arg_1_In.Split(out Name_1, out ID_1, out Layer_1, out StartFrame_1, out Duration_1, out Trim_In_1, out Trim_Out_1, out FXKernel_1, out Category_1, out Endframe_1, out Absolute_Endframe_1);
                 return (TC_0 < (StartFrame_1 + Duration_1)) && TC_0 > StartFrame_1;
             });
 
@@ -201,7 +201,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
                 int Layer_2 = default, StartFrame_2 = default, Duration_2 = default, Trim_In_2 = default, Trim_Out_2 = default;
                 string FXKernel_2 = default, Category_2 = default;
                 int Endframe_2 = default, Absolute_Endframe_2 = default;
-                var SPLIT_1_I_3_I = SPLIT_1_I_2.Split(ref Name_2, ref ID_2, ref Layer_2, ref StartFrame_2, ref Duration_2, ref Trim_In_2, ref Trim_Out_2, ref FXKernel_2, ref Category_2, ref Endframe_2, ref Absolute_Endframe_2);
+                var SPLIT_1_I_3_I = SPLIT_1_I_2.Split(out Name_2, out ID_2, out Layer_2, out StartFrame_2, out Duration_2, out Trim_In_2, out Trim_Out_2, out FXKernel_2, out Category_2, out Endframe_2, out Absolute_Endframe_2);
 
                 int Concat_0;
                 var Concat_0_I = StartFrame_2;

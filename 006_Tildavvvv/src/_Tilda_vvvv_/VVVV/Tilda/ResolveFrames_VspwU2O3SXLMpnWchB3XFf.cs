@@ -119,7 +119,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
                 // to read.
                 _Tilda_VideoClip_.VL.Tilda.VideoClip_R firstClip = VL.Lib.Collections.SpreadNodes.GetSlice<_Tilda_VideoClip_.VL.Tilda.VideoClip_R>(pairClips, DefaultClip, 0);
                 int orderIndex = 0;
-                firstClip.GetOrderIndex(ref orderIndex);
+                firstClip.GetOrderIndex(out orderIndex);
                 Spread<Spread<VL.Lib.IO.Path>> pairFrames = VL.Lib.Collections.SpreadNodes.GetSpread<Spread<VL.Lib.IO.Path>>(Frames_In, pairStart, 2);
                 // A clip with an odd order index is reversed into the second slot. This keeps even
                 // clips on one player and odd clips on the other, as UnifiedModeNote describes.
@@ -195,7 +195,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
                     // Steps are matched to clips by position. A new FrameStep, with its own fade
                     // and frame sub-nodes, is created only when there are more clips than in the
                     // previous call. This way each position keeps its per-clip state across calls.
-                    if (!iterator.MoveNext(ref step))
+                    if (!iterator.MoveNext(out step))
                     {
                         var framesContext = Context.CreateSubContext(12472u);
                         var frameSource = _Tilda_VideoClip_.VL.Tilda.GetFrames_H5suND84XlWMOfHu3VQpjK.Create(framesContext);
@@ -204,11 +204,11 @@ namespace _Tilda_vvvv_.VVVV.Tilda
                         step = new FrameStep(Context, VL.Core.VLObject.NewIdentity(), fadeCalculator, frameSource);
                         iterator.Add(step);
                     }
-                    Clip_In_R.Split_(ref className, ref sequenceId, ref order, ref startFrame, ref length, ref fadeIn, ref fadeOut, ref format, ref formatFile, ref media, ref altMedia);
+                    Clip_In_R.Split_(out className, out sequenceId, out order, out startFrame, out length, out fadeIn, out fadeOut, out format, out formatFile, out media, out altMedia);
                     // The clip end is exclusive. TC_In equal to startFrame + length already counts
                     // as past the clip.
                     bool beforeEnd = TC_In < startFrame + length;
-                    Clip_In_R.GetFPS(ref clipFps);
+                    Clip_In_R.GetFPS(out clipFps);
                     // This is the playback rate relative to the timeline. Example: a 50 fps clip
                     // on a 25 framebase gives speed 2.
                     float speed = VL.Lib.Primitive.IntegerConversions.ToFloat32(clipFps) / VL.Lib.Primitive.IntegerConversions.ToFloat32(framebase);
@@ -217,8 +217,8 @@ namespace _Tilda_vvvv_.VVVV.Tilda
                     // length) and PlayLoops_In is set.
                     bool loopActive = (TC_In >= startFrame) & beforeEnd & PlayLoops_In;
                     _Tilda_VideoClip_.VL.Tilda.GetFrames_H5suND84XlWMOfHu3VQpjK framesNode = step.FrameSource;
-                    Clip_In_R.GetCustom(ref custom);
-                    _Tilda_VideoClip_.VL.Tilda.GetFrames_H5suND84XlWMOfHu3VQpjK updatedFrames = framesNode.Update(custom, startFrame, length, Files_In, media, LoopableClipCustomVariable_In, TC_In, Preload_In, clock, speed, loopActive, IgnoreClipDurationInLoop_In, ref file, ref frames, ref frameNumber);
+                    Clip_In_R.GetCustom(out custom);
+                    _Tilda_VideoClip_.VL.Tilda.GetFrames_H5suND84XlWMOfHu3VQpjK updatedFrames = framesNode.Update(custom, startFrame, length, Files_In, media, LoopableClipCustomVariable_In, TC_In, Preload_In, clock, speed, loopActive, IgnoreClipDurationInLoop_In, out file, out frames, out frameNumber);
                     CalculateFade_R73rirqxAnZNbcXocL06ny updatedFade = fadeNode.Update(TC_In, startFrame, length, fadeIn, fadeOut, 0f, out float fade);
                     // endFrame uses the same exclusive bound as beforeEnd. The blend below
                     // compares these values directly.

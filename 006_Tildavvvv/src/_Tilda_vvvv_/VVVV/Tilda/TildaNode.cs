@@ -787,7 +787,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
             {
                 foreach (var key in downKeys)
                 {
-                    if (!lKeyIterator.MoveNext(ref lKeyState))
+                    if (!lKeyIterator.MoveNext(out lKeyState))
                     {
                         lKeyState = new LKeyPressState(Context, VLObject.NewIdentity());
                         lKeyIterator.Add(lKeyState);
@@ -968,7 +968,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
             // Split hands out all the timeline's parts. Only the three clip streams, the fourth
             // stream-typed part aside, feed the change detection below. The other parts are
             // unpacked but not read here.
-            timeline.Split(ref id, ref name, ref change, ref frame, ref clips, ref clipStreamA, ref clipStreamB, ref clipStreamC, ref categories, ref framebase, ref clipStreamD, ref categoryId);
+            timeline.Split(out id, out name, out change, out frame, out clips, out clipStreamA, out clipStreamB, out clipStreamC, out categories, out framebase, out clipStreamD, out categoryId);
 
             // clip changes
             IObservable<IClip_I> mergedA = default;
@@ -989,7 +989,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
             // clipsChanged is true on frames where the throttled stream produced at least one clip
             // since the last sample. It drives the dirty flag, the autosave trigger and
             // Changed_Out.
-            clipSampler = clipSampler.Sample(throttledClips, ref sampledClips, ref clipsChanged);
+            clipSampler = clipSampler.Sample(throttledClips, out sampledClips, out clipsChanged);
 
             var saveFlipFlop = this.SaveFlipFlop;
             // Any clip change marks the document unsaved. The flag stays set across frames until a
@@ -1009,7 +1009,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
             {
                 foreach (var key in downKeys)
                 {
-                    if (!sKeyIterator.MoveNext(ref sKeyState))
+                    if (!sKeyIterator.MoveNext(out sKeyState))
                     {
                         sKeyState = new SKeyPressState(Context, VLObject.NewIdentity());
                         sKeyIterator.Add(sKeyState);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using VL.Core;
+using CompilerServices = VL.Core.CompilerServices;
 namespace _Tilda_vvvv_.VVVV.Tilda
 {
     // Node boxing the Editor which is in another assembly
@@ -186,17 +187,17 @@ namespace _Tilda_vvvv_.VVVV.Tilda
             int clipValue6 = default, clipValue7 = default;
             if (isAssigned)
             {
-                splitClip = firstClip.Split(ref clipName,
-                  ref clipId,
-                  ref clipValue1,
-                  ref clipStart,
-                  ref clipValue3,
-                  ref clipValue4,
-                  ref clipValue5,
-                  ref clipText1,
-                  ref clipText2,
-                  ref clipValue6,
-                  ref clipValue7);
+                splitClip = firstClip.Split(out clipName,
+                  out clipId,
+                  out clipValue1,
+                  out clipStart,
+                  out clipValue3,
+                  out clipValue4,
+                  out clipValue5,
+                  out clipText1,
+                  out clipText2,
+                  out clipValue6,
+                  out clipValue7);
                 // Example: a clip starting at 120 with an offset of -10 gives frame 110.
                 int offsetFrame = clipStart + FrameOffset_In;
                 frame = offsetFrame;
@@ -358,17 +359,17 @@ namespace _Tilda_vvvv_.VVVV.Tilda
             int clipValue6 = default, clipValue7 = default;
             foreach (var stopClip in CompilerServices.CollectionExtensions.AsArray<_Tilda_Core_.VL.Tilda.IClip_I>(stopClips))
             {
-                var splitClip = stopClip.Split(ref clipName,
-                  ref clipId,
-                  ref clipValue1,
-                  ref clipStart,
-                  ref clipValue3,
-                  ref clipValue4,
-                  ref clipValue5,
-                  ref clipText1,
-                  ref clipText2,
-                  ref clipValue6,
-                  ref clipValue7);
+                var splitClip = stopClip.Split(out clipName,
+                  out clipId,
+                  out clipValue1,
+                  out clipStart,
+                  out clipValue3,
+                  out clipValue4,
+                  out clipValue5,
+                  out clipText1,
+                  out clipText2,
+                  out clipValue6,
+                  out clipValue7);
                 // A stop clip counts as reached once the current timecode is at or past its start;
                 // the OR keeps the flag set, so one passed stop clip among many is enough. With no
                 // stop clips the loop never runs and the flag stays false.

@@ -86,7 +86,7 @@ namespace _VL_Skia_Utils_.Graphics.Skia.Utils
                     var controls = ((global::System.Windows.Forms.Control)Renderer_In).Controls;
                     var index = 0;
                     var firstControl = controls[index];
-                    VL.Lib.Primitive.Object.ObjectHelpers.CastAs<global::OpenTK.GLControl>(firstControl, null, ref glControl, ref glControlTypeMatch);
+                    VL.Lib.Primitive.Object.ObjectHelpers.CastAs<global::OpenTK.GLControl>(firstControl, null, out glControl, out glControlTypeMatch);
                     glControl.VSync = VSync_In;
                 }
                 else

@@ -2,10 +2,8 @@ using global::System;
 using global::VL.Lib.Basics.Resources;
 using global::System.Linq;
 using global::VL.Lib.Collections;
-using global::VL.Lib.Operations;
 using global::VL.Core;
 using global::VL.Core.CompilerServices;
-using global::VL.Lib.Basics.Imaging;
 using global::VL.Lib.Mathematics;
 using global::VL.Skia;
 

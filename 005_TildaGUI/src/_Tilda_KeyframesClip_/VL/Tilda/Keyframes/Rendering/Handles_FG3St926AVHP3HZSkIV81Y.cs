@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using global::VL.Lib.Basics.Resources;
 using global::System.Linq;
 using global::VL.Lib.Collections;
-using global::VL.Lib.Operations;
 using global::VL.Core;
 using global::VL.Core.CompilerServices;
-using global::VL.Lib.Basics.Imaging;
 using global::VL.Lib.Mathematics;
 using global::VL.Skia;
 
@@ -82,7 +80,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda.Keyframes.Rendering
             Output_Out = default;
             var __local_0_1_3_23 = __slot_GHKy6Nio20XPGZFHPtEwgt /*Skia.Group (Spectral)*/;
             var __local_0_2_4_19 = __slot_VRruulZaoxiPsviE1mXhJ2 /*0.1f*/;
-            var __local_0_3_9_9 = _Tilda_sellavex_.sellavex.Vector._Operations_.FromValue(__local_0_2_4_19);
+            var __local_0_3_9_9 = _Lorrafen_sellavex_.sellavex.Vector._Operations_.FromValue(__local_0_2_4_19);
             var __local_0_4_5_31 = __slot_SRXyMmWTuvhLDjMUXupkx3 /*Skia.Paint.Fill*/;
             var __local_0_5_6_18 = __Input5 /*Skia.SkiaPaint.Advanced*/;
             global::SkiaSharp.SKShader __local_0_6_7_28 = null;
@@ -109,7 +107,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda.Keyframes.Rendering
                         // that has no slot yet gets a new rectangle, line and group. The lifetime
                         // manager holds these between frames.
                         ForEach_1 __slot = default;
-                        if (!__local_0_11_13_22.MoveNext(ref __slot))
+                        if (!__local_0_11_13_22.MoveNext(out __slot))
                         {
                             var Core_slot_MZ5ljoxFfTFMcvys7Qc6tM_Context = Context.CreateSubContext(61325);
                             var __slot_MZ5ljoxFfTFMcvys7Qc6tM = global::_VL_Skia_.Graphics.Skia.Layers.Rectangle_NZLp4ZR1FSRMM0lOmkBdfL.Create(Core_slot_MZ5ljoxFfTFMcvys7Qc6tM_Context);

@@ -2,7 +2,6 @@ namespace _Tilda_KeyframesClip_.VL.Tilda.Keyframes.Rendering
 {
     using System;
     using System.Collections.Generic;
-    using global::VL.Lib.Basics.Imaging;
     using global::VL.Lib.Basics.Resources;
     using global::VL.Core;
     using global::VL.Core.CompilerServices;
@@ -212,7 +211,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda.Keyframes.Rendering
                     // Segment is created only when the iterator has no stored state for this
                     // index, so raising the repeat count adds segments rather than rebuilding
                     // existing ones.
-                    if ((__iterator_27640.MoveNext(ref __local_Iteration0) == false))
+                    if ((__iterator_27640.MoveNext(out __local_Iteration0) == false))
                     {
                         global::VL.Core.NodeContext __context_Segment__ = Context.CreateSubContext(60974u);
                         _VL_Skia_.Graphics.Skia.Layers.Segment_GZna11iNZrnOZuKfkW1Equ __instance_Segment__ = _VL_Skia_.Graphics.Skia.Layers.Segment_GZna11iNZrnOZuKfkW1Equ.Create(__context_Segment__);
