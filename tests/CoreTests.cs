@@ -9,6 +9,8 @@ using Xenko.Core.Mathematics;
 using Xunit;
 
 // Issue 3: the timeline model (005 _Tilda_Core_ and VL/Tilda).
+// One collection: both classes initialize the same factory, which must not run twice at once.
+[Collection("Tilda timeline")]
 public class CoreTests
 {
     static IClip_I Clip(string name, int start, int duration, string category = "Default", int fadeIn = 0, int fadeOut = 0) =>
@@ -88,6 +90,18 @@ public class CoreTests
     }
 
     [Fact]
+    public void APlayingTimelineLoopsAtTheEndOfALoopClipAndSaysSo()
+    {
+        var t = Timeline().AddClip(Clip("L", 100, 50, "Loop"));
+        t.Update(1000).Update(1000).GetLoopEvent(out var loopEvent);
+        var events = new List<bool>();
+        loopEvent.Subscribe(events.Add);
+        t.SetTC(148, false).SetPlayState(1, false).Update(1001).Update(1002).GetTC(out var tc);
+        Assert.Equal(100, tc);
+        Assert.Equal(new[] { false, true }, events);
+    }
+
+    [Fact]
     public void UndoAndRedoRestoreThePushedClips()
     {
         var t = Timeline();
@@ -105,7 +119,8 @@ public class CoreTests
         var factory = VLFactory.Current;
         VL.Core.CompilerServices.AssemblyInitializer<_Tilda_vvvv_.Otb5JmblH0JPwH2dgD0qnLInitializer>.Default.Init(factory);
         var t = TildaTimeline_C.Create(NodeContext.Default, Guid.NewGuid(), "Show", 42, 0, System.Collections.Immutable.ImmutableDictionary<Guid, IClip_I>.Empty, Spread<IClip_I>.Empty, System.Collections.Immutable.ImmutableDictionary<string, TildaCategory_R>.Empty, 25, "stamp");
-        t.AddClip(Clip("A", 10, 20, "Stop", 2, 3)).AddCategory(TildaCategory_R.Create(NodeContext.Default, "Red", new Color4(1, 0, 0, 1)));
+        var keyframes = new[] { 0.5f }.ToSpread();
+        t.AddClip(_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R.Create_(NodeContext.Default, "A", 0, 10, 20, 2, 3, "", "Stop", 0, 20).AddKeyframe(5, 0, 0, keyframes)).AddCategory(TildaCategory_R.Create(NodeContext.Default, "Red", new Color4(1, 0, 0, 1)));
 
         XElement xml = Serialization.Serialize(factory, t);
         var back = Serialization.Deserialize<TildaTimeline_C>(factory, XElement.Parse(xml.ToString()));
@@ -119,6 +134,8 @@ public class CoreTests
         var clip = clips2.Values.Single();
         clip.Split(out var clipName, out var clipId, out _, out var start, out var duration, out var fadeIn, out var fadeOut, out _, out var category, out _, out _);
         Assert.Equal(new object[] { "A", clips.Keys.Single(), 10, 20, 2, 3, "Stop" }, new object[] { clipName, clipId, start, duration, fadeIn, fadeOut, category });
+        ((_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R)clip).GetKeyframes(out var frames);
+        Assert.Single(frames);
     }
 
     [Fact]

@@ -5,6 +5,7 @@ using System.Threading;
 using Tilda.Sync;
 using Xunit;
 
+[Collection("Redis")]
 public class TClientTests
 {
     static TClient Connected()

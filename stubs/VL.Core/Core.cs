@@ -1,6 +1,6 @@
 // Stand-in for VL.Core (the VL runtime's core types): node contexts, the VLObject base of generated
-// classes, the Element attribute, the factory that initializers register types with, and the
-// helpers generated code calls.
+// classes, the Element attribute, the factory that initializers register types and serializers
+// with, and the helpers generated code calls.
 using System;
 using System.Collections.Generic;
 using System.Threading;

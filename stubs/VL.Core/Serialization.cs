@@ -262,6 +262,14 @@ namespace VL.Core
                 var items = parts.Select(p => TryParseText(p.Trim(), itemType, out var item) ? item : DefaultOf(itemType));
                 return (T)MakeCollection(type, itemType, items);
             }
+            // A value made from numbers, e.g. a rectangle "X, Y, Width, Height": its constructor taking that many numbers.
+            var numbers = text.Split(',');
+            var numericCtor = type.GetConstructors().FirstOrDefault(c =>
+                c.GetParameters().Length == numbers.Length && c.GetParameters().All(p => p.ParameterType.IsPrimitive && p.ParameterType != typeof(bool) && p.ParameterType != typeof(char)));
+            if (numericCtor != null)
+                return (T)numericCtor.Invoke(numericCtor.GetParameters()
+                    .Select((p, i) => Convert.ChangeType(double.Parse(numbers[i].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture), p.ParameterType, CultureInfo.InvariantCulture))
+                    .ToArray());
             var fromString = type.GetConstructor(new[] { typeof(string) });
             if (fromString != null)
                 return (T)fromString.Invoke(new object[] { text });

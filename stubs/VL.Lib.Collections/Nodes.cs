@@ -63,9 +63,9 @@ namespace VL.Lib.Collections
         public static Spread<T> Concat<T>(Spread<T> input, IEnumerable<T> input2) =>
             (input ?? Spread<T>.Empty).Concat(input2 ?? Spread<T>.Empty).ToSpread();
 
-        /// <summary>The item at index, or the default value when the index is out of range.</summary>
+        /// <summary>The item at index (the index wraps around the count, so -1 is the last); the default value for an empty spread.</summary>
         public static T GetSlice<T>(Spread<T> input, T defaultValue, int index) =>
-            input != null && index >= 0 && index < input.Count ? input[index] : defaultValue;
+            input == null || input.Count == 0 ? defaultValue : input[((index % input.Count) + input.Count) % input.Count];
 
         /// <summary>count items from offset on (fewer if the spread ends first).</summary>
         public static Spread<T> GetSpread<T>(Spread<T> input, int offset, int count) =>

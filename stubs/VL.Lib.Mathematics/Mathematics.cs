@@ -8,8 +8,8 @@ namespace VL.Lib.Mathematics
     /// <summary>Which point of a rectangle its position names (Top is the smaller Y).</summary>
     public enum RectangleAnchor
     {
-        Center,
         TopLeft,
+        Center,
         TopCenter,
         TopRight,
         MiddleLeft,

@@ -3,8 +3,6 @@
 // System.Reactive does the work.
 using System;
 using System.Collections.Generic;
-using System.Reactive.Disposables;
-using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Threading;
 using System.Threading.Tasks;
@@ -142,50 +140,72 @@ namespace VL.Lib.Reactive
     }
 
     /// <summary>
-    /// Runs a stateful body for every value of an observable: the state is created when the
-    /// observable is subscribed and handed from one value to the next. A new source or reset
-    /// starts a new observable.
+    /// Runs a stateful body for every value of an observable, whether or not anyone listens to
+    /// the output: the node subscribes to the source itself, makes the state at the first value
+    /// and hands it from one value to the next. A new source or reset starts over with a new state. The
+    /// body's results are pushed to the output observable (the same one every frame).
     /// </summary>
     public class ForEach<TState, TIn, TOut> : IDisposable
     {
+        readonly Subject<TOut> output = new Subject<TOut>();
+        readonly object gate = new object();
         IObservable<TIn> source;
-        IObservable<TOut> output;
+        IDisposable subscription;
         Func<TState> create;
         Func<TState, TIn, Tuple<TState, TOut>> body;
+        TState state;
+        bool hasState;
 
         public IObservable<TOut> Update(IObservable<TIn> source, bool reset, Func<TState> create, Func<TState, TIn, Tuple<TState, TOut>> body)
         {
-            this.create = create;
-            this.body = body;
-            if (output == null || reset || !ReferenceEquals(source, this.source))
+            lock (gate)
             {
+                this.create = create;
+                this.body = body;
+            }
+            if (subscription == null || reset || !ReferenceEquals(source, this.source))
+            {
+                Stop();
                 this.source = source;
-                var input = source ?? Observable.Never<TIn>();
-                output = Observable.Create<TOut>(observer =>
-                {
-                    var state = this.create();
-                    var subscription = input.Subscribe(
-                        item =>
-                        {
-                            var result = this.body(state, item);
-                            state = result.Item1;
-                            observer.OnNext(result.Item2);
-                        },
-                        observer.OnError,
-                        observer.OnCompleted);
-                    return Disposable.Create(() =>
-                    {
-                        subscription.Dispose();
-                        CompilationHelper.SafeDispose(state);
-                    });
-                });
+                if (source != null)
+                    subscription = source.Subscribe(OnItem);
             }
             return output;
         }
 
+        void OnItem(TIn item)
+        {
+            TOut result;
+            lock (gate)
+            {
+                if (!hasState)
+                {
+                    state = create();
+                    hasState = true;
+                }
+                var r = body(state, item);
+                state = r.Item1;
+                result = r.Item2;
+            }
+            output.OnNext(result);
+        }
+
+        void Stop()
+        {
+            subscription?.Dispose();
+            subscription = null;
+            lock (gate)
+            {
+                if (hasState)
+                    CompilationHelper.SafeDispose(state);
+                state = default(TState);
+                hasState = false;
+            }
+        }
+
         public void Dispose()
         {
-            output = null;
+            Stop();
             source = null;
         }
     }

@@ -13,19 +13,14 @@ namespace Xenko.Core.Mathematics
 
         public static readonly Vector2 Zero = new Vector2();
         public static readonly Vector2 One = new Vector2(1, 1);
-        public static readonly Vector2 UnitX = new Vector2(1, 0);
-        public static readonly Vector2 UnitY = new Vector2(0, 1);
 
         public Vector2(float value) { X = value; Y = value; }
         public Vector2(float x, float y) { X = x; Y = y; }
 
         public float Length() => (float)Math.Sqrt(X * X + Y * Y);
-        public float LengthSquared() => X * X + Y * Y;
 
         public static void Add(ref Vector2 left, ref Vector2 right, out Vector2 result) => result = new Vector2(left.X + right.X, left.Y + right.Y);
         public static void Subtract(ref Vector2 left, ref Vector2 right, out Vector2 result) => result = new Vector2(left.X - right.X, left.Y - right.Y);
-        public static void Multiply(ref Vector2 left, ref Vector2 right, out Vector2 result) => result = new Vector2(left.X * right.X, left.Y * right.Y);
-        public static void Multiply(ref Vector2 value, float scale, out Vector2 result) => result = new Vector2(value.X * scale, value.Y * scale);
         public static Vector2 Lerp(Vector2 a, Vector2 b, float amount) => new Vector2(a.X + (b.X - a.X) * amount, a.Y + (b.Y - a.Y) * amount);
         public static float Distance(Vector2 a, Vector2 b) => (a - b).Length();
         public static Vector2 Min(Vector2 a, Vector2 b) => new Vector2(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y));
@@ -151,7 +146,6 @@ namespace Xenko.Core.Mathematics
         public bool Contains(Vector2 point) => Contains(point.X, point.Y);
         public void Contains(ref Vector2 point, out bool result) => result = Contains(point.X, point.Y);
         public bool Contains(RectangleF r) => r.X >= X && r.Right <= Right && r.Y >= Y && r.Bottom <= Bottom;
-        public bool Intersects(RectangleF r) => r.X < Right && X < r.Right && r.Y < Bottom && Y < r.Bottom;
 
         public static bool operator ==(RectangleF a, RectangleF b) => a.Equals(b);
         public static bool operator !=(RectangleF a, RectangleF b) => !a.Equals(b);
@@ -171,9 +165,7 @@ namespace Xenko.Core.Mathematics
         public float B;
         public float A;
 
-        public static readonly Color4 Black = new Color4(0, 0, 0, 1);
         public static readonly Color4 White = new Color4(1, 1, 1, 1);
-        public static readonly Color4 Transparent = new Color4(0, 0, 0, 0);
 
         public Color4(float value) { R = value; G = value; B = value; A = value; }
         public Color4(float r, float g, float b, float a) { R = r; G = g; B = b; A = a; }
@@ -207,14 +199,6 @@ namespace Xenko.Core.Mathematics
 
         public static readonly Matrix Zero = new Matrix();
         public static readonly Matrix Identity = new Matrix { M11 = 1, M22 = 1, M33 = 1, M44 = 1 };
-
-        public float this[int row, int column]
-        {
-            get => ToArray()[row * 4 + column];
-            set { var a = ToArray(); a[row * 4 + column] = value; this = FromArray(a); }
-        }
-
-        public Vector3 TranslationVector { get => new Vector3(M41, M42, M43); set { M41 = value.X; M42 = value.Y; M43 = value.Z; } }
 
         public float[] ToArray() => new[] { M11, M12, M13, M14, M21, M22, M23, M24, M31, M32, M33, M34, M41, M42, M43, M44 };
 

@@ -15,8 +15,10 @@ namespace _CoreLibBasics_.Animation.IFrameClock.Advanced
 namespace _CoreLibBasics_.Animation
 {
     /// <summary>A low-frequency oscillator: Phase runs 0..1 once per Period seconds of the clock; Cycles counts the completed periods.</summary>
-    public class LFO_F48sA9CC7kzM1Y1LIpWRrD : VLObject
+    public class LFO_F48sA9CC7kzM1Y1LIpWRrD : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         readonly global::VL.Lib.Animation.IFrameClock clock;
         double lastTime = double.NaN;
         double phase;
@@ -64,8 +66,10 @@ namespace _CoreLibBasics_.Animation
 namespace _CoreLibBasics_.Animation.FrameBased
 {
     /// <summary>A counter: Update sets the step and the reset value; Up adds the step; Reset goes back to the reset value.</summary>
-    public class Counter_UIay2coHW4dO2NuoNnTZ3G : VLObject
+    public class Counter_UIay2coHW4dO2NuoNnTZ3G : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         int value;
         int step = 1;
         int resetValue;
@@ -89,8 +93,10 @@ namespace _CoreLibBasics_.Animation.FrameBased
     }
 
     /// <summary>The difference of the value to the one of the previous update (0 on the first update).</summary>
-    public class FrameDifference_UGiMzXJ8Pe3NmV2nXH2LpH<T> : VLObject
+    public class FrameDifference_UGiMzXJ8Pe3NmV2nXH2LpH<T> : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         T last;
         bool hasLast;
 

@@ -31,7 +31,7 @@ namespace _CoreLibBasics_._2D.RectangleAnchor
 {
     public static class _Operations_
     {
-        public static Anchor CreateDefault() => Anchor.Center;
+        public static Anchor CreateDefault() => Anchor.TopLeft;
     }
 }
 

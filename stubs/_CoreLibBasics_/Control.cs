@@ -22,8 +22,10 @@ namespace _CoreLibBasics_.Control
     }
 
     /// <summary>Reports whether the value differs from the one of the previous update.</summary>
-    public class Changed_A8JGbead2bxNdnPybiEqVS<T> : VLObject
+    public class Changed_A8JGbead2bxNdnPybiEqVS<T> : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         T last;
         bool first;
 
@@ -52,8 +54,10 @@ namespace _CoreLibBasics_.Control
     }
 
     /// <summary>Detects rising and falling edges of a bool.</summary>
-    public class TogEdge_GJoUlOOEtqiM4g67HVecyr : VLObject
+    public class TogEdge_GJoUlOOEtqiM4g67HVecyr : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         bool last;
 
         TogEdge_GJoUlOOEtqiM4g67HVecyr(NodeContext context) : base(context, NewIdentity()) { }
@@ -71,8 +75,10 @@ namespace _CoreLibBasics_.Control
     }
 
     /// <summary>A bool state that Set turns on and Reset turns off.</summary>
-    public class FlipFlop_CJjTkCTbntqL2s5d9CL0vC : VLObject
+    public class FlipFlop_CJjTkCTbntqL2s5d9CL0vC : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         bool state;
 
         FlipFlop_CJjTkCTbntqL2s5d9CL0vC(NodeContext context) : base(context, NewIdentity()) { }
@@ -86,8 +92,10 @@ namespace _CoreLibBasics_.Control
     }
 
     /// <summary>A bool that Flip inverts.</summary>
-    public class Toggle_NRtjXBFlZv8LkW1dAEOgnz : VLObject
+    public class Toggle_NRtjXBFlZv8LkW1dAEOgnz : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         bool value;
 
         Toggle_NRtjXBFlZv8LkW1dAEOgnz(NodeContext context) : base(context, NewIdentity()) { }
@@ -100,8 +108,10 @@ namespace _CoreLibBasics_.Control
     }
 
     /// <summary>Delays a value by one frame: GetValue (early in the frame) returns what SetValue stored (late in the previous frame).</summary>
-    public class FrameDelay_VYPkCl1PIexL9IROxeL6ju<T> : VLObject
+    public class FrameDelay_VYPkCl1PIexL9IROxeL6ju<T> : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         T value;
 
         FrameDelay_VYPkCl1PIexL9IROxeL6ju(NodeContext context, T initial) : base(context, NewIdentity()) { value = initial; }
@@ -114,8 +124,10 @@ namespace _CoreLibBasics_.Control
     }
 
     /// <summary>Bangs on the first update (and whenever Simulate is true).</summary>
-    public class OnOpen_FuW9Q3o4A1QLNwSJwTBGFz : VLObject
+    public class OnOpen_FuW9Q3o4A1QLNwSJwTBGFz : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         bool opened;
 
         OnOpen_FuW9Q3o4A1QLNwSJwTBGFz(NodeContext context) : base(context, NewIdentity()) { }
@@ -132,8 +144,10 @@ namespace _CoreLibBasics_.Control
     }
 
     /// <summary>Bangs on the first update (and whenever Simulate is true).</summary>
-    public class OnOpenControl : VLObject
+    public class OnOpenControl : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         bool opened;
 
         OnOpenControl(NodeContext context) : base(context, NewIdentity()) { }
@@ -150,8 +164,10 @@ namespace _CoreLibBasics_.Control
     }
 
     /// <summary>Output is on for a number of frames after Set.</summary>
-    public class MonoFlop_FrameBased_MOvFgvcWss4OfcgJRMKKqX : VLObject
+    public class MonoFlop_FrameBased_MOvFgvcWss4OfcgJRMKKqX : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         int remaining;
 
         MonoFlop_FrameBased_MOvFgvcWss4OfcgJRMKKqX(NodeContext context) : base(context, NewIdentity()) { }
@@ -178,8 +194,10 @@ namespace _CoreLibBasics_.Control
     }
 
     /// <summary>Output is on for a time (seconds, read from the frame clock) after Set.</summary>
-    public class MonoFlop_GeOV3KtNF5BPYMkYFPPAst : VLObject
+    public class MonoFlop_GeOV3KtNF5BPYMkYFPPAst : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         readonly IFrameClock clock;
         bool running;
         double start;
@@ -211,8 +229,10 @@ namespace _CoreLibBasics_.Control
     }
 
     /// <summary>Set starts a timer; when Time seconds have passed, Output bangs once.</summary>
-    public class TimerFlop_FdX7N0Rk7AuQXGSKZzxW0H : VLObject
+    public class TimerFlop_FdX7N0Rk7AuQXGSKZzxW0H : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         readonly IFrameClock clock;
         bool running;
         double start;
@@ -253,8 +273,10 @@ namespace _CoreLibBasics_.Control
     }
 
     /// <summary>Keeps the value from the last update where Sample was true.</summary>
-    public class SampleAndHold<T> : VLObject
+    public class SampleAndHold<T> : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         T value;
 
         SampleAndHold(NodeContext context, T initial) : base(context, NewIdentity()) { value = initial; }
@@ -273,8 +295,10 @@ namespace _CoreLibBasics_.Control
     }
 
     /// <summary>Sample-and-hold: keeps the value from the last SetValue where Sample was true.</summary>
-    public class SPH_RESwCzqU3iTMc4Ig82Av03<T> : VLObject
+    public class SPH_RESwCzqU3iTMc4Ig82Av03<T> : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         T value;
 
         SPH_RESwCzqU3iTMc4Ig82Av03(NodeContext context, T initial) : base(context, NewIdentity()) { value = initial; }
@@ -297,8 +321,10 @@ namespace _CoreLibBasics_.Control
     /// be redone); Undo steps back one entry and outputs it (nothing at the oldest); Redo steps forward
     /// again. Otherwise the output is the input value. Clear empties the history.
     /// </summary>
-    public class Undo_T3rhyhgvpyhMjGurjjnyNr<T> : VLObject
+    public class Undo_T3rhyhgvpyhMjGurjjnyNr<T> : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         readonly List<T> history = new List<T>();
         int index = -1;
 

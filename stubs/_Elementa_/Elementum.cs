@@ -65,8 +65,6 @@ namespace _Elementa_Core_.Elementa.Core.Advanced
             this.maxSize = maxSize;
         }
 
-        protected Vector2 Position => position;
-
         /// <summary>The content's own size (children, text); the element is at least its given size.</summary>
         protected virtual Vector2 MeasureContent(StyleSheet_R sheet) => Vector2.Zero;
 

@@ -1,8 +1,8 @@
 // Stand-in for VL's Elementa layouts (_Elementa_Core_.Elementa.Core.Layout): StackX lays its elements
-// out left to right, StackY top to bottom (with spacing, optionally reversed, optionally clipped to the
-// stack's bounds); Group puts its elements on top of each other. Each node outputs its element
-// (StackX_Bounds_Spectral_C, StackY_Bounds_Spectral_C, the group element), which is what goes on into
-// other layouts or into ToSkiaLayer.
+// out left to right (centred vertically), StackY top to bottom (left-aligned), with spacing, optionally
+// reversed, optionally clipped to the stack's bounds; Group puts its elements on top of each other.
+// Each node outputs its element (StackX_Bounds_Spectral_C, StackY_Bounds_Spectral_C, the group
+// element), which is what goes on into other layouts or into ToSkiaLayer.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,7 +22,7 @@ namespace _Elementa_Core_.Elementa.Core.Layout
     {
         readonly bool horizontal;
         float spacing;
-        bool clip, reverse, visible = true;
+        bool clip;
         Vector2 content;
         Vector2[] sizes = new Vector2[0];
 
@@ -36,7 +36,7 @@ namespace _Elementa_Core_.Elementa.Core.Layout
         /// <summary>True when the content needs more room than the stack's given size.</summary>
         public bool WantsToGrow { get; private set; }
 
-        internal void Set(Spread<IElementum_I> children, Vector2 position, Vector2 size, Vector2 minSize, Vector2 maxSize, float spacing, bool clip, bool reverse, bool visible = true)
+        internal void Set(Spread<IElementum_I> children, Vector2 position, Vector2 size, Vector2 minSize, Vector2 maxSize, float spacing, bool clip, bool reverse)
         {
             var list = (children ?? Spread<IElementum_I>.Empty).ToList();
             if (reverse)
@@ -45,8 +45,6 @@ namespace _Elementa_Core_.Elementa.Core.Layout
             SetLayout(position, size, minSize, maxSize);
             this.spacing = spacing;
             this.clip = clip;
-            this.reverse = reverse;
-            this.visible = visible;
             WantsToGrow = false;
         }
 
@@ -66,19 +64,21 @@ namespace _Elementa_Core_.Elementa.Core.Layout
         protected override void ArrangeContent(RectangleF bounds)
         {
             WantsToGrow = content.X > bounds.Width || content.Y > bounds.Height;
-            var at = new Vector2(bounds.X, bounds.Y);
+            // Along the axis one after the other; a row centres its elements vertically, a column keeps them left.
+            float along = horizontal ? bounds.X : bounds.Y;
             for (int i = 0; i < Children.Count; i++)
             {
+                var size = i < sizes.Length ? sizes[i] : Vector2.Zero;
+                var at = horizontal
+                    ? new Vector2(along, bounds.Y + (bounds.Height - size.Y) / 2)
+                    : new Vector2(bounds.X, along);
                 Children[i]?.Arrange(at);
-                var step = (i < sizes.Length ? (horizontal ? sizes[i].X : sizes[i].Y) : 0) + spacing;
-                at = horizontal ? new Vector2(at.X + step, at.Y) : new Vector2(at.X, at.Y + step);
+                along += (horizontal ? size.X : size.Y) + spacing;
             }
         }
 
         public override void Draw(SKCanvas canvas, StyleSheet_R sheet)
         {
-            if (!visible)
-                return;
             DrawBackground(canvas, StyleOf(sheet));
             canvas.Save();
             if (clip)
@@ -86,8 +86,6 @@ namespace _Elementa_Core_.Elementa.Core.Layout
             DrawChildren(canvas, sheet);
             canvas.Restore();
         }
-
-        public override bool Mouse(ElementaMouse e) => visible && base.Mouse(e);
     }
 
     public sealed class StackX_Bounds_Spectral_C : StackElementum

@@ -62,8 +62,6 @@ namespace _Elementa_Core_.Elementa.Core.Style
             this.styles = styles;
         }
 
-        public int Count => styles.Count;
-
         /// <summary>The style for an element in a state, with the fallbacks described above.</summary>
         public Style_R Resolve(string element, string state)
         {

@@ -19,7 +19,7 @@ namespace _System_Serialization_.System.Serialization
     /// (or isReading) loads it back when the file exists. The output is the loaded value until the
     /// input changes, otherwise the input.
     /// </summary>
-    public class Persistent_Ordux5u8MUjPFUJ6OrYaW1 : VLObject
+    public class Persistent_Ordux5u8MUjPFUJ6OrYaW1 : VLObject, global::System.IDisposable
     {
         object lastInput;
         object loaded;
@@ -51,6 +51,11 @@ namespace _System_Serialization_.System.Serialization
             }
             output = hasLoaded ? (T)loaded : input;
             return this;
+        }
+
+        /// <summary>Nothing is held open between calls (files are written and read at once).</summary>
+        public void Dispose()
+        {
         }
     }
 }

@@ -190,7 +190,7 @@ namespace _VL_Collections_.Collections.Spread
         }
     }
 
-    /// <summary>Keeps the last frameCount inserted items, newest first; reset empties it.</summary>
+    /// <summary>Keeps the last frameCount inserted items, newest first; reset empties it (before an insert of the same call).</summary>
     public class Queue_Dsg6LDbSTKKNmL4xybMFXh<T> : VLObject
     {
         Spread<T> items = Spread<T>.Empty;
@@ -200,7 +200,7 @@ namespace _VL_Collections_.Collections.Spread
         public static Queue_Dsg6LDbSTKKNmL4xybMFXh<T> Create<TWitness>(NodeContext nodeContext) => new Queue_Dsg6LDbSTKKNmL4xybMFXh<T>(nodeContext);
         public static Queue_Dsg6LDbSTKKNmL4xybMFXh<T> CreateDefault<TWitness>() => new Queue_Dsg6LDbSTKKNmL4xybMFXh<T>(NodeContext.Default);
 
-        public Queue_Dsg6LDbSTKKNmL4xybMFXh<T> Update(T item, int frameCount, bool insert, bool reset, out Spread<T> output)
+        public Queue_Dsg6LDbSTKKNmL4xybMFXh<T> Update(T item, int frameCount, bool reset, bool insert, out Spread<T> output)
         {
             if (reset)
                 items = Spread<T>.Empty;

@@ -51,7 +51,7 @@ namespace _VL_CoreLib_IO_.IO.Socket
             if (this.enabled != enabled)
             {
                 this.enabled = enabled;
-                if (enabled)
+                if (enabled && tried)
                     Open(boundAddress, boundPort);
                 else
                     Close();

@@ -53,8 +53,10 @@ namespace _VL_Editors_.Editors.Advanced
     }
 
     /// <summary>Reads a mouse and a keyboard into PointEditorControlsData_R (edges against the previous Join).</summary>
-    public class PointEditorControls_CfmJZxw2ZgxMXLlIxJ3jzg : VLObject
+    public class PointEditorControls_CfmJZxw2ZgxMXLlIxJ3jzg : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         bool lastLeft;
         ImmutableHashSet<Keys> lastKeys = ImmutableHashSet<Keys>.Empty;
 
@@ -117,8 +119,10 @@ namespace _VL_Editors_.Editors.Advanced
     }
 
     /// <summary>Reads the keyboard (keys 1..4, I, W, F) and the mouse into the Bezier editor's input.</summary>
-    public class BezierEditorControls_BkvtkbxYthfP1wcZBRpDLX : VLObject
+    public class BezierEditorControls_BkvtkbxYthfP1wcZBRpDLX : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         readonly PointEditorControls_CfmJZxw2ZgxMXLlIxJ3jzg pointControls;
         ImmutableHashSet<Keys> lastKeys = ImmutableHashSet<Keys>.Empty;
 
@@ -288,8 +292,10 @@ namespace _VL_Editors_.Editors._3D.Advanced
         }
     }
 
-    public class GizmoControls_FwMKMU2m58nOMS2ThuJF65 : VLObject
+    public class GizmoControls_FwMKMU2m58nOMS2ThuJF65 : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         GizmoControls_FwMKMU2m58nOMS2ThuJF65(NodeContext context) : base(context, NewIdentity()) { }
 
         public static GizmoControls_FwMKMU2m58nOMS2ThuJF65 Create(NodeContext Node_Context) => new GizmoControls_FwMKMU2m58nOMS2ThuJF65(Node_Context);
@@ -396,8 +402,10 @@ namespace _VL_Editors_.Editors._2D
     using _VL_Editors_.Editors._3D.Advanced;
 
     /// <summary>Edits a list of 2D Bezier knots with the mouse and keyboard.</summary>
-    public class BezierEditor_JSuW2sbD6X1MDCPp1QdsHz : VLObject
+    public class BezierEditor_JSuW2sbD6X1MDCPp1QdsHz : VLObject, IDisposable
     {
+        public void Dispose() { }
+
         sealed class Knot
         {
             public Vector2[] P = new Vector2[3]; // 0 position, 1 incoming handle, 2 outgoing handle

@@ -14,8 +14,8 @@ namespace _VL_Xml_.System.XML.XElement
 
 namespace _VL_Xml_.System.XML
 {
-    /// <summary>Reads an XML file (when read is set, or on the first call) and hands out its root element.</summary>
-    public class XmlReaderNode : VLObject
+    /// <summary>Reads an XML file (when read is set, or on the first call) and hands out its root element; with no path it reads nothing.</summary>
+    public class XmlReaderNode : VLObject, global::System.IDisposable
     {
         global::System.Xml.Linq.XElement element = _VL_Xml_.System.XML.XElement._Operations_.CreateDefault();
         bool hasRead;
@@ -27,7 +27,8 @@ namespace _VL_Xml_.System.XML
 
         public XmlReaderNode Update(Path filePath, bool read, out global::System.Xml.Linq.XElement element)
         {
-            if (read || !hasRead)
+            // No path: nothing to read, the element stays as it is. A missing or bad file throws.
+            if ((read || !hasRead) && !string.IsNullOrEmpty((string)filePath))
             {
                 hasRead = true;
                 this.element = global::System.Xml.Linq.XDocument.Load((string)filePath).Root;
@@ -35,10 +36,15 @@ namespace _VL_Xml_.System.XML
             element = this.element;
             return this;
         }
+
+        /// <summary>Nothing is held open (the file is read at once).</summary>
+        public void Dispose()
+        {
+        }
     }
 
     /// <summary>Writes the element as an XML document to the file when write is set.</summary>
-    public class XMLWriter_K3RuV8m5vRVMCM7TAI7w2R : VLObject
+    public class XMLWriter_K3RuV8m5vRVMCM7TAI7w2R : VLObject, global::System.IDisposable
     {
         XMLWriter_K3RuV8m5vRVMCM7TAI7w2R(NodeContext context) : base(context, NewIdentity()) { }
 
@@ -50,6 +56,11 @@ namespace _VL_Xml_.System.XML
             if (write && element != null)
                 new global::System.Xml.Linq.XDocument(element).Save((string)filePath);
             return this;
+        }
+
+        /// <summary>Nothing is held open (the file is written at once).</summary>
+        public void Dispose()
+        {
         }
     }
 }

@@ -349,7 +349,7 @@ namespace _Tilda_SyncTC_.Main
                     // Per-row widgets are created only the first time a row index is reached.
                     // After that, the stored state is reused, so each toggle keeps its own
                     // interaction state between frames.
-                    if (!Iterator_3001.MoveNext(ref State_3001))
+                    if (!Iterator_3001.MoveNext(out State_3001))
                     {
                         #region Create Label
                         var Context_3059 = Context.CreateSubContext(3059u);

@@ -246,7 +246,7 @@ namespace _Tilda_Sync_.VL.Tilda
                     // holding its own edge detector. The states are created lazily on the first
                     // frames and then reused by position, so the flag order must stay fixed
                     // between frames.
-                    if (!loopIterator.MoveNext(ref loopState))
+                    if (!loopIterator.MoveNext(out loopState))
                     {
                         var loopContext = Context.CreateSubContext(8796U);
                         var loopEdge = global::_CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr.Create(loopContext);

@@ -275,7 +275,7 @@ namespace _Tilda_Sync_.VVVV.Tilda
                         // A new loop, with a HoldLatest starting at 0, is created only when there
                         // is no loop left from the last frame at this position. Existing loops
                         // keep their held value.
-                        if (!subscriptionIterator.MoveNext(ref subscriptionLoop))
+                        if (!subscriptionIterator.MoveNext(out subscriptionLoop))
                         {
                             var __IOSlotContext_853__ = Context.CreateSubContext(853U);
                             var Initial_Value = 0;
@@ -292,7 +292,7 @@ namespace _Tilda_Sync_.VVVV.Tilda
                         holdLatest.Update(Input_Observable_854__, Reset_In);
                         // The int result is thrown away. Only the bool from GetData is collected,
                         // which gives one flag per source.
-                        holdLatest.GetData(ref __Ignore__, ref Output_856__);
+                        holdLatest.GetData(out __Ignore__, out Output_856__);
                         subscriptionBuilder.Add(Output_856__);
                         subscriptionIterator.Update(subscriptionLoop.__With__(holdLatest));
                     }
@@ -382,7 +382,7 @@ namespace _Tilda_Sync_.VVVV.Tilda
                     foreach (System.IObservable<int> Input_1124__ in global::VL.Core.CompilerServices.CollectionExtensions.AsArray<System.IObservable<int>>(Output_51))
                     {
                         System.IObservable<int> Input_Observable_1119__ = Input_1124__;
-                        if (!reconnectIterator.MoveNext(ref reconnectLoop))
+                        if (!reconnectIterator.MoveNext(out reconnectLoop))
                         {
                             var __IOSlotContext_1120__ = Context.CreateSubContext(1120U);
                             var Initial_Value = 0;
@@ -395,7 +395,7 @@ namespace _Tilda_Sync_.VVVV.Tilda
                         var holdLatest = reconnectLoop.ReconnectHoldLatest;
                         bool Reset_In = false;
                         holdLatest.Update(Input_Observable_1119__, Reset_In);
-                        holdLatest.GetData(ref __Ignore__, ref Output_1121__);
+                        holdLatest.GetData(out __Ignore__, out Output_1121__);
                         reconnectBuilder.Add(Output_1121__);
                         reconnectIterator.Update(reconnectLoop.__With__(holdLatest));
                     }

@@ -404,7 +404,7 @@ namespace _Tilda_Automation_.VVVV.Tilda
             int _v276 = 60;
             // The spline from the editor is sampled into 60 points. Each point gets one small
             // circle below, so the dot count follows this constant.
-            VL.Lib.Collections.Spread<Xenko.Core.Mathematics.Vector2> _v277 = _VL_Bezier_Cubic_.Math.BezierSpline.Experimental._Operations_.BezierSplineSpread<Automation_TSttkfeJHQSN5gkEF54G9o.__WITNESS__, Xenko.Core.Mathematics.Vector2>(_v137, _v276, out int _v278);
+            int _v278 = default; VL.Lib.Collections.Spread<Xenko.Core.Mathematics.Vector2> _v277 = _VL_Bezier_Cubic_.Math.BezierSpline.Experimental._Operations_.BezierSplineSpread<Automation_TSttkfeJHQSN5gkEF54G9o.__WITNESS__, Xenko.Core.Mathematics.Vector2>(_v137, _v276, ref _v278);
             VL.Lib.Runtime.ImmutableLifetimeManager<ForEach_1> _v279 = this.__slot_FEBKvHS6bfjM00xKdHtHpz;
             VL.Lib.Runtime.ImmutableLifetimeManager<ForEach_1> _v280 = _v279;
             VL.Lib.Runtime.ImmutableLifetimeManager<ForEach_1>.Iterator _v281 = _v280.GetIterator();

@@ -248,7 +248,7 @@ namespace _Tilda_Forms_.VL.Tilda
                         // Each position in controls.Values owns one per-control state. MoveNext
                         // returns false only when the loop reaches a position with no stored
                         // state, and a fresh state is then appended at that position.
-                        if (!keyLoop.MoveNext(ref keyState))
+                        if (!keyLoop.MoveNext(out keyState))
                         {
                             var keySampler = global::_VL_Reactive_.Reactive.Sampler._Operations_.CreateDefault<EventPattern<System.Windows.Forms.KeyEventArgs>>();
                             var textSampler = global::_VL_Reactive_.Reactive.Sampler._Operations_.CreateDefault<EventPattern<object>>();
@@ -444,7 +444,7 @@ namespace _Tilda_Forms_.VL.Tilda
                     {
                         foreach (KeyValuePair<string, string> entry in texts)
                         {
-                            if (!entryLoop.MoveNext(ref entryState))
+                            if (!entryLoop.MoveNext(out entryState))
                             {
                                 entryState = new ForEach_5(Context, NewIdentity(), ImmutableManager<If_6>.Default);
                                 entryLoop.Add(entryState);

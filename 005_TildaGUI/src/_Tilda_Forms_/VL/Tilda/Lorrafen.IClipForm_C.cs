@@ -109,7 +109,7 @@ namespace _Tilda_Forms_.VL.Tilda
             // The mouse position is scaled per axis by the slot vector and then cut to whole
             // pixels. For example, (0.5, 0.25) times (100, 100) gives (50, 25). With the renderer
             // at (200, 300), the window lands at (250, 325).
-            global::VL.Lib.Mathematics.Vector2Nodes.Multiply(ref MousePosition_In, ref mouseScale, ref scaledMousePosition);
+            global::VL.Lib.Mathematics.Vector2Nodes.Multiply(ref MousePosition_In, ref mouseScale, out scaledMousePosition);
             float mouseX = default, mouseY = default;
             global::VL.Lib.Mathematics.Vector2Nodes.Vector(ref scaledMousePosition, ref mouseX, ref mouseY);
             var offsetY = global::VL.Lib.Primitive.IntegerConversions.ToInt32(mouseY);

@@ -1,0 +1,187 @@
+// o2: the editor window (005 _Tilda_GUI_), driven through the Editor node with a timeline of four
+// clips on two tracks. Mouse and keyboard reach it as the renderer window's WinForms events, which
+// the window stand-in turns into notifications. Needs a display (run under xvfb-run).
+using System;
+using System.Collections.Immutable;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using VL.Core;
+using VL.Lib.Collections;
+using Xenko.Core.Mathematics;
+using Xunit;
+using _Tilda_Core_.VL.Tilda;
+using _Tilda_GUI_.VL.Tilda;
+
+public class EditorTests : IDisposable
+{
+    /// <summary>Window pixels per editor unit (the Editor's Scale input).</summary>
+    const float Scale = 100f;
+    readonly NodeContext ctx = new NodeContext(new uint[0], false);
+    readonly TildaTimeline_C timeline;
+    readonly Guid intro, verse, lightA;
+    Editor_TSttkfeJHQSN5gkEF54G9o editor;
+    Editor_R editorOut;
+
+    public EditorTests()
+    {
+        var cats = ImmutableDictionary<string, TildaCategory_R>.Empty
+            .Add("Red", TildaCategory_R.Create(ctx.CreateSubContext(90), "Red", new Color4(1f, 0f, 0f, 1f)))
+            .Add("Blue", TildaCategory_R.Create(ctx.CreateSubContext(91), "Blue", new Color4(0f, 0f, 1f, 1f)));
+        var clips = ImmutableDictionary<Guid, IClip_I>.Empty;
+        Guid Add(string name, int track, int start, int duration, string category)
+        {
+            IClip_I clip = ControlClip_R.Create_(ctx.CreateSubContext((uint)(100 + clips.Count)), Guid.Empty, name, track, start, duration, 20, 20, "", category, 0, duration);
+            clip.GetGUID(out var guid);
+            clips = clips.Add(guid, clip);
+            return guid;
+        }
+        intro = Add("Intro", 0, 0, 120, "Red");
+        verse = Add("Verse", 0, 200, 120, "Red");
+        lightA = Add("Light A", 1, 60, 150, "Blue");
+        timeline = TildaTimeline_C.Create(ctx.CreateSubContext(1), Guid.NewGuid(), "Test", 400, 0, clips, Spread<IClip_I>.Empty, cats, 60, "");
+        editor = Editor_TSttkfeJHQSN5gkEF54G9o.Create(ctx.CreateSubContext(2));
+        Step(10);
+    }
+
+    public void Dispose() => CompilationHelper.SafeDispose(editor);
+
+    void Step(int frames = 1)
+    {
+        for (var i = 0; i < frames; i++)
+        {
+            timeline.Update(0);
+            editor = editor.Update(timeline, _VL_Skia_.Graphics.Skia.Layer.Advanced._Operations_.CreateDefault(), Scale,
+                Spread.Create(new[] { "Track A", "Track B" }), true, true, Spread<ITildaPlugin_I>.Empty, out _, out editorOut);
+            Application.DoEvents();
+        }
+    }
+
+    global::VL.Skia.SkiaRenderer Window
+    {
+        get { editor.__slot_JBk1hgu23rXP9YOmgNgTJ2.GetForm(out var form); return form; }
+    }
+
+    static void Raise(Control control, string method, EventArgs args) =>
+        control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
+
+    void Mouse(string method, MouseButtons button, PointF at) =>
+        Raise(Window.GLControl, method, new MouseEventArgs(button, 1, (int)at.X, (int)at.Y, 0));
+
+    void Key(string method, Keys key) => Raise(Window, method, new KeyEventArgs(key));
+
+    void Press(params Keys[] keys)
+    {
+        foreach (var key in keys) { Key("OnKeyDown", key); Step(); }
+        Step(2);
+        foreach (var key in Enumerable.Reverse(keys)) { Key("OnKeyUp", key); Step(); }
+        Step(2);
+    }
+
+    IClip_I Clip(Guid guid)
+    {
+        timeline.GetClip(guid, out var clip, out var found);
+        return found ? clip : null;
+    }
+
+    /// <summary>Where a frame on a track is drawn, in window pixels (the timeline panel starts at the window's origin).</summary>
+    PointF At(float frame, int track)
+    {
+        editorOut.TCToDrawingX(frame, out var x);
+        editorOut.TrackIndexToDrawingY(track, out var y, out _, out _);
+        return new PointF(x * Scale, y * Scale);
+    }
+
+    PointF Middle(Guid guid)
+    {
+        Clip(guid).Split(out _, out _, out var track, out var start, out var duration, out _, out _, out _, out _, out _, out _);
+        return At(start + duration / 2f, track);
+    }
+
+    int Start(Guid guid)
+    {
+        Clip(guid).Split(out _, out _, out _, out var start, out _, out _, out _, out _, out _, out _, out _);
+        return start;
+    }
+
+    Bitmap Picture => (Bitmap)typeof(global::VL.Skia.SkiaRenderer).GetField("bitmap", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Window);
+
+    [Fact]
+    public void Show_DrawsClipsInTheirCategoryColourOnTheirTracks()
+    {
+        var picture = Picture;
+        var red = Middle(intro);
+        var blue = Middle(lightA);
+        Color Pixel(PointF p) => picture.GetPixel((int)p.X, (int)p.Y);
+        Assert.True(Pixel(red).R > 150 && Pixel(red).B < 100, $"Intro at {red} is {Pixel(red)}");
+        Assert.True(Pixel(blue).B > 150 && Pixel(blue).R < 100, $"Light A at {blue} is {Pixel(blue)}");
+        Assert.True(blue.Y > red.Y, "the second track lies below the first");
+        // Between Intro (ends at 120) and Verse (starts at 200) the first track is empty.
+        var gap = Pixel(At(160, 0));
+        Assert.False(gap.R > 150 && gap.B < 100, $"gap is {gap}");
+    }
+
+    [Fact]
+    public void Mouse_DraggingAClipMovesIt()
+    {
+        var from = Middle(verse);
+        Mouse("OnMouseMove", MouseButtons.None, from); Step(3);
+        Mouse("OnMouseDown", MouseButtons.Left, from); Step(3);
+        editorOut.GetState(out var state);
+        Assert.Equal("Editing", state);
+        var to = new PointF(from.X + (At(40, 0).X - At(0, 0).X), from.Y);
+        for (var i = 1; i <= 4; i++) { Mouse("OnMouseMove", MouseButtons.Left, new PointF(from.X + (to.X - from.X) * i / 4, from.Y)); Step(2); }
+        Mouse("OnMouseUp", MouseButtons.Left, to); Step(3);
+        Assert.InRange(Start(verse), 230, 250);
+        Assert.Equal(0, Start(intro));
+    }
+
+    [Fact]
+    public void Keyboard_DeleteRemovesTheSelectedClipAndUndoBringsItBack()
+    {
+        var at = Middle(intro);
+        Mouse("OnMouseMove", MouseButtons.None, at); Step(3);
+        Mouse("OnMouseDown", MouseButtons.Left, at); Step(3);
+        Mouse("OnMouseUp", MouseButtons.Left, at); Step(3);
+        editorOut.GetSelectedClips(out var selected);
+        Assert.Equal(new[] { intro }, selected.ToArray());
+        Press(Keys.Delete);
+        Assert.Null(Clip(intro));
+        Assert.NotNull(Clip(verse));
+        Press(Keys.ControlKey, Keys.Z);
+        Assert.NotNull(Clip(intro));
+    }
+
+    [Fact]
+    public void Mouse_PressOnTheSkalaScrubsThePlayhead()
+    {
+        // The skala band lies above the first track (between the first track's top and the window top).
+        var top = At(0, 0).Y - (At(0, 1).Y - At(0, 0).Y);
+        var on = new PointF(At(240, 0).X, top - 5);
+        Mouse("OnMouseMove", MouseButtons.None, on); Step(3);
+        Mouse("OnMouseDown", MouseButtons.Left, on); Step(3);
+        editorOut.GetState(out var state);
+        Assert.Equal("DraggingPH", state);
+        Mouse("OnMouseMove", MouseButtons.Left, new PointF(At(300, 0).X, on.Y)); Step(3);
+        timeline.GetTC(out var tc);
+        Assert.InRange(tc, 295, 305);
+        Mouse("OnMouseUp", MouseButtons.Left, new PointF(At(300, 0).X, on.Y)); Step(3);
+        editorOut.GetState(out state);
+        Assert.NotEqual("DraggingPH", state);
+    }
+
+    [Fact]
+    public void Keyboard_MiddleClickOpensTheClipEditorAndEscapeLeavesIt()
+    {
+        var at = Middle(lightA);
+        Mouse("OnMouseMove", MouseButtons.None, at); Step(3);
+        Mouse("OnMouseDown", MouseButtons.Middle, at); Step(3);
+        Mouse("OnMouseUp", MouseButtons.Middle, at); Step(3);
+        editorOut.GetState(out var state);
+        Assert.Equal("ClipEditor", state);
+        Press(Keys.Escape);
+        editorOut.GetState(out state);
+        Assert.NotEqual("ClipEditor", state);
+    }
+}
