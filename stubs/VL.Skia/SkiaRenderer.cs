@@ -36,8 +36,8 @@ namespace VL.Skia
             control.Resize += (s, e) => Render();
             control.MouseDown += (s, e) => Send(MouseNotificationKind.MouseDown, e.Location, e.Button, 0);
             control.MouseUp += (s, e) => Send(MouseNotificationKind.MouseUp, e.Location, e.Button, 0);
-            control.MouseMove += (s, e) => Send(MouseNotificationKind.MouseMove, e.Location, MouseButtons, 0);
-            control.MouseWheel += (s, e) => Send(MouseNotificationKind.MouseWheel, e.Location, MouseButtons, e.Delta);
+            control.MouseMove += (s, e) => Send(MouseNotificationKind.MouseMove, e.Location, e.Button, 0);
+            control.MouseWheel += (s, e) => Send(MouseNotificationKind.MouseWheel, e.Location, e.Button, e.Delta);
             KeyDown += (s, e) => Send(new KeyNotification(KeyNotificationKind.KeyDown, e.KeyCode, '\0', this));
             KeyUp += (s, e) => Send(new KeyNotification(KeyNotificationKind.KeyUp, e.KeyCode, '\0', this));
             KeyPress += (s, e) => Send(new KeyNotification(KeyNotificationKind.KeyPress, Keys.None, e.KeyChar, this));

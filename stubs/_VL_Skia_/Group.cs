@@ -112,7 +112,7 @@ namespace _VL_Skia_.Graphics.Skia
     /// the origin at the rectangle's top left with the caller's units, Normalized maps -1..1 to the
     /// rectangle's height around its middle. With Fill set the rectangle is first filled with the
     /// background color; Background is drawn under Input in the same space; with Clip set nothing is
-    /// drawn outside the rectangle. Mouse notifications reach Input only inside the rectangle.
+    /// drawn outside the rectangle. Notifications reach Input (positions in the panel's space) wherever the mouse is.
     /// </summary>
     public sealed class Panel_TzULq0vXArnMl5w42l5DlL : LayerNode
     {
@@ -162,13 +162,9 @@ namespace _VL_Skia_.Graphics.Skia
 
             public bool Notify(INotification notification, CallerInfo caller)
             {
-                if (notification is MouseNotification mouse && !bounds.Contains(ToPoint(caller.ToLocal(mouse.Position))))
-                    return false;
                 var inner = caller.Transformed(space);
                 return (input != null && input.Notify(notification, inner)) || (background != null && background.Notify(notification, inner));
             }
-
-            static SKPoint ToPoint(Vector2 v) => new SKPoint(v.X, v.Y);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace _VL_Xml_.System.XML
     /// <summary>Reads an XML file (when read is set, or on the first call) and hands out its root element; with no path it reads nothing.</summary>
     public class XmlReaderNode : VLObject, global::System.IDisposable
     {
-        global::System.Xml.Linq.XElement element = _VL_Xml_.System.XML.XElement._Operations_.CreateDefault();
+        global::System.Xml.Linq.XElement element;
         bool hasRead;
 
         XmlReaderNode(NodeContext context) : base(context, NewIdentity()) { }
@@ -27,7 +27,7 @@ namespace _VL_Xml_.System.XML
 
         public XmlReaderNode Update(Path filePath, bool read, out global::System.Xml.Linq.XElement element)
         {
-            // No path: nothing to read, the element stays as it is. A missing or bad file throws.
+            // No path: nothing to read, the element stays as it is (none before a first read). A missing or bad file throws.
             if ((read || !hasRead) && !string.IsNullOrEmpty((string)filePath))
             {
                 hasRead = true;

@@ -85,7 +85,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
             var timelineSync = TimelineSync.Update(timeline, "127.0.0.1", 6379, FirstFrame, false, false, false, false, global::VL.Lib.IO.Path.Default, false, out Spread<string> status, out bool connected, out _Tilda_Sync_.VVVV.Tilda.SyncRedis_C syncRedisPlugin);
             var plugins = Spread.Create<ITildaPlugin_I>(syncRedisPlugin, syncTCPlugin);
 
-            var renderer = Renderer.Update(timeline, _VL_Skia_.Graphics.Skia.Layer.Advanced._Operations_.CreateDefault(), 1f, Spread<string>.Empty, true, true, plugins, out bool windowActive, out Editor_R editor);
+            var renderer = Renderer.Update(timeline, _VL_Skia_.Graphics.Skia.Layer.Advanced._Operations_.CreateDefault(), 100f, Spread<string>.Empty, true, true, plugins, out bool windowActive, out Editor_R editor);
             var timeController = TimeController.Update(timeline, false, false, false, 0, false);
             return __With__(tilda, renderer, timeController, timelineSync, syncTC, editor, false);
         }
