@@ -121,6 +121,29 @@ public class FormsTests
     }
 
     [Fact]
+    public void AClosedInspectorOpensAgainOnTheNextOpenClipTrigger()
+    {
+        var (timeline, _, editor) = Scene();
+        using (var owner = Owner())
+        {
+            var menu = Open(owner, timeline, editor, out var first);
+            first.GetForm(out var firstWindow);
+            firstWindow.Close();
+            for (var frame = 0; frame < 6; frame++) // trigger off while the close is seen, then on again
+            {
+                menu = menu.Update(owner, timeline, editor.SetOpenClipTrigger(frame >= 3), out _);
+                Pump();
+            }
+            var second = menu.__slot_CreateForm.ClipForm;
+            Assert.NotSame(first, second);
+            second.GetForm(out var secondWindow).GetControls(out var controls);
+            Assert.True(secondWindow.Visible);
+            Assert.Equal("Intro", controls["name"].Text);
+            secondWindow.Close();
+        }
+    }
+
+    [Fact]
     public void TheMainWindowTakesTheTimelineNameAndReportsItsBounds()
     {
         var (timeline, _, editor) = Scene();

@@ -69,12 +69,13 @@ public class SyncTCTests
         var timelineA = TildaTimeline_C.__Create__(Ctx(22));
         var timelineB = TildaTimeline_C.__Create__(Ctx(23));
         var applied = false;
+        SyncTCSettings_C pluginB = null;
         try
         {
             for (var frame = 0; frame < 200 && !applied; frame++)
             {
                 a = a.Update(timelineA, Target, portPlay, portTC, fileA, portDeck, 0, out _, out _, out _);
-                b = b.Update(timelineB, Target, portPlay, portTC, fileB, portDeck, 0, out _, out var pluginB, out _);
+                b = b.Update(timelineB, Target, portPlay, portTC, fileB, portDeck, 0, out _, out pluginB, out _);
                 if (frame >= 40 && frame % 10 == 0) // after the senders' half-second start delay
                     timelineA.SetTC(1234, true);
                 timelineB.GetTC(out var tc);
@@ -88,6 +89,12 @@ public class SyncTCTests
             b.Dispose();
         }
         Assert.True(applied);
+
+        // The editor finds B's settings among its plugins (GetSyncTCPlugin) with Receiving on.
+        _Tilda_GUI_.VL.Tilda.GetSyncTCPlugin_HUppiHR45QZOTjDEHiQ2n1.Create(Ctx(24)).Update(new object[] { "other plugin", pluginB }, out var found, out var isFound);
+        Assert.True(isFound);
+        found.Split(out _, out var receivingFound);
+        Assert.True(receivingFound);
 
         // B's flags went to its settings file through SyncTCSettingsSerializer_C and read back equal.
         var loaded = VL.Core.Serialization.Deserialize<SyncTCSettings_C>(factory, System.Xml.Linq.XDocument.Load(fileB).Root);

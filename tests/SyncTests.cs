@@ -166,6 +166,45 @@ public class SyncTests
         }
     }
 
+    // Clicks the plugin's button in row `index` (0 Connect, 1 Disconnect, 2 Pull, 3 Push) through its
+    // layer, as the editor window does with its mouse: the plugin's widgets sit at OuterOffset +
+    // ElementOffset (scaling 1) in the layer.
+    static void Click(SyncRedis_C plugin, VL.Skia.ILayer layer, int index)
+    {
+        var row = plugin.__splicer__21149[index].Bounds;
+        var at = new Vector2(row.X + row.Height / 2, row.Y + row.Height / 2) + SyncRedis_C.OuterOffset + SyncRedis_C.ElementOffset;
+        var caller = new VL.Skia.CallerInfo(null, new SkiaSharp.SKRect(0, 0, 800, 600), SkiaSharp.SKMatrix.Identity);
+        foreach (var kind in new[] { VL.Lib.IO.Notifications.MouseNotificationKind.MouseMove, VL.Lib.IO.Notifications.MouseNotificationKind.MouseDown, VL.Lib.IO.Notifications.MouseNotificationKind.MouseUp })
+            layer.Notify(new VL.Lib.IO.Notifications.MouseNotification(kind, at, new Vector2(800, 600), System.Windows.Forms.MouseButtons.Left, 0, null), caller);
+    }
+
+    [Fact]
+    public void TheSyncRedisMenuIsDrawnAndItsButtonsConnectAndDisconnectTimelineSync()
+    {
+        using (var side = new Side { PushOnConnect = true })
+        using (var surface = SkiaSharp.SKSurface.Create(new SkiaSharp.SKImageInfo(800, 600)))
+        {
+            // The editor publishes its drawing model (menu-bar metrics) before the plugins draw.
+            VL.Lib.Experimental.StaticPatches<_Tilda_GUI_.VL.Tilda.EditorDrawingModel_C>.Singleton = _Tilda_GUI_.VL.Tilda.EditorDrawingModel_C.Create(Ctx(90)).Update();
+            VL.Skia.ILayer layer = null;
+            Action frame = () =>
+            {
+                side.Frame();
+                ((ITildaPlugin_I)side.Plugin).Draw(out layer); // the editor's menu bar draws its plugins
+                layer.Render(new VL.Skia.CallerInfo(surface.Canvas, new SkiaSharp.SKRect(0, 0, 800, 600), SkiaSharp.SKMatrix.Identity));
+            };
+            for (var i = 0; i < 3; i++) frame();
+            Assert.Equal(4, side.Plugin.__splicer__21149.Count); // Connect, Disconnect, Pull, Push
+            Assert.False(side.Connected);
+
+            Click(side.Plugin, layer, 0);
+            Assert.True(Until(() => side.Connected, frame), "the Connect button did not connect");
+
+            Click(side.Plugin, layer, 1);
+            Assert.True(Until(() => !side.Connected, frame, 100), "the Disconnect button did not disconnect");
+        }
+    }
+
     [Fact]
     public void AudioEnvelopeAndKeyframesClipsSurviveTheClipSerializer()
     {
