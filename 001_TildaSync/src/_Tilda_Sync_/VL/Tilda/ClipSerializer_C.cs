@@ -238,7 +238,7 @@ namespace _Tilda_Sync_.VL.Tilda
 			builder.Add(keyframesContent);
 			builder.Add(typeContent);
 			// Entries are added in a fixed order: name, guid, y, startframe, duration, fades,
-			// variable, category, inPoint, sourceDuration, filepath, spline, keyframes.
+			// variable, category, inPoint, sourceDuration, filepath, spline, keyframes, type.
 			global::VL.Lib.Collections.Spread<object> entries = builder.Commit();
 			// Cons wraps the committed entries into the single object handed back as the
 			// serialized content.
@@ -273,8 +273,8 @@ namespace _Tilda_Sync_.VL.Tilda
 			global::_Tilda_Core_.VL.Tilda.IClip_I keyframesResult;
 			if (isAudioClip)
 			{
-				// setFilepath runs only if the switched object is an AudioClip_R. input is a fresh
-				// default object, so the switch yields __Defaultvalue37.
+				// setFilepath runs only if the switched object is an AudioClip_R. input is a new
+				// audio clip made from the read values.
 				System.Func<_Tilda_AudioClip_.VL.Tilda.AudioClip_R, _Tilda_AudioClip_.VL.Tilda.AudioClip_R> setFilepath = (_Tilda_AudioClip_.VL.Tilda.AudioClip_R audioClip) => audioClip.SetFilepath(global::VL.Core.Serialization.Deserialize<global::VL.Lib.IO.Path>(Context_In, Content_In, FilepathSlot));
 				object input = ((global::_Tilda_Core_.VL.Tilda.IClip_I)__Defaultvalue37).Create(Context, name, guid, y, startframe, duration, fadeIn, fadeOut, variable, category, inPoint, sourceDuration).SetGUID(guid);
 				audioResult = global::VL.Lib.Control.Delegation.TypeSwitches.TypeSwitch<_Tilda_AudioClip_.VL.Tilda.AudioClip_R, _Tilda_AudioClip_.VL.Tilda.AudioClip_R>(input, setFilepath, __Defaultvalue37);
@@ -291,8 +291,7 @@ namespace _Tilda_Sync_.VL.Tilda
 			if (isEnvelopeClip)
 			{
 				System.Func<_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R, _Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R> setSpline = (_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R envelopeClip) => envelopeClip.SetSpline(global::VL.Core.Serialization.Deserialize<_VL_Bezier_Cubic_.Math.Experimental.BezierSpline_R<Xenko.Core.Mathematics.Vector2>>(Context_In, Content_In, SplineSlot));
-				// For an envelope type, audioResult is null, so the switch does not call setSpline
-				// and returns __Defaultvalue39.
+				// A new envelope clip made from the read values gets the read spline.
 				envelopeResult = global::VL.Lib.Control.Delegation.TypeSwitches.TypeSwitch<_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R, _Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R>((object)((global::_Tilda_Core_.VL.Tilda.IClip_I)__Defaultvalue39).Create(Context, name, guid, y, startframe, duration, fadeIn, fadeOut, variable, category, inPoint, sourceDuration).SetGUID(guid), setSpline, __Defaultvalue39);
 			}
 			else
@@ -305,8 +304,7 @@ namespace _Tilda_Sync_.VL.Tilda
 			if (isKeyframesClip)
 			{
 				System.Func<_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R, _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R> setKeyframes = (_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R keyframesClip) => keyframesClip.SetKeyframes(global::VL.Core.Serialization.Deserialize<global::VL.Lib.Collections.Spread<_Tilda_KeyframesClip_.VL.Tilda.Keyframe_R>>(Context_In, Content_In, KeyframesSlot));
-				// For a keyframes type, envelopeResult is null, so the switch returns
-				// __Defaultvalue41.
+				// A new keyframes clip made from the read values gets the read keyframes.
 				keyframesResult = global::VL.Lib.Control.Delegation.TypeSwitches.TypeSwitch<_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R, _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R>((object)((global::_Tilda_Core_.VL.Tilda.IClip_I)__Defaultvalue41).Create(Context, name, guid, y, startframe, duration, fadeIn, fadeOut, variable, category, inPoint, sourceDuration).SetGUID(guid), setKeyframes, __Defaultvalue41);
 			}
 			else

@@ -8,7 +8,7 @@ namespace _Tilda_Forms_.VL.Tilda
     /// </summary>
     [Serializable]
     [global::VL.Core.ElementAttribute(TracingId = 111230u, PersistentId = "U6rbfQNRkRNO6zvuKBVHe0")]
-    public class GetBounds_U6rbfQNRkRNO6zvuKBVHe0 : global::VL.Core.VLObject
+    public class GetBounds_U6rbfQNRkRNO6zvuKBVHe0 : global::VL.Core.VLObject, IDisposable
     {
         public GetBounds_U6rbfQNRkRNO6zvuKBVHe0(global::VL.Core.NodeContext context, uint identity)
             : base(context, identity)
@@ -38,6 +38,11 @@ namespace _Tilda_Forms_.VL.Tilda
         public static GetBounds_U6rbfQNRkRNO6zvuKBVHe0 CreateDefault()
         {
             return new GetBounds_U6rbfQNRkRNO6zvuKBVHe0(global::VL.Core.NodeContext.Default, global::VL.Core.VLObject.NewIdentity());
+        }
+
+        /// <summary>Holds nothing to release; the editor disposes it with its other nodes.</summary>
+        public void Dispose()
+        {
         }
     }
 }

@@ -8,7 +8,7 @@ namespace _Tilda_Forms_.VL.Tilda
     /// </summary>
     [Serializable]
     [global::VL.Core.ElementAttribute(TracingId = 111220u, PersistentId = "V3ESCg1zqu8P5yXEePN3Yg")]
-    public class SetMainWindow_V3ESCg1zqu8P5yXEePN3Yg : global::VL.Core.VLObject
+    public class SetMainWindow_V3ESCg1zqu8P5yXEePN3Yg : global::VL.Core.VLObject, IDisposable
     {
         public SetMainWindow_V3ESCg1zqu8P5yXEePN3Yg(global::VL.Core.NodeContext context, uint identity)
             : base(context, identity)
@@ -44,6 +44,11 @@ namespace _Tilda_Forms_.VL.Tilda
         public static SetMainWindow_V3ESCg1zqu8P5yXEePN3Yg CreateDefault()
         {
             return new SetMainWindow_V3ESCg1zqu8P5yXEePN3Yg(global::VL.Core.NodeContext.Default, global::VL.Core.VLObject.NewIdentity());
+        }
+
+        /// <summary>Holds nothing to release; the editor disposes it with its other nodes.</summary>
+        public void Dispose()
+        {
         }
     }
 }

@@ -1061,7 +1061,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
                     // directory plus "\temp\", then the file name, "_", a space-separated
                     // timestamp from DateTime.Now, and the original extension.
                     File_Path_In.Filename(out var directory, out var fileName, out var extension);
-                    var tempDirectory = VL.Lib.Primitive.StringExtensions.Plus(directory, System.IO.Path.DirectorySeparatorChar + "temp" + System.IO.Path.DirectorySeparatorChar);
+                    var tempDirectory = VL.Lib.Primitive.StringExtensions.Plus(directory, @"\temp\");
                     var prefix = VL.Lib.Primitive.StringExtensions.Plus(fileName, "_");
                     // The stamp changes every second. Two autosaves within the same second get the
                     // same name, and the later one overwrites the earlier.
