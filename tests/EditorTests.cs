@@ -23,6 +23,7 @@ public class EditorTests : IDisposable
     readonly Guid intro, verse, lightA;
     Editor_TSttkfeJHQSN5gkEF54G9o editor;
     Editor_R editorOut;
+    Spread<ITildaPlugin_I> plugins = Spread<ITildaPlugin_I>.Empty;
 
     public EditorTests()
     {
@@ -53,7 +54,7 @@ public class EditorTests : IDisposable
         {
             timeline.Update(0);
             editor = editor.Update(timeline, _VL_Skia_.Graphics.Skia.Layer.Advanced._Operations_.CreateDefault(), Scale,
-                Spread.Create(new[] { "Track A", "Track B" }), true, true, Spread<ITildaPlugin_I>.Empty, out _, out editorOut);
+                Spread.Create(new[] { "Track A", "Track B" }), true, true, plugins, out _, out editorOut);
             Application.DoEvents();
         }
     }
@@ -120,6 +121,25 @@ public class EditorTests : IDisposable
         // Between Intro (ends at 120) and Verse (starts at 200) the first track is empty.
         var gap = Pixel(At(160, 0));
         Assert.False(gap.R > 150 && gap.B < 100, $"gap is {gap}");
+    }
+
+    [Fact]
+    public void Show_MenuBarDrawsThePlugins()
+    {
+        // The Redis sync plugin (SyncRedis_C from TimelineSync, not connected) draws its status dot
+        // at x 4 and half the bar's height (0.25 / 2) in editor units, in the not-connected orange.
+        var dot = new Point((int)(4f * Scale), (int)(0.125f * Scale));
+        bool Orange(Color c) => c.R > 200 && c.G > 40 && c.G < 120 && c.B < 60;
+        Assert.False(Orange(Picture.GetPixel(dot.X, dot.Y)));
+        var sync = _Tilda_Sync_.VVVV.Tilda.TimelineSync.Create(ctx.CreateSubContext(3));
+        try
+        {
+            sync = sync.Update(timeline, "127.0.0.1", 6379, false, false, false, false, false, VL.Lib.IO.Path.Default, false, out _, out _, out var plugin);
+            plugins = Spread.Create<ITildaPlugin_I>(plugin);
+            Step(3);
+            Assert.True(Orange(Picture.GetPixel(dot.X, dot.Y)), $"menu bar at {dot} is {Picture.GetPixel(dot.X, dot.Y)}");
+        }
+        finally { CompilationHelper.SafeDispose(sync); }
     }
 
     [Fact]

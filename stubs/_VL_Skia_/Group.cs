@@ -108,11 +108,13 @@ namespace _VL_Skia_.Graphics.Skia
     }
 
     /// <summary>
-    /// Panel: draws Input in the given space laid into Bounds (in the caller's units): PixelTopLeft puts
-    /// the origin at the rectangle's top left with the caller's units, Normalized maps -1..1 to the
-    /// rectangle's height around its middle. With Fill set the rectangle is first filled with the
-    /// background color; Background is drawn under Input in the same space; with Clip set nothing is
-    /// drawn outside the rectangle. Notifications reach Input (positions in the panel's space) wherever the mouse is.
+    /// Panel: draws Input laid into Bounds (in the caller's units), the origin at the rectangle's top
+    /// left and the caller's units kept, in either space: the callers lay their input out that way
+    /// (Panels: PixelTopLeft, pixel rectangles; MenuBar: Normalized, the timecode at 0..1 x 0..0.25 and
+    /// the plugins from x 1 and 4, in editor units under a bar 0.25 high). With Fill set the rectangle
+    /// is first filled with the background color; Background is drawn under Input in the same space;
+    /// with Clip set nothing is drawn outside the rectangle. Notifications reach Input (positions in
+    /// the panel's space) wherever the mouse is.
     /// </summary>
     public sealed class Panel_TzULq0vXArnMl5w42l5DlL : LayerNode
     {
@@ -142,7 +144,7 @@ namespace _VL_Skia_.Graphics.Skia
                 this.fill = fill;
                 this.clip = clip;
                 this.background = background;
-                this.space = CommonSpaces.GetTransformation(space, bounds);
+                this.space = CommonSpaces.GetTransformation(CommonSpace.PixelTopLeft, bounds);
                 fillPaint = new SKPaint { Color = color, Style = SKPaintStyle.Fill };
             }
 
