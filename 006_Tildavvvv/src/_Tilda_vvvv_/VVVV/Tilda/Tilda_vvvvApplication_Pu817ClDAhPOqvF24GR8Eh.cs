@@ -82,7 +82,8 @@ namespace _Tilda_vvvv_.VVVV.Tilda
             var tilda = Tilda.Update(name, new global::VL.Lib.IO.Path(filePath), FirstFrame && hasFile, false, "", false, 0, FirstFrame && !hasFile, 50, Editor, out TildaTimeline_C timeline, out bool changed);
 
             var syncTC = SyncTC.Update(timeline, TargetIP, 23485, 23486, global::VL.Lib.IO.Path.Default, 23485, 0, out bool onData, out _Tilda_SyncTC_.Main.SyncTCSettings_C syncTCPlugin, out int toggleDecks);
-            var timelineSync = TimelineSync.Update(timeline, "127.0.0.1", 6379, FirstFrame, false, false, false, false, global::VL.Lib.IO.Path.Default, false, out Spread<string> status, out bool connected, out _Tilda_Sync_.VVVV.Tilda.SyncRedis_C syncRedisPlugin);
+            // Connects on the first frame and pushes the document on connect (a pull would replace it with the server's timeline).
+            var timelineSync = TimelineSync.Update(timeline, "127.0.0.1", 6379, FirstFrame, false, false, false, false, global::VL.Lib.IO.Path.Default, true, out Spread<string> status, out bool connected, out _Tilda_Sync_.VVVV.Tilda.SyncRedis_C syncRedisPlugin);
             var plugins = Spread.Create<ITildaPlugin_I>(syncRedisPlugin, syncTCPlugin);
 
             var renderer = Renderer.Update(timeline, _VL_Skia_.Graphics.Skia.Layer.Advanced._Operations_.CreateDefault(), 100f, Spread<string>.Empty, true, true, plugins, out bool windowActive, out Editor_R editor);
