@@ -29,13 +29,6 @@ namespace VL.Lib.Collections
         public ImmutableArray<T> AsArray() => ImmutableCollectionsMarshal.AsImmutableArray(items);
         public Span<T> AsSpan() => new Span<T>(items);
 
-        public SpreadBuilder<T> ToBuilder()
-        {
-            var builder = new SpreadBuilder<T>(items.Length);
-            builder.AddRange(items);
-            return builder;
-        }
-
         public IEnumerator<T> GetEnumerator() => ((IEnumerable<T>)items).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
 
