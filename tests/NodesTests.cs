@@ -185,7 +185,7 @@ public class NodesTests
         node.Update(t, false, clip, Spread<float>.Empty, out _, out var values, out var previous, out var next, out var lerp);
         Assert.Equal(new[] { 0f, 10f }, previous);
         Assert.Equal(new[] { 1f, 20f }, next);
-        Assert.InRange(lerp, 0.4f, 0.6f);
+        Assert.Equal(0.5, lerp, 2);
         Assert.Equal(new[] { lerp, 10f + 10f * lerp }, values);
     }
 

@@ -16,7 +16,7 @@ namespace _VL_Collections_.Collections
         /// Searches a list sorted ascending. Found is the first item not below the value (the last
         /// item if all are below); lower/upper are the indices bracketing the value (equal when it is
         /// found exactly, which sets isCorrectIndex). An empty list gives defaults and -1 indices.
-        /// Returns the found item.
+        /// Returns the item at the lower index: callers take it as the neighbour below, found as the one above.
         /// </summary>
         public static T BinarySearch<TWitness, T>(IReadOnlyList<T> input, T value, out T found, out int lowerIndex, out int upperIndex, out bool isCorrectIndex)
         {
@@ -50,7 +50,7 @@ namespace _VL_Collections_.Collections
                 isCorrectIndex = false;
             }
             found = input[upperIndex];
-            return found;
+            return input[lowerIndex];
         }
     }
 }
