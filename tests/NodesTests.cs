@@ -438,4 +438,25 @@ public class NodesTests
         Assert.Same(throttled, same);
         Assert.Equal(new[] { 3 }, seen);
     }
+
+    [Fact]
+    public void TildaShowsTheErrorAndStartsANewTimelineWhenLoadedWithAnEmptyPath()
+    {
+        var node = TildaNode.Create(NodeContext.Default);
+        var dialogs = new List<string>();
+        var closer = new System.Windows.Forms.Timer { Interval = 200 };
+        closer.Tick += (s, e) =>
+        {
+            foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Load XML").ToArray())
+            {
+                dialogs.Add(form.Text);
+                form.Close();
+            }
+        };
+        closer.Start();
+        var opened = Frame(node, "");
+        closer.Stop();
+        Assert.Equal(new[] { "Load XML" }, dialogs);
+        Assert.Empty(ClipNames(opened));
+    }
 }

@@ -14,7 +14,7 @@ namespace _VL_Xml_.System.XML.XElement
 
 namespace _VL_Xml_.System.XML
 {
-    /// <summary>Reads an XML file (when read is set, or on the first call) and hands out its root element; with no path it reads nothing.</summary>
+    /// <summary>Reads an XML file (when read is set, or on the first call) and hands out its root element.</summary>
     public class XmlReaderNode : VLObject, global::System.IDisposable
     {
         global::System.Xml.Linq.XElement element;
@@ -27,8 +27,8 @@ namespace _VL_Xml_.System.XML
 
         public XmlReaderNode Update(Path filePath, bool read, out global::System.Xml.Linq.XElement element)
         {
-            // No path: nothing to read, the element stays as it is (none before a first read). A missing or bad file throws.
-            if ((read || !hasRead) && !string.IsNullOrEmpty((string)filePath))
+            // An empty path, a missing or a bad file throws.
+            if (read || !hasRead)
             {
                 hasRead = true;
                 this.element = global::System.Xml.Linq.XDocument.Load((string)filePath).Root;

@@ -61,13 +61,13 @@ namespace _Tilda_vvvv_.VVVV.Tilda
                 Editor_R.CreateDefault(), true);
         }
 
-        /// <summary>The timeline file: the first command-line argument, else none (a new timeline).</summary>
+        /// <summary>The timeline file: the first command-line argument, else "New Tilda Timeline.xml" in the working folder (a new timeline).</summary>
         public static string FilePath
         {
             get
             {
                 var args = System.Environment.GetCommandLineArgs();
-                return args.Length > 1 ? System.IO.Path.GetFullPath(args[1]) : "";
+                return System.IO.Path.GetFullPath(args.Length > 1 ? args[1] : "New Tilda Timeline.xml");
             }
         }
 
@@ -77,8 +77,11 @@ namespace _Tilda_vvvv_.VVVV.Tilda
         public Tilda_vvvvApplication_Pu817ClDAhPOqvF24GR8Eh Update()
         {
             var filePath = FilePath;
-            var hasFile = filePath != "";
+            var hasFile = System.Environment.GetCommandLineArgs().Length > 1;
             var name = hasFile ? System.IO.Path.GetFileNameWithoutExtension(filePath) : "New Tilda Timeline";
+            // A new timeline's file does not exist yet: its open load is spent here, so the start shows no "Load XML" dialog.
+            if (FirstFrame && !hasFile)
+                Tilda.LoadOnOpen.Update(false, out _);
             var tilda = Tilda.Update(name, new global::VL.Lib.IO.Path(filePath), FirstFrame && hasFile, false, "", false, 0, FirstFrame && !hasFile, 50, Editor, out TildaTimeline_C timeline, out bool changed);
 
             var syncTC = SyncTC.Update(timeline, TargetIP, 23485, 23486, global::VL.Lib.IO.Path.Default, 23485, 0, out bool onData, out _Tilda_SyncTC_.Main.SyncTCSettings_C syncTCPlugin, out int toggleDecks);
