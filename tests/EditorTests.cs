@@ -204,4 +204,19 @@ public class EditorTests : IDisposable
         editorOut.GetState(out state);
         Assert.NotEqual("ClipEditor", state);
     }
+
+    [Fact]
+    public void Mouse_DoubleClickInTheLowerHalfOfATrackCreatesTheClipOnThatTrack()
+    {
+        editorOut.TrackIndexToDrawingY(1, out var middle, out var bottom, out _);
+        var at = new PointF(At(340, 1).X, (middle + bottom) / 2 * Scale);
+        Mouse("OnMouseMove", MouseButtons.None, at); Step(3);
+        for (var i = 0; i < 2; i++) { Mouse("OnMouseDown", MouseButtons.Left, at); Step(); Mouse("OnMouseUp", MouseButtons.Left, at); Step(); }
+        Step(3);
+        timeline.GetClips(out var clips, out _);
+        var created = clips.Values.Single(c => { c.GetGUID(out var g); return g != intro && g != verse && g != lightA; });
+        created.Split(out _, out _, out var track, out _, out _, out _, out _, out _, out _, out _, out _);
+        Assert.Equal(1, track);
+    }
+
 }

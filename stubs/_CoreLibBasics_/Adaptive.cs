@@ -171,19 +171,19 @@ namespace _CoreLibBasics_.Math.Generic.Advanced
 
         public static bool NE<W, T>(T Input, T Input_2) where W : struct => Witness<W, T>.NE(Input, Input_2);
 
-        /// <summary>Rounds the input to the nearest multiple of Step.</summary>
+        /// <summary>Snaps the input down to a whole multiple of Step.</summary>
         public static T Quantize<W, T>(T Input, T Step) where W : struct
         {
             object x = Input, s = Step;
             switch (x)
             {
-                case float f: { var st = (float)s; return st == 0 ? Input : (T)(object)((float)global::System.Math.Round(f / st, MidpointRounding.AwayFromZero) * st); }
-                case double d: { var st = (double)s; return st == 0 ? Input : (T)(object)(global::System.Math.Round(d / st, MidpointRounding.AwayFromZero) * st); }
-                case int i: { var st = (int)s; return st == 0 ? Input : (T)(object)((int)global::System.Math.Round((double)i / st, MidpointRounding.AwayFromZero) * st); }
+                case float f: { var st = (float)s; return st == 0 ? Input : (T)(object)((float)global::System.Math.Floor(f / st) * st); }
+                case double d: { var st = (double)s; return st == 0 ? Input : (T)(object)(global::System.Math.Floor(d / st) * st); }
+                case int i: { var st = (int)s; return st == 0 ? Input : (T)(object)((int)global::System.Math.Floor((double)i / st) * st); }
                 case Vector2 v:
                     {
                         var st = (Vector2)s;
-                        float q(float a, float b) => b == 0 ? a : (float)global::System.Math.Round(a / b, MidpointRounding.AwayFromZero) * b;
+                        float q(float a, float b) => b == 0 ? a : (float)global::System.Math.Floor(a / b) * b;
                         return (T)(object)new Vector2(q(v.X, st.X), q(v.Y, st.Y));
                     }
                 default: throw new NotSupportedException($"Quantize of {typeof(T)}");
