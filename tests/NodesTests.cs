@@ -438,4 +438,13 @@ public class NodesTests
         Assert.Same(throttled, same);
         Assert.Equal(new[] { 3 }, seen);
     }
+
+    [Fact]
+    public void GetEnvelopeClampedGivesZeroForAnEnvelopeWithoutKnots()
+    {
+        // At the clip's first frame both sample positions are the clip start: Map of a zero-width range gives NaN.
+        var envelope = _Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R.Create_(NodeContext.Default, "E", 0, 100, 100, 0, 0, "", "", 0, 100);
+        GetEnvelope_TIpk7JsEmOQPsGLGywO93W.Create(NodeContext.Default).Update(Timeline(100, envelope), new IClip_I[] { envelope }, 100, true, out var values);
+        Assert.Equal(0f, values.Single());
+    }
 }

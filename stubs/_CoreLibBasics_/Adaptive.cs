@@ -98,8 +98,9 @@ namespace _CoreLibBasics_
         // Max, Min and the unit-range clamp are built from the comparison operators (and Zero/One):
         // witnesses implement IAdaptiveMax/Min/Clamp_UnitRange by calling the generic operations,
         // so those must not call back into the same witness members.
-        public static T Max(T a, T b) => Greater(a, b) ? a : b;
-        public static T Min(T a, T b) => Less(a, b) ? a : b;
+        // A NaN operand gives NaN, as System.Math.Max/Min do.
+        public static T Max(T a, T b) => Greater(a, b) || IsNaN(a) ? a : b;
+        public static T Min(T a, T b) => Less(a, b) || IsNaN(a) ? a : b;
         public static T Clamp_UnitRange(T a) => Min(Max(a, Zero()), One());
 
         /// <summary>The witness's own unit-range clamp when it has one (used by MapClamp).</summary>
