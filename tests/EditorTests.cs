@@ -219,4 +219,17 @@ public class EditorTests : IDisposable
         Assert.Equal(1, track);
     }
 
+    [Fact]
+    public void Keyboard_RightReachesTheEditorAndMovesTheTimecodeOneFrame()
+    {
+        // As the message loop does: a key the GL control's pre-processing takes as a dialog key is not dispatched.
+        timeline.GetTC(out var before);
+        var down = Message.Create(Window.GLControl.Handle, 0x100, (IntPtr)Keys.Right, IntPtr.Zero);
+        if (Window.GLControl.PreProcessControlMessage(ref down) != PreProcessControlState.MessageProcessed)
+            Key("OnKeyDown", Keys.Right);
+        Step(3);
+        Key("OnKeyUp", Keys.Right); Step(3);
+        timeline.GetTC(out var tc);
+        Assert.Equal(before + 1, tc);
+    }
 }

@@ -38,6 +38,7 @@ namespace VL.Skia
             control.MouseUp += (s, e) => Send(MouseNotificationKind.MouseUp, e.Location, e.Button, 0);
             control.MouseMove += (s, e) => Send(MouseNotificationKind.MouseMove, e.Location, e.Button, 0);
             control.MouseWheel += (s, e) => Send(MouseNotificationKind.MouseWheel, e.Location, e.Button, e.Delta);
+            control.PreviewKeyDown += (s, e) => e.IsInputKey = true;   // arrows and Tab reach KeyDown (not taken as dialog keys)
             KeyDown += (s, e) => Send(new KeyNotification(KeyNotificationKind.KeyDown, e.KeyCode, '\0', this));
             KeyUp += (s, e) => Send(new KeyNotification(KeyNotificationKind.KeyUp, e.KeyCode, '\0', this));
             KeyPress += (s, e) => Send(new KeyNotification(KeyNotificationKind.KeyPress, Keys.None, e.KeyChar, this));
