@@ -140,7 +140,7 @@ public class SyncTests
             // A timeline hands out its add/update/remove/category observables only after the first
             // such event; Streams subscribes to them from the next frame on. One event of each kind
             // before connecting makes the later ones reach Streams (MockNotifications does the add
-            // and remove part on the connection's down edge).
+            // and remove part when the connection is set).
             var seed = Clip(72, "Seed", 500);
             a.Timeline.AddClip(seed).SetClip(seed).RemoveClip(seed);
             a.Timeline.AddCategory(TildaCategory_R.Create(Ctx(73), "Seed", new Color4(0, 0, 1, 1)));
@@ -227,6 +227,51 @@ public class SyncTests
         var audioBack = (_Tilda_AudioClip_.VL.Tilda.AudioClip_R)VL.Core.Serialization.Deserialize<IClip_I>(factory, VL.Core.Serialization.Serialize<IClip_I>(factory, audio));
         audioBack.GetFilepath(out var path);
         Assert.Equal("/media/song.wav", (string)path);
+    }
+
+    [Fact]
+    public void APushSeenByASecondClientFindsTheWholeTimelineWhenTheNotificationArrives()
+    {
+        var timeline = TildaTimeline_C.__Create__(Ctx(100));
+        timeline.SetName("Whole");
+        for (uint i = 0; i < 20; i++)
+            timeline.AddClip(Clip(101 + i, "Clip" + i, (int)i * 50));
+        var sender = new Tilda.Sync.TClient();
+        var receiver = new Tilda.Sync.TClient();
+        sender.Connect(out _, Host + ":6379,allowAdmin=true");
+        receiver.Connect(out _, Host + ":6379");
+        receiver.Subscribe(out _);
+        // The receiver reads the server's timeline the moment the push notification arrives.
+        var pulled = System.Threading.Tasks.Task.Run(() =>
+        {
+            var until = DateTime.Now.AddSeconds(10);
+            while (!receiver.Pull() && DateTime.Now < until) { }
+            return receiver.GetTimeline();
+        });
+        var upload = Tilda.UploadTimelineToServerInstantly.Create(Ctx(130));
+        upload.Update(timeline, sender, true);  // flushes the database
+        upload.Update(timeline, sender, false); // sends the timeline and notifies
+        Assert.True(pulled.Wait(15000));
+        Assert.Equal("Whole", pulled.Result["Name"]);
+        Assert.Equal(20, pulled.Result.Values.Count(v => v.Contains("KeyframesClip")));
+        sender.Disconnect();
+        receiver.Disconnect();
+    }
+
+    [Fact]
+    public void TheFirstClipAddedAfterConnectingReachesTheOtherTimeline()
+    {
+        using (var a = new Side { PushOnConnect = true })
+        using (var b = new Side { PushOnConnect = false })
+        {
+            Connect(a);
+            Connect(b);
+            Action both = () => { a.Frame(); b.Frame(); };
+            for (var i = 0; i < 10; i++) both();
+
+            a.Timeline.AddClip(Clip(140, "First", 10));
+            Assert.True(Until(() => Names(b.Timeline).Contains("First"), both), "the first added clip did not arrive");
+        }
     }
 
     static string Fields(IClip_I clip)

@@ -80,12 +80,6 @@ namespace Tilda
             previousFlush = delay.SetValue(Upload_In);
 
             #region Setting all the elements to the Database
-            // Fires only on the frame after a flush request, together with the full re-upload.
-            if (frame)
-            {
-                TClient_In.PushNotification();
-            }
-
             // The flush runs before the sends below, so anything sent in this same frame goes into
             // the emptied database only if the server applies calls in order.
             if (Upload_In)
@@ -134,6 +128,12 @@ namespace Tilda
                     var clipText = (global::VL.Core.Serialization.Serialize<VL.Tilda.IClip_I>(clipsFactory, clip.Value, false)?.ToString() ?? string.Empty).Replace("\"", "\\\"");
                     TClient_In.SetTimelineElement(in clipKey, in clipText, out clipTime);
                 }
+            }
+
+            // Fires only on the frame after a flush request, after the full re-upload is sent.
+            if (frame)
+            {
+                TClient_In.PushNotification();
             }
             #endregion
 

@@ -353,7 +353,7 @@ namespace _Tilda_Sync_.VL.Tilda
             var latestCategories = global::VL.Lib.Collections.SpreadNodes.GetSlice<System.Collections.Immutable.ImmutableDictionary<string, global::_Tilda_Core_.VL.Tilda.TildaCategory_R>>(categoryChanges, DefaultCategories, 0);
             var newCategoriesChanged = categoriesChanged.Update(latestCategories, out bool categoriesDidChange, out bool _);
             var isConnected = TClient_In.IsConnected();
-            var newConnectedEdge = connectedEdge.Update(isConnected, out bool _, out bool connectedSet);
+            var newConnectedEdge = connectedEdge.Update(isConnected, out bool connectedSet, out bool _);
             var stillConnected = TClient_In.IsConnected();
             // Clips go out only when this frame serialized, the client is connected, and there is
             // at least one entry. An empty dictionary never triggers PopulateClipsStream.
