@@ -17,13 +17,15 @@ namespace _System_Serialization_.System.Serialization
     /// <summary>
     /// Keeps a value in an XML file: write (or isWriting) serializes the input to the file; read
     /// (or isReading) loads it back when the file exists. The output is the loaded value until the
-    /// input changes, otherwise the input.
+    /// input changes, otherwise the input. An existing file (fileExists) is also read on the first update, so the
+    /// value kept there is the output at the start.
     /// </summary>
     public class Persistent_Ordux5u8MUjPFUJ6OrYaW1 : VLObject, global::System.IDisposable
     {
         object lastInput;
         object loaded;
         bool hasLoaded;
+        bool opened;
 
         Persistent_Ordux5u8MUjPFUJ6OrYaW1(NodeContext context) : base(context, NewIdentity()) { }
 
@@ -43,12 +45,13 @@ namespace _System_Serialization_.System.Serialization
                 var element = global::VL.Core.Serialization.Serialize(VLFactory.Current, input);
                 new global::System.Xml.Linq.XDocument(element).Save(path);
             }
-            if ((read || isReading) && fileExists && !string.IsNullOrEmpty(path))
+            if ((read || isReading || !opened) && fileExists && !string.IsNullOrEmpty(path))
             {
                 var root = global::System.Xml.Linq.XDocument.Load(path).Root;
                 loaded = global::VL.Core.Serialization.Deserialize<T>(VLFactory.Current, root);
                 hasLoaded = true;
             }
+            opened = true;
             output = hasLoaded ? (T)loaded : input;
             return this;
         }

@@ -448,9 +448,9 @@ namespace _Tilda_Sync_.VVVV.Tilda
             bool __Output_72__;
             global::_CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr __Output_70__ = disconnectEdge.Update(Disconnect_In, out __Output_71__, out __Output_72__);
             var persistent = this.PersistentPlugin;
-            // A change in the plugin flag leads to persistence only when it coincides with the
-            // open-control output.
-            bool Input_4_In_116 = __Output_130__ & __Output_64__;
+            // A change in the plugin flag leads to persistence, except on the opening frame
+            // (the open-control output), so the start does not overwrite the kept setting.
+            bool Input_4_In_116 = __Output_130__ & !__Output_64__;
             bool __Output_133__;
             bool __Output_134__;
             global::_CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr __Output_132__ = missingFileEdge.Update(fileMissing, out __Output_133__, out __Output_134__);

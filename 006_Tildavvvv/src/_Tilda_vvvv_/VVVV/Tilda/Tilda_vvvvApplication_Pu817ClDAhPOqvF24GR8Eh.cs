@@ -71,6 +71,9 @@ namespace _Tilda_vvvv_.VVVV.Tilda
             }
         }
 
+        /// <summary>A settings file beside the timeline file (in the working folder for a new timeline).</summary>
+        public static global::VL.Lib.IO.Path SettingsFile(string name) => new global::VL.Lib.IO.Path(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(FilePath == "" ? name : FilePath)), name));
+
         /// <summary>Where the UDP timecode sync sends to: the setting TILDA_TARGET_IP, else 127.0.0.1.</summary>
         public static string TargetIP => System.Environment.GetEnvironmentVariable("TILDA_TARGET_IP") ?? "127.0.0.1";
 
@@ -81,9 +84,9 @@ namespace _Tilda_vvvv_.VVVV.Tilda
             var name = hasFile ? System.IO.Path.GetFileNameWithoutExtension(filePath) : "New Tilda Timeline";
             var tilda = Tilda.Update(name, new global::VL.Lib.IO.Path(filePath), FirstFrame && hasFile, false, "", false, 0, FirstFrame && !hasFile, 50, Editor, out TildaTimeline_C timeline, out bool changed);
 
-            var syncTC = SyncTC.Update(timeline, TargetIP, 23485, 23486, global::VL.Lib.IO.Path.Default, 23485, 0, out bool onData, out _Tilda_SyncTC_.Main.SyncTCSettings_C syncTCPlugin, out int toggleDecks);
+            var syncTC = SyncTC.Update(timeline, TargetIP, 23485, 23486, SettingsFile("Tilda SyncTC.xml"), 23485, 0, out bool onData, out _Tilda_SyncTC_.Main.SyncTCSettings_C syncTCPlugin, out int toggleDecks);
             // Connects on the first frame and pushes the document on connect (a pull would replace it with the server's timeline).
-            var timelineSync = TimelineSync.Update(timeline, "127.0.0.1", 6379, FirstFrame, false, false, false, false, global::VL.Lib.IO.Path.Default, true, out Spread<string> status, out bool connected, out _Tilda_Sync_.VVVV.Tilda.SyncRedis_C syncRedisPlugin);
+            var timelineSync = TimelineSync.Update(timeline, "127.0.0.1", 6379, FirstFrame, false, false, false, false, SettingsFile("Tilda SyncRedis.xml"), true, out Spread<string> status, out bool connected, out _Tilda_Sync_.VVVV.Tilda.SyncRedis_C syncRedisPlugin);
             var plugins = Spread.Create<ITildaPlugin_I>(syncRedisPlugin, syncTCPlugin);
 
             var renderer = Renderer.Update(timeline, _VL_Skia_.Graphics.Skia.Layer.Advanced._Operations_.CreateDefault(), 100f, Spread<string>.Empty, true, true, plugins, out bool windowActive, out Editor_R editor);
