@@ -204,4 +204,16 @@ public class EditorTests : IDisposable
         editorOut.GetState(out state);
         Assert.NotEqual("ClipEditor", state);
     }
+
+    [Fact]
+    public void Keyboard_CtrlIOpensTheInspectorAtItsWidthInEditorUnits()
+    {
+        // The inspector is 3.5 editor units wide: Scale pixels per unit on the window, the timeline after it.
+        bool Grey(Color c) => c.R > 200 && c.G > 200 && c.B > 200;
+        var inside = new Point((int)(3.4f * Scale), (int)At(0, 0).Y);
+        Assert.False(Grey(Picture.GetPixel(inside.X, inside.Y)));
+        Press(Keys.ControlKey, Keys.I);
+        Assert.True(Grey(Picture.GetPixel(inside.X, inside.Y)), $"inspector at {inside} is {Picture.GetPixel(inside.X, inside.Y)}");
+        Assert.False(Grey(Picture.GetPixel((int)(3.6f * Scale), (int)At(0, 0).Y)));
+    }
 }

@@ -141,6 +141,10 @@ using Rectangle = System.Drawing.Rectangle;
             PanelSetup_C panelSetup;
             var panelSetup_output = Panel_Setup_In.Split(out var split, out var split1, out var split2, out var real);
             panelSetup = panelSetup_output;
+            // The inspector's width is in editor units, as its rows are laid out (3.5); Scale_In takes
+            // it to the window's pixels, and the timeline panel starts at its right edge.
+            var inspektorPanel = new Xenko.Core.Mathematics.RectangleF(split.X, split.Y, split.Width * Scale_In, split.Height);
+            var timelinePanel = new Xenko.Core.Mathematics.RectangleF(inspektorPanel.Right, split1.Y, split1.Right - inspektorPanel.Right, split1.Height);
             var panel_135 = this.__slot_CiC56v2HcGcMizbduF3MNs;
             var transformSRT_134 = this.__slot_KoeSzA3vlg3Nn7DOY6uVTd;
             // One vector serves both transforms, so the inspector and the timeline always share
@@ -149,10 +153,10 @@ using Rectangle = System.Drawing.Rectangle;
             var real1 = 0f;
             var vector1 = __Translation11;
             var transform = transformSRT_134.Update(Inspektor_Layer_In, vector, real1, vector1, out var output);
-            var right = split.Right;
+            var right = inspektorPanel.Right;
             var line_130 = this.__slot_ELCkc66sUUbLd0O6ajTEjo;
             var real2 = 0f;
-            // Both ends share split.Right, the inspector's right edge, so the divider follows the
+            // Both ends share the inspector panel's right edge, so the divider follows the
             // inspector's width rather than the timeline's left edge.
             var vector2 = new Xenko.Core.Mathematics.Vector2(right, real2);
             var anchor = __Anchor12;
@@ -187,7 +191,7 @@ using Rectangle = System.Drawing.Rectangle;
             var clip = false;
             var color1 = __Background_Color18;
             var iLayer = _VL_Skia_.Graphics.Skia.Layer.Advanced._Operations_.CreateDefault();
-            var panel = panel_135.Update(split, output, panel_136, commonSpace, clip, color1, iLayer, out var iLayer1);
+            var panel = panel_135.Update(inspektorPanel, output, panel_136, commonSpace, clip, color1, iLayer, out var iLayer1);
             var group_12 = this.__slot_Vap2pZsr7gVQd8TQWn2uZT;
             var group_121 = this.__slot_BCZhCZ1PnYoNfIPQnWTaGx;
             // The inspector visibility flag from the editor enables or disables the whole
@@ -215,7 +219,7 @@ using Rectangle = System.Drawing.Rectangle;
             var clip1 = false;
             var color2 = __Background_Color21;
             var iLayer4 = _VL_Skia_.Graphics.Skia.Layer.Advanced._Operations_.CreateDefault();
-            var panel1 = panel_1361.Update(split1, output1, panel_1362, commonSpace1, clip1, color2, iLayer4, out var iLayer5);
+            var panel1 = panel_1361.Update(timelinePanel, output1, panel_1362, commonSpace1, clip1, color2, iLayer4, out var iLayer5);
             var lockState_121 = this.__slot_KfrmFwLiVx0L9752MGOChp;
             // The lock overlay gets the whole setup and the editor, not a single rectangle, so it
             // decides its own placement.
