@@ -216,4 +216,26 @@ public class EditorTests : IDisposable
         Assert.True(Grey(Picture.GetPixel(inside.X, inside.Y)), $"inspector at {inside} is {Picture.GetPixel(inside.X, inside.Y)}");
         Assert.False(Grey(Picture.GetPixel((int)(3.6f * Scale), (int)At(0, 0).Y)));
     }
+
+    [Fact]
+    public void Automation_DoubleClickPutsTheKnotUnderTheMouse()
+    {
+        // The Automation node (005 _Tilda_Automation_) edits its knots in its own Normalized-space renderer.
+        var automation = _Tilda_Automation_.VVVV.Tilda.Automation_TSttkfeJHQSN5gkEF54G9o.Create(ctx.CreateSubContext(4));
+        try
+        {
+            automation.__slot_RJKsnhQTLdKNoRSTX22Hjz.GetForm(out var window);
+            void Frame(string method, MouseButtons button)
+            {
+                Raise(window.GLControl, method, new MouseEventArgs(button, 1, 150, 100, 0));
+                for (var i = 0; i < 2; i++) { automation = automation.Update(); Application.DoEvents(); }
+            }
+            Frame("OnMouseMove", MouseButtons.None);
+            for (var i = 0; i < 2; i++) { Frame("OnMouseDown", MouseButtons.Left); Frame("OnMouseUp", MouseButtons.Left); }
+            Frame("OnMouseMove", MouseButtons.None);
+            var picture = (Bitmap)typeof(global::VL.Skia.SkiaRenderer).GetField("bitmap", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+            Assert.True(picture.GetPixel(150, 100).R > 200, $"the knot at (150, 100) is {picture.GetPixel(150, 100)}");
+        }
+        finally { CompilationHelper.SafeDispose(automation); }
+    }
 }

@@ -53,7 +53,7 @@ namespace VL.Skia
         /// <summary>Frames drawn per second, measured between the last two Render calls.</summary>
         public float Fps { get; private set; }
 
-        /// <summary>The mouse over this window, positions in the window's Space.</summary>
+        /// <summary>The mouse over this window, positions in the window's Space (Normalized: +Y up).</summary>
         public Mouse Mouse { get; } = new Mouse();
         public Keyboard Keyboard { get; } = new Keyboard();
 
@@ -104,7 +104,11 @@ namespace VL.Skia
             var size = control.ClientSize;
             var pixel = new MouseNotification(kind, new Vector2(location.X, location.Y), new Vector2(size.Width, size.Height), buttons, wheelDelta, this);
             var space = new CallerInfo(null, Viewport, SpaceTransformation);
-            Mouse.Push(pixel.WithPosition(space.ToLocal(pixel.Position), space.ToLocalSize(pixel.ClientArea)));
+            var position = space.ToLocal(pixel.Position);
+            // The device's Normalized positions have +Y up (its callers flip them by (1, -1) to draw).
+            if (Space == CommonSpace.Normalized)
+                position.Y = -position.Y;
+            Mouse.Push(pixel.WithPosition(position, space.ToLocalSize(pixel.ClientArea)));
             Layer?.Notify(pixel, space);
         }
 
