@@ -232,4 +232,38 @@ public class EditorTests : IDisposable
         timeline.GetTC(out var tc);
         Assert.Equal(before + 1, tc);
     }
+
+    [Fact]
+    public void Keyboard_CtrlIOpensTheInspectorAtItsWidthInEditorUnits()
+    {
+        // The inspector is 3.5 editor units wide: Scale pixels per unit on the window, the timeline after it.
+        bool Grey(Color c) => c.R > 200 && c.G > 200 && c.B > 200;
+        var inside = new Point((int)(3.4f * Scale), (int)At(0, 0).Y);
+        Assert.False(Grey(Picture.GetPixel(inside.X, inside.Y)));
+        Press(Keys.ControlKey, Keys.I);
+        Assert.True(Grey(Picture.GetPixel(inside.X, inside.Y)), $"inspector at {inside} is {Picture.GetPixel(inside.X, inside.Y)}");
+        Assert.False(Grey(Picture.GetPixel((int)(3.6f * Scale), (int)At(0, 0).Y)));
+    }
+
+    [Fact]
+    public void Automation_DoubleClickPutsTheKnotUnderTheMouse()
+    {
+        // The Automation node (005 _Tilda_Automation_) edits its knots in its own Normalized-space renderer.
+        var automation = _Tilda_Automation_.VVVV.Tilda.Automation_TSttkfeJHQSN5gkEF54G9o.Create(ctx.CreateSubContext(4));
+        try
+        {
+            automation.__slot_RJKsnhQTLdKNoRSTX22Hjz.GetForm(out var window);
+            void Frame(string method, MouseButtons button)
+            {
+                Raise(window.GLControl, method, new MouseEventArgs(button, 1, 150, 100, 0));
+                for (var i = 0; i < 2; i++) { automation = automation.Update(); Application.DoEvents(); }
+            }
+            Frame("OnMouseMove", MouseButtons.None);
+            for (var i = 0; i < 2; i++) { Frame("OnMouseDown", MouseButtons.Left); Frame("OnMouseUp", MouseButtons.Left); }
+            Frame("OnMouseMove", MouseButtons.None);
+            var picture = (Bitmap)typeof(global::VL.Skia.SkiaRenderer).GetField("bitmap", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+            Assert.True(picture.GetPixel(150, 100).R > 200, $"the knot at (150, 100) is {picture.GetPixel(150, 100)}");
+        }
+        finally { CompilationHelper.SafeDispose(automation); }
+    }
 }
