@@ -266,4 +266,14 @@ public class EditorTests : IDisposable
         }
         finally { CompilationHelper.SafeDispose(automation); }
     }
+
+    [Fact]
+    public void Keyboard_HoldingTabPinsTheViewToThePlayhead()
+    {
+        timeline.SetTC(300, false);
+        Key("OnKeyDown", Keys.Tab); Step(3);
+        editorOut.GetView(out var offset, out _, out _, out _, out var zoom, out _, out _, out _);
+        Key("OnKeyUp", Keys.Tab); Step();
+        Assert.Equal(3f - 300 * zoom, offset, 3);
+    }
 }

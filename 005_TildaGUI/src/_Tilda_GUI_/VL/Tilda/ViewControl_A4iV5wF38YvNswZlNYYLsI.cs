@@ -261,7 +261,7 @@ namespace _Tilda_GUI_.VL.Tilda
             // Follow the playhead while Tab is held
             Timeline_In.GetTC(out int timecode);
             float timecodeValue = IntegerConversions.ToFloat32(timecode);
-            float zoom = Zoom;
+            float zoom = scale;
             editor.GetPressedKeys(out ImmutableHashSet<Keys> editorKeys);
             // Tab is looked up in the editor's pressed keys after SetDevices, not in the keyboard
             // state read above. Holding it pins the drawing offset to the playhead. Releasing it
