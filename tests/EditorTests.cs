@@ -204,4 +204,37 @@ public class EditorTests : IDisposable
         editorOut.GetState(out state);
         Assert.NotEqual("ClipEditor", state);
     }
+
+    [Fact]
+    public void Show_DrawsAnAudioClipsWaveformFromItsFile()
+    {
+        // 2 s of a mono 16-bit 22.05 kHz sine, loud in its first second (frames 0-59), quiet in its second.
+        var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "o2-audio-" + Guid.NewGuid() + ".wav");
+        using (var writer = new NAudio.Wave.WaveFileWriter(path, new NAudio.Wave.WaveFormat(22050, 16, 1)))
+            for (var i = 0; i < 44100; i++)
+                writer.WriteSample((i < 22050 ? 0.9f : 0.1f) * (float)Math.Sin(2 * Math.PI * 441 * i / 22050.0));
+        try
+        {
+            _Tilda_AudioClip_.VL.Tilda.CreateAudioClip_FD09Zl8XEEQNm1aKpyEAwX.Create(ctx).Update(timeline, "Audio", 0, 2, 120, "Red");
+            timeline.GetClips(out var clips, out _);
+            IClip_I clip = clips.Values.OfType<_Tilda_AudioClip_.VL.Tilda.AudioClip_R>().Single();
+            timeline.SetClip(clip.SetVariable(path));
+            Step(3);
+            Mouse("OnMouseMove", MouseButtons.None, At(400, 4)); Step(3);
+            // The gray waveform multiplied onto the red clip: its height in a column of the track.
+            int Height(float frame)
+            {
+                editorOut.TrackIndexToDrawingY(2, out _, out var bottom, out var top);
+                var x = (int)At(frame, 2).X;
+                return Enumerable.Range((int)(top * Scale), (int)((bottom - top) * Scale)).Count(y =>
+                {
+                    var c = Picture.GetPixel(x, y);
+                    return c.R > 100 && c.R < 200 && c.G < 60;
+                });
+            }
+            Assert.True(Height(100) > 0, "the quiet second draws a line");
+            Assert.True(Height(40) > Height(100) + 10, $"loud {Height(40)} px, quiet {Height(100)} px");
+        }
+        finally { System.IO.File.Delete(path); }
+    }
 }

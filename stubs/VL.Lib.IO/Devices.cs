@@ -37,7 +37,7 @@ namespace VL.Lib.IO.Notifications
         public MouseNotificationKind Kind { get; }
         /// <summary>Where the mouse is: in window pixels as sent by the renderer, in a space's units once mapped.</summary>
         public Vector2 Position { get; }
-        /// <summary>Size of the window's client area in the same units as Position.</summary>
+        /// <summary>Size of the window's client area in window pixels, also once Position is mapped.</summary>
         public Vector2 ClientArea { get; }
         /// <summary>The button that went down or up (MouseDown/MouseUp); the pressed buttons otherwise.</summary>
         public MouseButtons Buttons { get; }
@@ -45,7 +45,7 @@ namespace VL.Lib.IO.Notifications
         public int WheelDelta { get; }
         public object Sender { get; }
 
-        /// <summary>The same notification with the position and client area in other units.</summary>
+        /// <summary>The same notification with the position in other units.</summary>
         public MouseNotification WithPosition(Vector2 position, Vector2 clientArea) =>
             new MouseNotification(Kind, position, clientArea, Buttons, WheelDelta, Sender);
     }

@@ -25,7 +25,7 @@ namespace VL.Skia
             switch (notification)
             {
                 case MouseNotification mouse:
-                    var local = mouse.WithPosition(caller.ToLocal(mouse.Position), caller.ToLocalSize(mouse.ClientArea));
+                    var local = mouse.WithPosition(caller.ToLocal(mouse.Position), mouse.ClientArea);
                     Mouse.Push(local);
                     notifications.OnNext(local);
                     break;

@@ -52,15 +52,6 @@ namespace VL.Skia
             return new Vector2(p.X, p.Y);
         }
 
-        /// <summary>A window pixel size in this caller's units.</summary>
-        public Vector2 ToLocalSize(Vector2 pixelSize)
-        {
-            if (!Transformation.TryInvert(out var inverse))
-                return pixelSize;
-            var v = inverse.MapVector(pixelSize.X, pixelSize.Y);
-            return new Vector2(Math.Abs(v.X), Math.Abs(v.Y));
-        }
-
         /// <summary>Draws <paramref name="layer"/> with this caller's matrix on the canvas, restoring the canvas after.</summary>
         public void Render(ILayer layer)
         {

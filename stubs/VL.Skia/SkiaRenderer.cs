@@ -104,7 +104,7 @@ namespace VL.Skia
             var size = control.ClientSize;
             var pixel = new MouseNotification(kind, new Vector2(location.X, location.Y), new Vector2(size.Width, size.Height), buttons, wheelDelta, this);
             var space = new CallerInfo(null, Viewport, SpaceTransformation);
-            Mouse.Push(pixel.WithPosition(space.ToLocal(pixel.Position), space.ToLocalSize(pixel.ClientArea)));
+            Mouse.Push(pixel.WithPosition(space.ToLocal(pixel.Position), pixel.ClientArea));
             Layer?.Notify(pixel, space);
         }
 
