@@ -109,7 +109,7 @@ namespace VL.Skia
             // The device's Normalized positions have +Y up (its callers flip them by (1, -1) to draw).
             if (Space == CommonSpace.Normalized)
                 position.Y = -position.Y;
-            Mouse.Push(pixel.WithPosition(position, space.ToLocalSize(pixel.ClientArea)));
+            Mouse.Push(pixel.WithPosition(position, pixel.ClientArea));
             Layer?.Notify(pixel, space);
         }
 
