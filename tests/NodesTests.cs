@@ -438,4 +438,55 @@ public class NodesTests
         Assert.Same(throttled, same);
         Assert.Equal(new[] { 3 }, seen);
     }
+
+    /// <summary>The clip's own fields (not the generated __ slots), and those of the records and lists it holds, are equal.</summary>
+    static void AssertSameFields(object expected, object actual, string path)
+    {
+        if (expected is VLObject)
+        {
+            Assert.True(expected.GetType() == actual?.GetType(), path);
+            foreach (var field in expected.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).Where(f => !f.Name.StartsWith("__")))
+                AssertSameFields(field.GetValue(expected), field.GetValue(actual), path + "." + field.Name);
+        }
+        else if (expected is System.Collections.IEnumerable items && !(expected is string))
+        {
+            var expectedItems = items.Cast<object>().ToArray();
+            var actualItems = ((System.Collections.IEnumerable)actual).Cast<object>().ToArray();
+            Assert.True(expectedItems.Length == actualItems.Length, path);
+            for (var i = 0; i < expectedItems.Length; i++)
+                AssertSameFields(expectedItems[i], actualItems[i], path + "[" + i + "]");
+        }
+        else
+            Assert.True(Equals(expected, actual), $"{path}: {expected} != {actual}");
+    }
+
+    [Fact]
+    public void EveryClipKindComesBackFieldByFieldFromCtrlSAndCtrlL()
+    {
+        var knot = new Func<float, float, _VL_Bezier_Cubic_.Math.Advanced.BezierKnot_R<Xenko.Core.Mathematics.Vector2>>((x, y) =>
+            new _VL_Bezier_Cubic_.Math.Advanced.BezierKnot_R<Xenko.Core.Mathematics.Vector2>(NodeContext.Default, new Xenko.Core.Mathematics.Vector2(x, y), new Xenko.Core.Mathematics.Vector2(x - 5, y), new Xenko.Core.Mathematics.Vector2(x + 5, y), 2));
+        var clips = new IClip_I[]
+        {
+            _Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R.Create_(NodeContext.Default, "E", 0, 0, 100, 5, 5, "", "Env", 0, 100)
+                .SetSpline(new _VL_Bezier_Cubic_.Math.Experimental.BezierSpline_R<Xenko.Core.Mathematics.Vector2>(NodeContext.Default, new[] { knot(0, 0), knot(50, 1), knot(100, 0.5f) }.ToSpread())),
+            Ramp("K", 100).SetCapacity(2),
+            _Tilda_AudioClip_.VL.Tilda.AudioClip_R.Create_(NodeContext.Default, "A", 1, 0, 80, 0, 10, "", "Audio", 3, 90).SetFilepath(new VL.Lib.IO.Path(System.IO.Path.Combine(Folder, "a.wav"))),
+            VideoClip("", 200, 50).SetFPS(25).SetCustom("custom").SetVariable_(FramesFolder(3)),
+            Clip("C", 300, 40, "Stop", 2, 3, "var"),
+        };
+        var file = SavedFile();
+        var node = TildaNode.Create(NodeContext.Default);
+        var timeline = Frame(node, file);
+        foreach (var clip in clips)
+            timeline.AddClip(clip);
+        Frame(node, file, editor: Editor(Keys.ControlKey, Keys.S));
+        Assert.True(WaitFor(() => Read(file).Contains("<Name>C</Name>")));
+        Frame(node, file, editor: Editor(Keys.ControlKey, Keys.L)).GetClips(out var reloaded, out _);
+        Assert.Equal(clips.Length, reloaded.Count);
+        foreach (var clip in clips)
+        {
+            clip.GetGUID(out var guid);
+            AssertSameFields(clip, reloaded[guid], Name(clip));
+        }
+    }
 }

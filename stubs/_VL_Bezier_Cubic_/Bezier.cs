@@ -11,12 +11,15 @@ namespace _VL_Bezier_Cubic_.Math.Advanced
     /// <summary>A knot: Position, ControlPoint1 (incoming handle), ControlPoint2 (outgoing handle) and a knot type.</summary>
     public class BezierKnot_R<T> : VLObject
     {
-        public readonly T Position;
-        public readonly T ControlPoint1;
-        public readonly T ControlPoint2;
-        public readonly int KnotType;
+        public T Position;
+        public T ControlPoint1;
+        public T ControlPoint2;
+        public int KnotType;
 
-        public BezierKnot_R(NodeContext context, T position, T controlPoint1, T controlPoint2, int knotType) : base(context, NewIdentity())
+        public BezierKnot_R(NodeContext context, T position, T controlPoint1, T controlPoint2, int knotType) : this(context, NewIdentity(), position, controlPoint1, controlPoint2, knotType) { }
+
+        /// <summary>The generated record's constructor, which the serialization builds a read knot with.</summary>
+        public BezierKnot_R(NodeContext context, uint identity, T position, T controlPoint1, T controlPoint2, int knotType) : base(context, identity)
         {
             Position = position;
             ControlPoint1 = controlPoint1;
@@ -110,9 +113,12 @@ namespace _VL_Bezier_Cubic_.Math.Experimental
     /// <summary>A spline: a list of knots, one cubic segment between each two neighbours.</summary>
     public class BezierSpline_R<T> : VLObject
     {
-        public readonly Spread<BezierKnot_R<T>> Knots;
+        public Spread<BezierKnot_R<T>> Knots;
 
-        public BezierSpline_R(NodeContext context, Spread<BezierKnot_R<T>> knots) : base(context, NewIdentity())
+        public BezierSpline_R(NodeContext context, Spread<BezierKnot_R<T>> knots) : this(context, NewIdentity(), knots) { }
+
+        /// <summary>The generated record's constructor, which the serialization builds a read spline with.</summary>
+        public BezierSpline_R(NodeContext context, uint identity, Spread<BezierKnot_R<T>> knots) : base(context, identity)
         {
             Knots = knots ?? Spread<BezierKnot_R<T>>.Empty;
         }

@@ -142,6 +142,18 @@ namespace _Tilda_Sync_.VL.Tilda
 		[global::VL.Core.ElementAttribute(PersistentId = "UGcjgWI6O0CLdvCKYO08Ra", TracingId = 4611)]
 		public static string YReadSlot = "Y";
 		
+		public static string ControlClipTypeName = "VL.Tilda.ControlClip";
+		
+		public static string VideoClipTypeName = "VL.Tilda.VideoClip";
+		
+		public static string CapacitySlot = "Capacity";
+		
+		public static string SearchPatternSlot = "SearchPattern";
+		
+		public static string FPSSlot = "FPS";
+		
+		public static string CustomVariableSlot = "CustomVariable";
+		
 		[global::VL.Core.CompilerServices.CreateNewAttribute()]
 		public static ClipSerializer_C Create(global::VL.Core.NodeContext Node_Context)
 		{
@@ -216,12 +228,19 @@ namespace _Tilda_Sync_.VL.Tilda
 			object durationContent = global::VL.Core.Serialization.Serialize<int>(Context_In, EnvelopeDurationSlot, duration, true);
 			object keyframesContent = global::VL.Core.Serialization.Serialize<global::VL.Lib.Collections.Spread<_Tilda_KeyframesClip_.VL.Tilda.Keyframe_R>>(Context_In, KeyframesSlot, keyframes, true);
 			object sourceDurationContent = global::VL.Core.Serialization.Serialize<int>(Context_In, EnvelopeSourceDurationSlot, sourceDuration, true);
-			string typeName = Value_In is _Tilda_AudioClip_.VL.Tilda.AudioClip_R ? AudioClipTypeName : Value_In is _Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R ? EnvelopeClipTypeName : Value_In is _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R ? KeyframesClipTypeName : "";
+			// Capacity is written for keyframes clips, the search pattern, FPS and custom variable
+			// for video clips (the video clip's folder is its Variable); other kinds write 0 or nothing.
+			object capacityContent = global::VL.Core.Serialization.Serialize<int>(Context_In, CapacitySlot, (Value_In as _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R)?.Capacity ?? 0, true);
+			_Tilda_VideoClip_.VL.Tilda.VideoClip_R videoClip = Value_In as _Tilda_VideoClip_.VL.Tilda.VideoClip_R;
+			object searchPatternContent = global::VL.Core.Serialization.Serialize<string>(Context_In, SearchPatternSlot, videoClip?.SearchPattern, true);
+			object fpsContent = global::VL.Core.Serialization.Serialize<int>(Context_In, FPSSlot, videoClip?.FPS ?? 0, true);
+			object customVariableContent = global::VL.Core.Serialization.Serialize<string>(Context_In, CustomVariableSlot, videoClip?.CustomVariable, true);
+			string typeName = Value_In is _Tilda_AudioClip_.VL.Tilda.AudioClip_R ? AudioClipTypeName : Value_In is _Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R ? EnvelopeClipTypeName : Value_In is _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R ? KeyframesClipTypeName : Value_In is global::_Tilda_Core_.VL.Tilda.ControlClip_R ? ControlClipTypeName : Value_In is _Tilda_VideoClip_.VL.Tilda.VideoClip_R ? VideoClipTypeName : "";
 			object typeContent = global::VL.Core.Serialization.Serialize<string>(Context_In, TypeSlot, typeName, true);
 			// The builder is seeded with the entries committed on the previous call. The capacity
-			// of 14 matches the number of Add calls below, so keep the two in step when an entry
+			// of 19 matches the number of Add calls below, so keep the two in step when an entry
 			// is added or removed.
-			global::VL.Core.CompilerServices.CollectionBuilders.SpreadBuilder<object> builder = global::VL.Core.CompilerServices.CollectionBuilders.GetBuilder<object>(__pin_group_Input_2380, 15);
+			global::VL.Core.CompilerServices.CollectionBuilders.SpreadBuilder<object> builder = global::VL.Core.CompilerServices.CollectionBuilders.GetBuilder<object>(__pin_group_Input_2380, 19);
 			builder.Add(nameContent);
 			builder.Add(guidContent);
 			builder.Add(yContent);
@@ -236,9 +255,14 @@ namespace _Tilda_Sync_.VL.Tilda
 			builder.Add(filepathContent);
 			builder.Add(splineContent);
 			builder.Add(keyframesContent);
+			builder.Add(capacityContent);
+			builder.Add(searchPatternContent);
+			builder.Add(fpsContent);
+			builder.Add(customVariableContent);
 			builder.Add(typeContent);
 			// Entries are added in a fixed order: name, guid, y, startframe, duration, fades,
-			// variable, category, inPoint, sourceDuration, filepath, spline, keyframes, type.
+			// variable, category, inPoint, sourceDuration, filepath, spline, keyframes, capacity,
+			// search pattern, fps, custom variable, type.
 			global::VL.Lib.Collections.Spread<object> entries = builder.Commit();
 			// Cons wraps the committed entries into the single object handed back as the
 			// serialized content.
@@ -266,7 +290,7 @@ namespace _Tilda_Sync_.VL.Tilda
 			int sourceDuration = global::VL.Core.Serialization.Deserialize<int>(Context_In, Content_In, AudioSourceDurationSlot);
 			string type = global::VL.Core.Serialization.Deserialize<string>(Context_In, Content_In, TypeSlot);
 			// The type string picks the clip kind by exact, case-sensitive comparison. A type
-			// matching none of the three names leaves the result null.
+			// matching none of the five names leaves the result null.
 			bool isAudioClip = type == AudioClipTypeName;
 			global::_Tilda_Core_.VL.Tilda.IClip_I audioResult;
 			global::_Tilda_Core_.VL.Tilda.IClip_I envelopeResult;
@@ -303,17 +327,29 @@ namespace _Tilda_Sync_.VL.Tilda
 			bool isKeyframesClip = type == keyframesTypeName;
 			if (isKeyframesClip)
 			{
-				System.Func<_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R, _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R> setKeyframes = (_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R keyframesClip) => keyframesClip.SetKeyframes(global::VL.Core.Serialization.Deserialize<global::VL.Lib.Collections.Spread<_Tilda_KeyframesClip_.VL.Tilda.Keyframe_R>>(Context_In, Content_In, KeyframesSlot));
-				// A new keyframes clip made from the read values gets the read keyframes.
+				System.Func<_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R, _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R> setKeyframes = (_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R keyframesClip) => keyframesClip.SetCapacity(global::VL.Core.Serialization.Deserialize<int>(Context_In, Content_In, CapacitySlot)).SetKeyframes(global::VL.Core.Serialization.Deserialize<global::VL.Lib.Collections.Spread<_Tilda_KeyframesClip_.VL.Tilda.Keyframe_R>>(Context_In, Content_In, KeyframesSlot));
+				// A new keyframes clip made from the read values gets the read capacity, then the
+				// read keyframes (set after, so the resize leaves their values as read).
 				keyframesResult = global::VL.Lib.Control.Delegation.TypeSwitches.TypeSwitch<_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R, _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R>((object)((global::_Tilda_Core_.VL.Tilda.IClip_I)__Defaultvalue41).Create(Context, name, guid, y, startframe, duration, fadeIn, fadeOut, variable, category, inPoint, sourceDuration).SetGUID(guid), setKeyframes, __Defaultvalue41);
 			}
 			else
 			{
 				keyframesResult = envelopeResult;
 			}
-			// The returned clip is one of the static default instances below. Every call that
-			// yields the same kind hands out the same object.
-			Result_Out = keyframesResult;
+			// A new control clip made from the read values (it has no fields of its own).
+			global::_Tilda_Core_.VL.Tilda.IClip_I controlResult = type == ControlClipTypeName ? ((global::_Tilda_Core_.VL.Tilda.IClip_I)__Defaultvalue42).Create(Context, name, guid, y, startframe, duration, fadeIn, fadeOut, variable, category, inPoint, sourceDuration).SetGUID(guid) : keyframesResult;
+			// A new video clip made from the read values gets the read search pattern, FPS and
+			// custom variable; setting its Variable (the folder) again lists the folder's frames.
+			global::_Tilda_Core_.VL.Tilda.IClip_I videoResult = controlResult;
+			if (type == VideoClipTypeName)
+			{
+				_Tilda_VideoClip_.VL.Tilda.VideoClip_R videoClip = (_Tilda_VideoClip_.VL.Tilda.VideoClip_R)((global::_Tilda_Core_.VL.Tilda.IClip_I)__Defaultvalue43).Create(Context, name, guid, y, startframe, duration, fadeIn, fadeOut, variable, category, inPoint, sourceDuration).SetGUID(guid);
+				videoClip = videoClip.SetSearchPattern(global::VL.Core.Serialization.Deserialize<string>(Context_In, Content_In, SearchPatternSlot)).SetFPS(global::VL.Core.Serialization.Deserialize<int>(Context_In, Content_In, FPSSlot)).SetCustom(global::VL.Core.Serialization.Deserialize<string>(Context_In, Content_In, CustomVariableSlot));
+				videoResult = videoClip.SetVariable_(variable);
+			}
+			// The returned clip is a new clip of the kind the type names, made from the static
+			// default instance below of that kind; an unknown type gives null.
+			Result_Out = videoResult;
 			return this;
 		}
 		
@@ -372,8 +408,8 @@ namespace _Tilda_Sync_.VL.Tilda
 		private static global::VL.Lib.IO.Path __Filepath36 = _CoreLibBasics_.IO.Path._Operations_.CreateDefault();
 		
 		/// <summary>
-		/// These static defaults are created once per type and reused by every Deserialize_ call. A
-		/// caller that mutates a returned clip affects later results.
+		/// These static defaults are created once per type. Deserialize_ makes each clip through
+		/// the one of its kind (IClip_I.Create), so every returned clip is a new object.
 		/// </summary>
 		private static _Tilda_AudioClip_.VL.Tilda.AudioClip_R __Defaultvalue37 = _Tilda_AudioClip_.VL.Tilda.AudioClip_R.CreateDefault();
 		
@@ -384,6 +420,10 @@ namespace _Tilda_Sync_.VL.Tilda
 		private static global::VL.Lib.Collections.Spread<_Tilda_KeyframesClip_.VL.Tilda.Keyframe_R> __Keyframes40 = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<_Tilda_KeyframesClip_.VL.Tilda.Keyframe_R>();
 		
 		private static _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R __Defaultvalue41 = _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R.CreateDefault();
+		
+		private static global::_Tilda_Core_.VL.Tilda.ControlClip_R __Defaultvalue42 = global::_Tilda_Core_.VL.Tilda.ControlClip_R.CreateDefault();
+		
+		private static _Tilda_VideoClip_.VL.Tilda.VideoClip_R __Defaultvalue43 = _Tilda_VideoClip_.VL.Tilda.VideoClip_R.CreateDefault();
 		
 		/// <summary>
 		/// This runs one serialize pass and one deserialize pass with null contexts, a null clip
