@@ -469,7 +469,6 @@ public class NodesTests
         Assert.Equal(0f, values.Single());
     }
 
-    [Fact]
     /// <summary>The clip's own fields (not the generated __ slots), and those of the records and lists it holds, are equal.</summary>
     static void AssertSameFields(object expected, object actual, string path)
     {
