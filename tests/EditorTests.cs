@@ -266,4 +266,52 @@ public class EditorTests : IDisposable
         }
         finally { CompilationHelper.SafeDispose(automation); }
     }
+
+    [Fact]
+    public void Envelope_DoubleClicksAddKnotsWhereClickedAndADragMovesOne()
+    {
+        // Hold E and double click an empty track: a new envelope clip; a middle click opens it for editing.
+        void Click(PointF p, MouseButtons button, int times = 1)
+        {
+            // Apart from the previous clicks by more than the double click's 0.2 s.
+            System.Threading.Thread.Sleep(300);
+            Mouse("OnMouseMove", MouseButtons.None, p); Step(3);
+            for (var i = 0; i < times; i++) { Mouse("OnMouseDown", button, p); Step(2); Mouse("OnMouseUp", button, p); Step(2); }
+            Step(3);
+        }
+        var start = At(340, 3);
+        Key("OnKeyDown", Keys.E); Step(2);
+        Click(start, MouseButtons.Left, 2);
+        Key("OnKeyUp", Keys.E); Step(2);
+        timeline.GetClips(out var clips, out _);
+        ((IClip_I)clips.Values.OfType<_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R>().Single()).GetGUID(out var envelope);
+        Click(new PointF(start.X + 5, start.Y), MouseButtons.Middle);
+        Vector2[] Knots()
+        {
+            ((_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClip_R)Clip(envelope)).GetSpline(out var spline);
+            return spline.Knots.Select(k => k.Position).ToArray();
+        }
+        var before = Knots().Length;
+        // Knots are (frames from the clip start, height above the lane's centre in envelope heights of 3.5 lanes).
+        var frame = At(1, 3).X - At(0, 3).X;
+        var height = 3.5f * (At(0, 4).Y - At(0, 3).Y);
+        foreach (var (x, y) in new[] { (20, 30), (40, 60), (60, 15) })
+            Click(new PointF(start.X + x, start.Y - y), MouseButtons.Left, 2);
+        Vector2[] Added() => Knots().Where(k => k.Y != 0).Select(k => new Vector2(k.X * frame, k.Y * height)).ToArray();
+        Assert.Equal(before + 3, Knots().Length);
+        Assert.Equal(new[] { new Vector2(20, 30), new Vector2(40, 60), new Vector2(60, 15) }, Added(), new Near());
+        // Dragging the second knot down by 30 pixels moves it with the mouse.
+        Mouse("OnMouseMove", MouseButtons.None, new PointF(start.X + 40, start.Y - 60)); Step(3);
+        Mouse("OnMouseDown", MouseButtons.Left, new PointF(start.X + 40, start.Y - 60)); Step(3);
+        for (var i = 1; i <= 3; i++) { Mouse("OnMouseMove", MouseButtons.Left, new PointF(start.X + 40, start.Y - 60 + 10 * i)); Step(2); }
+        Mouse("OnMouseUp", MouseButtons.Left, new PointF(start.X + 40, start.Y - 30)); Step(3);
+        Assert.Equal(new Vector2(40, 30), Added()[1], new Near());
+    }
+
+    /// <summary>Pixel positions within a pixel (mouse events take whole pixels).</summary>
+    class Near : System.Collections.Generic.IEqualityComparer<Vector2>
+    {
+        public bool Equals(Vector2 a, Vector2 b) => Math.Abs(a.X - b.X) <= 1 && Math.Abs(a.Y - b.Y) <= 1;
+        public int GetHashCode(Vector2 v) => 0;
+    }
 }

@@ -424,7 +424,8 @@ namespace _VL_Editors_.Editors._2D
         public static BezierEditor_JSuW2sbD6X1MDCPp1QdsHz Create(NodeContext Node_Context) => new BezierEditor_JSuW2sbD6X1MDCPp1QdsHz(Node_Context);
         public static BezierEditor_JSuW2sbD6X1MDCPp1QdsHz CreateDefault() => new BezierEditor_JSuW2sbD6X1MDCPp1QdsHz(NodeContext.Default);
 
-        /// <param name="Knots">the knots loaded when Reset, Set, Set_On_Double_Click or Update_Knots is true</param>
+        /// <param name="Knots">the knots loaded when Reset, Set, Set_On_Double_Click or Update_Knots is true (Set and
+        /// Set_On_Double_Click not when the Controls raise Insert that frame: a double click that inserts puts its knot at the mouse)</param>
         /// <param name="Reset">loads the knots and clears the selection</param>
         /// <param name="PointSize">hit radius of a point in view space (also what the state reports for drawing)</param>
         /// <param name="NudgeStep">how far the arrow keys move the selection (knot space)</param>
@@ -438,7 +439,7 @@ namespace _VL_Editors_.Editors._2D
             out BezierEditorState_R<Vector2, float, Vector2, bool, bool, bool, Vector2, bool, bool> State, out BezierSpline_R<Vector2> Spline, out bool Changed)
         {
             bool changed = false;
-            if (Reset || Set || Set_On_Double_Click || Update_Knots)
+            if (Reset || (Set || Set_On_Double_Click) && Controls?.Insert != true || Update_Knots)
             {
                 LoadKnots(Knots, keepSelection: !Reset);
                 dragging = false;

@@ -442,7 +442,9 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
                 // Reset is passed both as the reset and as the knots-update input, and
                 // Double_Clicked is passed twice. A double click or reset therefore loads Knots_In
                 // into the editor.
-                var BezierEditor_ = subpatch.BezierEditor.Update(Knots_In_Enumerable, Reset, Double_Clicked, Double_Clicked, Reset, Data, GizmoControlsState, Gizmo_Speed, Gizmo_Zoom, Nudge_Slop, Transform, true, Nudge_Snap_Grid, DefaultFilePath, false, false, out BezierEditor_State, out Spline, out _);
+                // The editor's view is where the knots are drawn: scaled by the envelope size (Y up) from the clip start.
+                var Knot_View = Matrix.Scaling(EnvelopeSize.X, -EnvelopeSize.Y, 1f) * Matrix.Translation(ClipStart.X, ClipStart.Y, 0f);
+                var BezierEditor_ = subpatch.BezierEditor.Update(Knots_In_Enumerable, Reset, Double_Clicked, Double_Clicked, Reset, Data, GizmoControlsState, Gizmo_Speed, Gizmo_Zoom, Nudge_Slop, Knot_View, true, Nudge_Snap_Grid, DefaultFilePath, false, false, out BezierEditor_State, out Spline, out _);
                 // The updated editor is stored back so it keeps its state across frames.
                 SubPatch_ = SubPatch_.Update(subpatch.__With__(BezierEditor_));
             }
