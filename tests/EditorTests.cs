@@ -351,6 +351,28 @@ public class EditorTests : IDisposable
         Assert.Equal(new Vector2(40, 30), Added()[1], new Near());
     }
 
+    [Fact]
+    public void Envelope_EditorLabelsItsRangeInSmallText()
+    {
+        // Hold E and double click an empty track: a new envelope clip; a middle click opens it for editing.
+        var start = At(340, 3);
+        void Click(PointF p, MouseButtons button, int times = 1)
+        {
+            System.Threading.Thread.Sleep(300);
+            Mouse("OnMouseMove", MouseButtons.None, p); Step(3);
+            for (var i = 0; i < times; i++) { Mouse("OnMouseDown", button, p); Step(2); Mouse("OnMouseUp", button, p); Step(2); }
+            Step(3);
+        }
+        Key("OnKeyDown", Keys.E); Step(2);
+        Click(start, MouseButtons.Left, 2);
+        Key("OnKeyUp", Keys.E); Step(2);
+        int White() { var p = Picture; return Enumerable.Range(0, p.Width * p.Height).Count(i => p.GetPixel(i % p.Width, i / p.Width).GetBrightness() > 0.95f); }
+        var before = White();
+        Click(new PointF(start.X + 5, start.Y), MouseButtons.Middle);
+        // The "+1" and "-1" labels at the ends of the envelope's range, not glyphs hundreds of pixels high.
+        Assert.InRange(White() - before, 1, 3000);
+    }
+
     /// <summary>Pixel positions within a pixel (mouse events take whole pixels).</summary>
     class Near : System.Collections.Generic.IEqualityComparer<Vector2>
     {

@@ -103,9 +103,9 @@ namespace VL.Skia
             VerticalTextAlignment = verticalTextAlignment;
         }
 
-        /// <summary>White, anti-aliased fill; 12 units text size.</summary>
+        /// <summary>White, anti-aliased fill; text size 0.12, in the editor's units of 100 pixels (the callers draw text with it there).</summary>
         public static VaryingSKPaint CreateDefault() =>
-            new VaryingSKPaint(new SKPaint { IsAntialias = true, Color = SKColors.White, Style = SKPaintStyle.Fill, TextSize = 12f }, VerticalTextAlignment.Baseline);
+            new VaryingSKPaint(new SKPaint { IsAntialias = true, Color = SKColors.White, Style = SKPaintStyle.Fill, TextSize = 0.12f }, VerticalTextAlignment.Baseline);
 
         public SKPaint Paint { get; }
         public VerticalTextAlignment VerticalTextAlignment { get; }
