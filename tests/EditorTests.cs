@@ -266,4 +266,29 @@ public class EditorTests : IDisposable
         }
         finally { CompilationHelper.SafeDispose(automation); }
     }
+
+    [Fact]
+    public void Inspector_NextKeyframeButtonMovesTheTimecodeToTheSelectedClipsNextKeyframe()
+    {
+        IClip_I clip = _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R.Create_(ctx.CreateSubContext(5), "Keys", 1, 250, 100, 0, 0, "", "Blue", 0, 100)
+            .AddKeyframe(20, 0, 0, Spread.Create(0f)).AddKeyframe(60, 0, 0, Spread.Create(1f));
+        timeline.AddClip(clip).SetTC(280, false);
+        clip.GetGUID(out var keys);
+        Step(3);
+        void Click(PointF at)
+        {
+            Mouse("OnMouseMove", MouseButtons.None, at); Step(3);
+            Mouse("OnMouseDown", MouseButtons.Left, at); Step(3);
+            Mouse("OnMouseUp", MouseButtons.Left, at); Step(3);
+        }
+        Click(Middle(keys));
+        Press(Keys.ControlKey, Keys.I);
+        // The clip's row in the inspector (editor units from the window's top left): its name 1 wide, then 0.2
+        // apart the button pairs -C +C, < >, -K +K, each button 0.15 wide and 0.01 apart: > spans x 1.87..2.02.
+        Click(new PointF(1.95f * Scale, 0.07f * Scale));
+        timeline.GetTC(out var tc);
+        Assert.Equal(310, tc);
+        editorOut.GetSelectedClips(out var selected);
+        Assert.Equal(new[] { keys }, selected.ToArray());
+    }
 }

@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using SkiaSharp;
 using VL.Core;
 using VL.Lib.Collections;
@@ -114,10 +115,13 @@ namespace _VL_Skia_.Graphics.Skia
     /// the plugins from x 1 and 4, in editor units under a bar 0.25 high). With Fill set the rectangle
     /// is first filled with the background color; Background is drawn under Input in the same space;
     /// with Clip set nothing is drawn outside the rectangle. Notifications reach Input (positions in
-    /// the panel's space) wherever the mouse is.
+    /// the panel's space); mouse notifications only inside the rectangle, or while buttons pressed
+    /// inside it are held, so a drag that leaves the panel still moves and ends there.
     /// </summary>
     public sealed class Panel_TzULq0vXArnMl5w42l5DlL : LayerNode
     {
+        MouseButtons held;
+
         Panel_TzULq0vXArnMl5w42l5DlL(NodeContext context) : base(context) { }
         public static Panel_TzULq0vXArnMl5w42l5DlL Create(NodeContext context) => new Panel_TzULq0vXArnMl5w42l5DlL(context);
         public static Panel_TzULq0vXArnMl5w42l5DlL CreateDefault() => new Panel_TzULq0vXArnMl5w42l5DlL(NodeContext.Default);
@@ -125,7 +129,7 @@ namespace _VL_Skia_.Graphics.Skia
         public Panel_TzULq0vXArnMl5w42l5DlL Update(RectangleF Bounds_In, ILayer Input_In, bool Fill_In, CommonSpace Space_In, bool Clip_In, Color4 BackgroundColor_In, ILayer Background_In, out ILayer Output_Out)
         {
             Output_Out = Output(true, new object[] { Bounds_In, Input_In, Fill_In, Space_In, Clip_In, BackgroundColor_In, Background_In },
-                () => new PanelLayer(LayerHelpers.ToSKRect(Bounds_In), Input_In, Fill_In, Space_In, Clip_In, VaryingSKPaint.ToSKColor(BackgroundColor_In), Background_In));
+                () => new PanelLayer(this, LayerHelpers.ToSKRect(Bounds_In), Input_In, Fill_In, Space_In, Clip_In, VaryingSKPaint.ToSKColor(BackgroundColor_In), Background_In));
             return this;
         }
 
@@ -136,9 +140,11 @@ namespace _VL_Skia_.Graphics.Skia
             readonly bool fill, clip;
             readonly SKMatrix space;
             readonly SKPaint fillPaint;
+            readonly Panel_TzULq0vXArnMl5w42l5DlL node;
 
-            public PanelLayer(SKRect bounds, ILayer input, bool fill, CommonSpace space, bool clip, SKColor color, ILayer background)
+            public PanelLayer(Panel_TzULq0vXArnMl5w42l5DlL node, SKRect bounds, ILayer input, bool fill, CommonSpace space, bool clip, SKColor color, ILayer background)
             {
+                this.node = node;
                 this.bounds = bounds;
                 this.input = input;
                 this.fill = fill;
@@ -164,6 +170,16 @@ namespace _VL_Skia_.Graphics.Skia
 
             public bool Notify(INotification notification, CallerInfo caller)
             {
+                if (notification is MouseNotification mouse)
+                {
+                    var local = caller.ToLocal(mouse.Position);
+                    if (node.held == MouseButtons.None && !bounds.Contains(local.X, local.Y))
+                        return false;
+                    if (mouse.Kind == MouseNotificationKind.MouseDown)
+                        node.held |= mouse.Buttons;
+                    else if (mouse.Kind == MouseNotificationKind.MouseUp)
+                        node.held &= ~mouse.Buttons;
+                }
                 var inner = caller.Transformed(space);
                 return (input != null && input.Notify(notification, inner)) || (background != null && background.Notify(notification, inner));
             }
