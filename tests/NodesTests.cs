@@ -468,4 +468,13 @@ public class NodesTests
         GetEnvelope_TIpk7JsEmOQPsGLGywO93W.Create(NodeContext.Default).Update(Timeline(100, envelope), new IClip_I[] { envelope }, 100, true, out var values);
         Assert.Equal(0f, values.Single());
     }
+
+    [Fact]
+    public void GetKeyframeClipValueOnTheLastKeyframesFrameGivesItsValues()
+    {
+        // The timecode is a keyframe's frame: the search finds it as both neighbours (a range of zero width).
+        var clip = Ramp("K", 100);
+        GetKeyframeClipValue_VdzVLGHayaNN6BYMcG0uah.Create(NodeContext.Default).Update(Timeline(200, clip), false, clip, Spread<float>.Empty, out _, out var values, out _, out _, out _);
+        Assert.Equal(new[] { 1f, 20f }, values);
+    }
 }

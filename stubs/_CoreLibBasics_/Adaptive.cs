@@ -216,7 +216,8 @@ namespace _CoreLibBasics_.Math.Ranges.Generic.Advanced
         public static T MapClamp<W, T>(T Input, T InputMinimum, T InputMaximum, T OutputMinimum, T OutputMaximum) where W : struct
         {
             var ratio = Witness<W, T>.Divide(Witness<W, T>.Minus(Input, InputMinimum), Witness<W, T>.Minus(InputMaximum, InputMinimum));
-            ratio = Witness<W, T>.ClampUnit(ratio);
+            // An input range of zero width (0 / 0) gives the output minimum.
+            ratio = Witness<W, T>.IsNaN(ratio) ? Witness<W, T>.Zero() : Witness<W, T>.ClampUnit(ratio);
             return Witness<W, T>.Plus(OutputMinimum, Witness<W, T>.Multiply(ratio, Witness<W, T>.Minus(OutputMaximum, OutputMinimum)));
         }
 
