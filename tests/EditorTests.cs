@@ -404,4 +404,19 @@ public class EditorTests : IDisposable
         editorOut.GetSelectedClips(out var selected);
         Assert.Equal(new[] { keys }, selected.ToArray());
     }
+
+    [Fact]
+    public void Mouse_PressingAClipTheFrameAfterReachingItAndDraggingItAcrossAnotherMovesOnlyIt()
+    {
+        var from = Middle(verse);
+        Mouse("OnMouseMove", MouseButtons.None, from); Step();
+        Mouse("OnMouseDown", MouseButtons.Left, from); Step(3);
+        var to = At(60, 0);
+        for (var i = 1; i <= 4; i++) { Mouse("OnMouseMove", MouseButtons.Left, new PointF(from.X + (to.X - from.X) * i / 4, from.Y)); Step(2); }
+        Mouse("OnMouseUp", MouseButtons.Left, to); Step(3);
+        Assert.InRange(Start(verse), -10, 10);
+        Assert.Equal(0, Start(intro));
+        editorOut.GetSelectedClips(out var selected);
+        Assert.Equal(new[] { verse }, selected.ToArray());
+    }
 }

@@ -720,9 +720,9 @@ namespace _Tilda_GUI_.VL.Tilda
         {
             Editor_Prepare_In.GetMouse(out int __Wheel, out Xenko.Core.Mathematics.Vector2 __Mouse_Position, out bool __Left_Pressed, out bool __Right_Pressed, out bool __Middle_Pressed);
             // HoveredRect here is the Bounds_Out written by the previous Update, so this works on
-            // last frame's hover bounds. The second argument is true whenever the left button is
-            // up.
-            var __PxPAxyi1fNuPFqDPghbuoz_SetValue_Out = this.__slot_PxPAxyi1fNuPFqDPghbuoz.SetValue(HoveredRect, ! __Left_Pressed);
+            // last frame's hover bounds. The second argument is true whenever the left button was
+            // up last frame, so on a press frame the held bounds are last frame's, like the mouse.
+            var __PxPAxyi1fNuPFqDPghbuoz_SetValue_Out = this.__slot_PxPAxyi1fNuPFqDPghbuoz.SetValue(HoveredRect, ! Left_Pressed);
             var __PxPAxyi1fNuPFqDPghbuoz_Update_Out = __PxPAxyi1fNuPFqDPghbuoz_SetValue_Out.GetValue(out Xenko.Core.Mathematics.RectangleF __Held_Rect);
             // MousePosition still holds the position stored by the previous Prepare. So the
             // drag-start hit test and the scala check use last frame's mouse, while HoveredClips
