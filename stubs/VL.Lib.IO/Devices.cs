@@ -101,7 +101,7 @@ namespace VL.Lib.IO
 
         public IObservable<MouseNotification> Notifications => subject.AsObservable();
         public Vector2 Position { get; private set; }
-        public Vector2 ClientArea { get; private set; }
+        public Vector2 ClientArea { get; internal set; }
         public MouseButtons PressedButtons { get; private set; }
         public int Wheel => wheelRaw / 120;
 

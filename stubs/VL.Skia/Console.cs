@@ -1,6 +1,7 @@
 // Stand-in for VL.Skia's Console: a layer that draws nothing and turns the notifications it gets,
 // where it sits in the layer tree, into a Mouse (positions in that place's units), a Keyboard and a
-// stream of all notifications.
+// stream of all notifications. Drawn, it tells its Mouse the window's client area, which the window
+// knows from the start (not only once a mouse event came).
 using System;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
@@ -18,7 +19,7 @@ namespace VL.Skia
         public Keyboard Keyboard { get; } = new Keyboard();
         public IObservable<INotification> Notifications => notifications.AsObservable();
 
-        public void Render(CallerInfo caller) { }
+        public void Render(CallerInfo caller) => Mouse.ClientArea = new Vector2(caller.ViewportBounds.Width, caller.ViewportBounds.Height);
 
         public bool Notify(INotification notification, CallerInfo caller)
         {
