@@ -278,7 +278,7 @@ public class EditorTests : IDisposable
     }
 
     [Fact]
-    public void Show_DrawsAnAudioClipsWaveformFromItsFile()
+    public void Show_DrawsAnAudioClipsWaveformFromItsFileBeforeTheMouseFirstMoves()
     {
         // 2 s of a mono 16-bit 22.05 kHz sine, loud in its first second (frames 0-59), quiet in its second.
         var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "o2-audio-" + Guid.NewGuid() + ".wav");
@@ -292,8 +292,7 @@ public class EditorTests : IDisposable
             IClip_I clip = clips.Values.OfType<_Tilda_AudioClip_.VL.Tilda.AudioClip_R>().Single();
             timeline.SetClip(clip.SetVariable(path));
             Step(3);
-            Mouse("OnMouseMove", MouseButtons.None, At(400, 4)); Step(3);
-            // The gray waveform multiplied onto the red clip: its height in a column of the track.
+            // No mouse event reaches the window. The gray waveform multiplied onto the red clip: its height in a column of the track.
             int Height(float frame)
             {
                 editorOut.TrackIndexToDrawingY(2, out _, out var bottom, out var top);
@@ -418,30 +417,5 @@ public class EditorTests : IDisposable
         Assert.Equal(0, Start(intro));
         editorOut.GetSelectedClips(out var selected);
         Assert.Equal(new[] { verse }, selected.ToArray());
-    }
-
-    [Fact]
-    public void Show_DrawsAnAudioClipsWaveformBeforeTheMouseFirstMoves()
-    {
-        var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "o2-audio-" + Guid.NewGuid() + ".wav");
-        using (var writer = new NAudio.Wave.WaveFileWriter(path, new NAudio.Wave.WaveFormat(22050, 16, 1)))
-            for (var i = 0; i < 44100; i++)
-                writer.WriteSample(0.9f * (float)Math.Sin(2 * Math.PI * 441 * i / 22050.0));
-        try
-        {
-            _Tilda_AudioClip_.VL.Tilda.CreateAudioClip_FD09Zl8XEEQNm1aKpyEAwX.Create(ctx).Update(timeline, "Audio", 0, 2, 120, "Red");
-            timeline.GetClips(out var clips, out _);
-            timeline.SetClip(((IClip_I)clips.Values.OfType<_Tilda_AudioClip_.VL.Tilda.AudioClip_R>().Single()).SetVariable(path));
-            Step(3);
-            // No mouse event reached the window: the gray waveform multiplied onto the red clip shows all the same.
-            editorOut.TrackIndexToDrawingY(2, out _, out var bottom, out var top);
-            var x = (int)At(40, 2).X;
-            Assert.Contains(Enumerable.Range((int)(top * Scale), (int)((bottom - top) * Scale)), y =>
-            {
-                var c = Picture.GetPixel(x, y);
-                return c.R > 100 && c.R < 200 && c.G < 60;
-            });
-        }
-        finally { System.IO.File.Delete(path); }
     }
 }
