@@ -397,8 +397,9 @@ public class EditorTests : IDisposable
         Click(Middle(keys));
         Press(Keys.ControlKey, Keys.I);
         // The clip's row in the inspector (editor units from the window's top left): its name 1 wide, then 0.2
-        // apart the button pairs -C +C, < >, -K +K, each button 0.15 wide and 0.01 apart: > spans x 1.87..2.02.
-        Click(new PointF(1.95f * Scale, 0.07f * Scale));
+        // apart the button pairs -C +C, < >, -K +K, each button 0.15 wide with its label text outside the pair:
+        // < spans x 2.12..2.27, > 2.28..2.43.
+        Click(new PointF(2.35f * Scale, 0.07f * Scale));
         timeline.GetTC(out var tc);
         Assert.Equal(310, tc);
         editorOut.GetSelectedClips(out var selected);
@@ -418,5 +419,48 @@ public class EditorTests : IDisposable
         Assert.Equal(0, Start(intro));
         editorOut.GetSelectedClips(out var selected);
         Assert.Equal(new[] { verse }, selected.ToArray());
+    }
+
+    /// <summary>Selects a keyframes clip (keyframe at its frame 20, the timecode there) and opens the inspector.</summary>
+    Guid OpenInspector(int capacity)
+    {
+        IClip_I clip = _Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R.Create_(ctx.CreateSubContext(5), "Keys", 1, 250, 100, 0, 0, "", "Blue", 0, 100)
+            .SetCapacity(capacity).AddKeyframe(20, 0, 0, Spread.Create(new float[capacity]));
+        timeline.AddClip(clip).SetTC(270, false);
+        clip.GetGUID(out var keys);
+        Step(3);
+        Click(Middle(keys));
+        Press(Keys.ControlKey, Keys.I);
+        return keys;
+    }
+
+    void Click(PointF at)
+    {
+        Mouse("OnMouseMove", MouseButtons.None, at); Step(3);
+        Mouse("OnMouseDown", MouseButtons.Left, at); Step(3);
+        Mouse("OnMouseUp", MouseButtons.Left, at); Step(3);
+    }
+
+    [Fact]
+    public void Inspector_CapacityButtonsShowTheirLabelsBesideThem()
+    {
+        OpenInspector(0);
+        // -C's text lies left of its button (x 1.20..1.35, the button 1.34..1.49): light text on the row.
+        var picture = Picture;
+        var light = Enumerable.Range(120, 14).SelectMany(x => Enumerable.Range(0, 15).Select(y => picture.GetPixel(x, y))).Count(c => c.R > 180);
+        Assert.True(light > 0, "no text where -C's label goes");
+    }
+
+    [Fact]
+    public void Inspector_ClickOnTheFirstValueSliderSetsTheFirstValue()
+    {
+        var keys = OpenInspector(2);
+        // Below the button row (0.15 and 0.03 apart) each value's label box (0.39) over its slider (0.5), the
+        // rows 0.38 into each other: the first slider spans y 0.57..1.07, x 0..1.35 (3.5 / 2.59).
+        Click(new PointF(0.675f * Scale, 0.75f * Scale));
+        ((_Tilda_KeyframesClip_.VL.Tilda.KeyframesClip_R)Clip(keys)).GetKeyframes(out var keyframes);
+        keyframes.Single().Split(out _, out _, out _, out var values);
+        Assert.Equal(0.5f, values[0], 2);
+        Assert.Equal(0f, values[1], 2);
     }
 }

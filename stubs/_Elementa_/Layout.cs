@@ -1,6 +1,6 @@
 // Stand-in for VL's Elementa layouts (_Elementa_Core_.Elementa.Core.Layout): StackX lays its elements
 // out left to right (centred vertically), StackY top to bottom (left-aligned), with spacing, optionally
-// reversed, optionally clipped to the stack's bounds; Group puts its elements on top of each other.
+// reversed, optionally clipped to the stack's bounds; Group puts its elements on top of each other, each at its own position.
 // Each node outputs its element (StackX_Bounds_Spectral_C, StackY_Bounds_Spectral_C, the group
 // element), which is what goes on into other layouts or into ToSkiaLayer.
 using System;
@@ -199,19 +199,27 @@ namespace _Elementa_Core_.Elementa.Core.Layout
 
             public void Set(Spread<IElementum_I> children) => Children = (children ?? Spread<IElementum_I>.Empty).ToList();
 
+            Vector2 min;
+
+            // The group spans its children at their own positions (a button's text placed beside it): a child
+            // placed left of or above the others moves them right or down.
             protected override Vector2 MeasureContent(StyleSheet_R sheet)
             {
-                var size = Vector2.Zero;
-                foreach (var child in Children)
-                    if (child != null)
-                        size = Vector2.Max(size, child.Measure(sheet));
-                return size;
+                Vector2 max = min = Vector2.Zero;
+                foreach (var child in Children.Where(c => c != null))
+                {
+                    child.Measure(sheet);
+                    child.Arrange(Vector2.Zero);
+                    min = Vector2.Min(min, new Vector2(child.Bounds.X, child.Bounds.Y));
+                    max = Vector2.Max(max, new Vector2(child.Bounds.Right, child.Bounds.Bottom));
+                }
+                return max - min;
             }
 
             protected override void ArrangeContent(RectangleF bounds)
             {
                 foreach (var child in Children)
-                    child?.Arrange(new Vector2(bounds.X, bounds.Y));
+                    child?.Arrange(new Vector2(bounds.X, bounds.Y) - min);
             }
 
             public override void Draw(SKCanvas canvas, StyleSheet_R sheet) => DrawChildren(canvas, sheet);

@@ -3,7 +3,7 @@
 // is itself the element it puts into the tree. Clicks arrive from the layer (see ToSkiaLayer.cs) between
 // frames and show up in the next Update: a Bang fires (its flag is true for that update and its
 // observable gets the click count), a Toggle flips, a Value takes the value under the mouse while
-// dragging. Label shows text beside an element; StyleableText shows text in a box.
+// dragging. Label shows text in a box of its size above an element; StyleableText shows text in a box.
 using System;
 using System.Linq;
 using System.Reactive.Linq;
@@ -272,7 +272,7 @@ namespace _Elementa_Widgets_Value_.Elementa.Widgets
 
 namespace _Elementa_Widgets_Label_.Elementa.Widgets
 {
-    /// <summary>Puts a text beside an element (the element first, then the text).</summary>
+    /// <summary>Puts a text in a box of the label's size above an element (the element below the box).</summary>
     public class Label_B8Zp6x6JOPyMw2Jx2sNO8v : VLObject, IDisposable
     {
         readonly LabelElementum element = new LabelElementum();
@@ -299,7 +299,7 @@ namespace _Elementa_Widgets_Label_.Elementa.Widgets
             float textSize;
             string text, styleName;
             bool visible;
-            Vector2 inputSize;
+            Vector2 inputSize, size;
 
             protected override string StyleName => string.IsNullOrEmpty(styleName) ? "Label" : styleName;
 
@@ -311,19 +311,18 @@ namespace _Elementa_Widgets_Label_.Elementa.Widgets
                 this.text = text ?? "";
                 this.styleName = styleName;
                 this.visible = visible;
+                this.size = size;
                 SetLayout(Vector2.Zero, size, Vector2.Zero, Vector2.Zero);
             }
-
-            float Gap => inputSize.X > 0 && text.Length > 0 ? textSize * 0.5f : 0;
 
             protected override Vector2 MeasureContent(StyleSheet_R sheet)
             {
                 inputSize = input?.Measure(sheet) ?? Vector2.Zero;
                 var textWidth = visible ? TextWidth(text, StyleOf(sheet).Text.Paint, textSize) : 0;
-                return new Vector2(inputSize.X + Gap + textWidth, Math.Max(inputSize.Y, visible ? textSize * 1.4f : 0));
+                return new Vector2(Math.Max(inputSize.X, textWidth), inputSize.Y + Math.Max(size.Y, visible ? textSize * 1.4f : 0));
             }
 
-            protected override void ArrangeContent(RectangleF bounds) => input?.Arrange(new Vector2(bounds.X, bounds.Y));
+            protected override void ArrangeContent(RectangleF bounds) => input?.Arrange(new Vector2(bounds.X, bounds.Bottom - inputSize.Y));
 
             public override void Draw(SKCanvas canvas, StyleSheet_R sheet)
             {
@@ -332,8 +331,7 @@ namespace _Elementa_Widgets_Label_.Elementa.Widgets
                 if (!visible || !style.TextEnabled)
                     return;
                 var b = Bounds;
-                var x = b.X + inputSize.X + Gap;
-                DrawText(canvas, text, style.Text.Paint, textSize, new RectangleF(x, b.Y, Math.Max(0, b.Right - x), b.Height), false);
+                DrawText(canvas, text, style.Text.Paint, textSize, new RectangleF(b.X, b.Y, b.Width, b.Height - inputSize.Y), false);
             }
         }
     }
