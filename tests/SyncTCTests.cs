@@ -134,4 +134,39 @@ public class SyncTCTests
             ((IDisposable)automation).Dispose();
         }
     }
+
+    [Fact]
+    public void PlayPressedOnceInOneEditorPlaysTheOtherTimeline()
+    {
+        int portPlay = FreePort(), portTC = portPlay + 1;
+        var a = SyncTCOnUserInteraction_TZRsT6qOHarPLqMqK9a76U.Create(Ctx(50));
+        var b = SyncTCOnUserInteraction_TZRsT6qOHarPLqMqK9a76U.Create(Ctx(51));
+        a.TCSettings.SetSending(true);
+        b.TCSettings.SetReceiving(true);
+        var dir = Path.Combine(Path.GetTempPath(), "o4-synctc-" + Guid.NewGuid());
+        Directory.CreateDirectory(dir);
+        var timelineA = TildaTimeline_C.__Create__(Ctx(52));
+        var timelineB = TildaTimeline_C.__Create__(Ctx(53));
+        var editor = _Tilda_GUI_.VL.Tilda.Editor_R.Create(Ctx(54));
+        var playState = 0;
+        try
+        {
+            for (var frame = 0; frame < 150 && playState != 1; frame++)
+            {
+                a = a.Update(timelineA, Target, portPlay, portTC, new VL.Lib.IO.Path(Path.Combine(dir, "a.xml")), portPlay, 0, out _, out var pluginA, out _);
+                b = b.Update(timelineB, Target, portPlay, portTC, new VL.Lib.IO.Path(Path.Combine(dir, "b.xml")), portPlay, 0, out _, out _, out _);
+                if (frame == 40) // space, once, after the senders' half-second start delay
+                    editor = editor.SetPlayState(1);
+                ((ITildaPlugin_I)pluginA).SetEditorReference(editor); // as the editor hands itself to its plugins each frame
+                timelineB.GetPlayState(out playState);
+                Thread.Sleep(20);
+            }
+        }
+        finally
+        {
+            a.Dispose();
+            b.Dispose();
+        }
+        Assert.Equal(1, playState);
+    }
 }

@@ -281,7 +281,7 @@ namespace _Tilda_GUI_.VL.Tilda
 
 		/// <summary>
 		/// Builds a live editor. Each stateful slot gets its own sub-context keyed by its tracing
-		/// id. Unlike CreateDefault, the two ToObservable slots are real here,
+		/// id. Unlike CreateDefault, the two ToObservable slots are real here (their streams are OnSetTC and OnSetPlaystate from the start, so the first set reaches those listening),
 		/// ApplyTCChangesLocally starts true, LastCategory is "Default" and Zoom is 0.0125.
 		/// TrackHeight, ZoomY and all offsets start at 0, so every track maps to the same Y until
 		/// they are set.
@@ -308,7 +308,7 @@ namespace _Tilda_GUI_.VL.Tilda
 		Changed_A8JGbead2bxNdnPybiEqVS<ImmutableHashSet<Guid>> u = Changed_A8JGbead2bxNdnPybiEqVS<ImmutableHashSet<Guid>>.Create<Editor_R.__WITNESS__>(hs, ht);
 		NodeContext hu = Node_Context.CreateSubContext(103995U);
 		var hv = TogEdge_GJoUlOOEtqiM4g67HVecyr.Create(hu);
-		return new Editor_R(Node_Context, VLObject.NewIdentity(), hv, hm, u, ho, s, Devices_R.CreateDefault(), false, 0, 0, _CoreLibBasics_.System.GUID.Advanced._Operations_.CreateDefault(), false, EnvelopeEditorState_R.CreateDefault(), 0, 0, _CoreLibBasics_.System.GUID.Advanced._Operations_.CreateDefault(), false, hp, false, false, false, Modifiers_R.CreateDefault(), _CoreLibBasics_._2D.Vector2._Operations_.CreateDefault(), _VL_Reactive_.Reactive.Observable.Advanced._Operations_.CreateDefault<int>(), _VL_Reactive_.Reactive.Observable.Advanced._Operations_.CreateDefault<int>(), false, _CoreLibBasics_._2D.Vector2._Operations_.CreateDefault(), false, by, hq, SelectionRectangle_R.CreateDefault(), Snap_R.CreateDefault(), "", "", 0, _VL_Collections_.Collections.Spread._Operations_.CreateDefault<string>(), c, hr, 0);
+		return new Editor_R(Node_Context, VLObject.NewIdentity(), hv, hm, u, ho, s, Devices_R.CreateDefault(), false, 0, 0, _CoreLibBasics_.System.GUID.Advanced._Operations_.CreateDefault(), false, EnvelopeEditorState_R.CreateDefault(), 0, 0, _CoreLibBasics_.System.GUID.Advanced._Operations_.CreateDefault(), false, hp, false, false, false, Modifiers_R.CreateDefault(), _CoreLibBasics_._2D.Vector2._Operations_.CreateDefault(), ho.Update(0, false), hm.Update(0, false), false, _CoreLibBasics_._2D.Vector2._Operations_.CreateDefault(), false, by, hq, SelectionRectangle_R.CreateDefault(), Snap_R.CreateDefault(), "", "", 0, _VL_Collections_.Collections.Spread._Operations_.CreateDefault<string>(), c, hr, 0);
 		}
 		
         #endregion
