@@ -351,9 +351,10 @@ namespace _Tilda_Forms_.VL.Tilda
                     var menu = new System.Windows.Forms.ContextMenu(global::_VL_Collections_.Collections.Mutable.MutableArray.Advanced._Operations_.Cons<System.Windows.Forms.MenuItem>(menuItems));
                     // The mouse position is converted to the link control's client coordinates,
                     // because Show places the menu relative to that control. This needs a "link"
-                    // control whenever "load" is clicked.
+                    // control whenever "load" is clicked. Show waits for the control's message loop,
+                    // so the Click subscriptions below are in place before a chosen item raises Click.
                     var position = linkControl.PointToClient(System.Windows.Forms.Control.MousePosition);
-                    menu.Show(linkControl, position);
+                    linkControl.BeginInvoke(new Action(() => menu.Show(linkControl, position)));
                     menuManager = menuManager.Update(menuState.__With__(menuItems));
                 }
                 else
