@@ -63,6 +63,25 @@ public class NodesTests
 
     static string NewFile() => System.IO.Path.Combine(Folder, "tilda-" + Guid.NewGuid() + ".xml");
 
+    /// <summary>One frame of a new Tilda node on the file; closes (and names) the "Load XML" error dialogs it shows.</summary>
+    static TildaTimeline_C FrameClosingLoadDialogs(string file, out List<string> dialogs)
+    {
+        var shown = dialogs = new List<string>();
+        var closer = new System.Windows.Forms.Timer { Interval = 200 };
+        closer.Tick += (s, e) =>
+        {
+            foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Load XML").ToArray())
+            {
+                shown.Add(form.Text);
+                form.Close();
+            }
+        };
+        closer.Start();
+        var opened = Frame(TildaNode.Create(NodeContext.Default), file);
+        closer.Stop();
+        return opened;
+    }
+
     static TildaTimeline_C Frame(TildaNode node, string file, bool load = false, bool save = false, string xml = "", bool setXml = false, bool @new = false, _Tilda_GUI_.VL.Tilda.Editor_R editor = null)
     {
         node.Update("Show", new VL.Lib.IO.Path(file), load, save, xml, setXml, 0, @new, 50, editor ?? Editor(), out var timeline, out _);
@@ -119,21 +138,7 @@ public class NodesTests
     {
         var file = NewFile();
         System.IO.File.WriteAllText(file, "not xml");
-        var node = TildaNode.Create(NodeContext.Default);
-        var dialogs = new List<string>();
-        var closer = new System.Windows.Forms.Timer { Interval = 200 };
-        closer.Tick += (s, e) =>
-        {
-            foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Load XML").ToArray())
-            {
-                dialogs.Add(form.Text);
-                form.Close();
-            }
-        };
-        closer.Start();
-        var opened = Frame(node, file);
-        closer.Stop();
-        opened.Split(out _, out var name, out _, out _, out _, out _, out _, out _, out _, out _, out _, out _);
+        var opened = FrameClosingLoadDialogs(file, out var dialogs);
         Assert.Equal(new[] { "Load XML" }, dialogs);
         Assert.Empty(ClipNames(opened));
     }
@@ -442,20 +447,7 @@ public class NodesTests
     [Fact]
     public void TildaShowsTheErrorAndStartsANewTimelineWhenLoadedWithAnEmptyPath()
     {
-        var node = TildaNode.Create(NodeContext.Default);
-        var dialogs = new List<string>();
-        var closer = new System.Windows.Forms.Timer { Interval = 200 };
-        closer.Tick += (s, e) =>
-        {
-            foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Load XML").ToArray())
-            {
-                dialogs.Add(form.Text);
-                form.Close();
-            }
-        };
-        closer.Start();
-        var opened = Frame(node, "");
-        closer.Stop();
+        var opened = FrameClosingLoadDialogs("", out var dialogs);
         Assert.Equal(new[] { "Load XML" }, dialogs);
         Assert.Empty(ClipNames(opened));
     }
