@@ -166,6 +166,26 @@ public class SyncTests
         }
     }
 
+    [Fact]
+    public void AClipWithABackslashInItsNameReachesTheOtherTimelineUnchanged()
+    {
+        using (var a = new Side { PushOnConnect = true })
+        using (var b = new Side { PushOnConnect = false })
+        {
+            var seed = Clip(172, "Seed", 500);
+            a.Timeline.AddClip(seed).SetClip(seed).RemoveClip(seed);
+            a.Timeline.AddCategory(TildaCategory_R.Create(Ctx(173), "Seed", new Color4(0, 0, 1, 1)));
+            Connect(a);
+            for (var i = 0; i < 5; i++) a.Frame();
+            Connect(b);
+            Action both = () => { a.Frame(); b.Frame(); };
+            for (var i = 0; i < 10; i++) both();
+            a.Timeline.AddClip(Clip(170, @"C:\clips\Live", 10));
+            Assert.True(Until(() => Names(b.Timeline).Any(n => n.EndsWith("Live")), both), "added clip did not arrive");
+            Assert.Contains(@"C:\clips\Live", Names(b.Timeline));
+        }
+    }
+
     // Clicks the plugin's button in row `index` (0 Connect, 1 Disconnect, 2 Pull, 3 Push) through its
     // layer, as the editor window does with its mouse: the plugin's widgets sit at OuterOffset +
     // ElementOffset (scaling 1) in the layer.

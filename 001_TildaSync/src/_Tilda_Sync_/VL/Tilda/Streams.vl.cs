@@ -322,7 +322,7 @@ namespace _Tilda_Sync_.VL.Tilda
                     var clipElement = global::VL.Core.Serialization.Serialize<global::_Tilda_Core_.VL.Tilda.IClip_I>(ClipSerializeFactory, clip, false);
                     var clipText = global::VL.Lib.Primitive.Object.ObjectHelpers.ToString((object)clipElement);
                     // Every double quote is escaped with a backslash before sending. The receive
-                    // path undoes this by removing backslashes before parsing the XML.
+                    // path undoes this by unescaping quotes before parsing the XML.
                     var escapedText = global::_CoreLibBasics_.Primitive.String._Operations_.Replace(clipText, "\"", "\\\"");
                     System.Collections.Immutable.ImmutableDictionary<string, string> nextClips;
                     if (!serializedClips.ContainsKey(clipKey))
@@ -466,9 +466,9 @@ namespace _Tilda_Sync_.VL.Tilda
                         // As for categories, each entry's value array needs at least two items,
                         // with the clip XML at index 1.
                         var rawClip = clipEntry.Value[1];
-                        // All backslashes are removed, not only those in front of quotes. This
-                        // mirrors the quote escaping done on send.
-                        var unescapedClip = global::_CoreLibBasics_.Primitive.String._Operations_.Replace(rawClip, "\\", "");
+                        // Only backslashes in front of quotes are removed. This mirrors the quote
+                        // escaping done on send.
+                        var unescapedClip = global::_CoreLibBasics_.Primitive.String._Operations_.Replace(rawClip, "\\\"", "\"");
                         var clipXml = ParseXmlSafely(unescapedClip, System.Xml.Linq.LoadOptions.None);
                         var receivedClip = global::VL.Core.Serialization.Deserialize<global::_Tilda_Core_.VL.Tilda.IClip_I>(ClipDeserializeFactory, clipXml);
                         var clipOut = receivedClip.GetGUID(out receivedGuid);
