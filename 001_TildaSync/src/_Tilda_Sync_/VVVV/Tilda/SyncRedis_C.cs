@@ -405,7 +405,7 @@ namespace _Tilda_Sync_.VVVV.Tilda
             var headerBuilder = CollectionBuilders.GetBuilder(__pin_group_Input_21422, 1);
             headerBuilder.Add(rowElement);
             var headerInput = headerBuilder.Commit();
-            var headerElements = global::_VL_Collections_.Collections.Spread._Operations_.FromValue<IElementum_I>(headerInput);
+            var headerElements = global::_VL_Collections_.Collections.Spread._Operations_.Cons<IElementum_I>(headerInput);
             IEnumerable<IElementum_I> headerSequence = headerElements;
             // __Spread46 is empty, so the leading elements are just the OnConnect row, and the
             // button rows follow it in the root stack.
