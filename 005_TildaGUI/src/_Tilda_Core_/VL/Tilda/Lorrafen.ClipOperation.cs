@@ -758,9 +758,8 @@ namespace _Tilda_Core_.VL.Tilda
             var OutPoint = this.OutPoint;
             var Input_2 = Move;
 
-            // OutPoint is 0 after Create, so in that case the source duration becomes the drag
-            // offset alone.
-            var Static_out = OutPoint + Input_2;
+            // The source duration captured by Create is moved by the drag offset.
+            var Static_out = SourceDuration + Input_2;
 
             var Static_out_4 = Input.SetSourceDuration(Static_out);
 
