@@ -242,9 +242,9 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda {
             int __local17 = (__local14 + __local18);
             int __local19 = _CoreLibBasics_.Math.Ranges.Generic.Advanced._Operations_.Max<EnvelopeClip_R.__WITNESS__, int>(Duration_In, __local17);
             _VL_Bezier_Cubic_.Math.Experimental.BezierSpline_R<Xenko.Core.Mathematics.Vector2> __local20 = Spline;
-            // The stretch factor is taken from the requested length, not from the clamped value in
-            // __local19.
-            float __local21 = ((float)(Duration_In));
+            // The stretch factor is taken from the clamped value in __local19, not from the
+            // requested length.
+            float __local21 = ((float)(__local19));
             int __local22 = Duration;
             // The If-region state is read from the current instance and written back through
             // __With__, so the knot spread built here is reused as the builder source on the next
@@ -263,7 +263,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda {
                 float __local27 = global::VL.Lib.Primitive.IntegerConversions.ToFloat32(__local22);
                 // The x scale is the requested length divided by the stored length. Going from 100
                 // to 50 gives 0.5, so a knot at x 100 moves to x 50 and one at x 40 moves to x 20.
-                float __local28 = (__local21 / __local27);
+                float __local28 = (__local27 == 0F) ? 1F : (__local21 / __local27);
                 float __local29 = 1F;
                 // The y scale is 1, so envelope heights stay the same and only time positions
                 // change.
