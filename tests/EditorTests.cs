@@ -158,6 +158,21 @@ public class EditorTests : IDisposable
     }
 
     [Fact]
+    public void Mouse_AltDraggingAClipDownMovesItToTheNextTrack()
+    {
+        var from = Middle(verse);
+        Mouse("OnMouseMove", MouseButtons.None, from); Step(3);
+        Key("OnKeyDown", Keys.Menu); Step(2);
+        Mouse("OnMouseDown", MouseButtons.Left, from); Step(3);
+        var to = new PointF(from.X, At(0, 1).Y);
+        for (var i = 1; i <= 4; i++) { Mouse("OnMouseMove", MouseButtons.Left, new PointF(from.X, from.Y + (to.Y - from.Y) * i / 4)); Step(2); }
+        Mouse("OnMouseUp", MouseButtons.Left, to); Step(3);
+        Key("OnKeyUp", Keys.Menu); Step(2);
+        Clip(verse).Split(out _, out _, out var track, out var start, out var duration, out _, out _, out _, out _, out _, out _);
+        Assert.Equal((1, 200, 120), (track, start, duration));
+    }
+
+    [Fact]
     public void Keyboard_DeleteRemovesTheSelectedClipAndUndoBringsItBack()
     {
         var at = Middle(intro);

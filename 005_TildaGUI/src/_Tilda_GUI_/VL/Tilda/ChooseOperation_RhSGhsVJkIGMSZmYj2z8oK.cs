@@ -163,16 +163,16 @@ namespace _Tilda_GUI_.VL.Tilda
                 if_KypKg1zZbdKc5uTe58I1fp = if_gfpmacJCIEMQG07r0oeMe8;
                 if_STnqx5QvU8KNKCtIEIMV2V = if_nCHQh4UWDoZNOZC6eWm38u;
             }
-            // This constant makes the next condition depend only on the two key flags. For
-            // example, Enabled[0] = true, Menu = true and Control = false satisfy both this stage
-            // and the one at 124. In that case the keep-fade-in and keep-fade-out trims are both
-            // applied.
-            bool or_ukY9T02E54HPW3Luu9R64V = true;
+            // This takes Enabled[1], so the next condition also depends on the end handle. For
+            // example, Enabled[0] = true, Enabled[1] = true, Menu = true and Control = false
+            // satisfy both this stage and the one at 124. In that case the keep-fade-in and
+            // keep-fade-out trims are both applied.
+            bool or_ukY9T02E54HPW3Luu9R64V = slice_x_r1g5ebXJXf0O4HyyVvLmcH;
             bool and_e1ZxxuS9vdt8N2IT7vSRIu = (or_ukY9T02E54HPW3Luu9R64V && hasChanged_vkG9uT20mR01PUAWnGIqnl);
             bool and_fxowaoBTR2QQPJmtpvvOve = (and_e1ZxxuS9vdt8N2IT7vSRIu && Not_RWKVp5MlTXPQhj0OkCUfti);
             _Tilda_Core_.VL.Tilda.ClipOperation_C if_mlef3KEaBINM94j9HFym1K;
             _Tilda_Core_.VL.Tilda.TildaTimeline_C if_Lenkt9qYIJgMtWqmIOzsQg;
-            // Unlike the other handle-based stages, this one does not check Enabled[1].
+            // Like the other end-side stages, this one checks Enabled[1].
             if (and_fxowaoBTR2QQPJmtpvvOve)
             {
                 _Tilda_Core_.VL.Tilda.ClipOperation_C op_XG3PXhCkc9nPulBlyfAfOy;
