@@ -81,7 +81,7 @@ namespace _Tilda_GUI_.VL.Tilda.ClipSelection
                 var __spreadBuilder1 = global::VL.Core.CompilerServices.CollectionBuilders.GetBuilder<T>(__pinGroup91.__pin_group_Input_66183, 1);
                 __spreadBuilder1.Add(__t2);
                 var __spread3 = __spreadBuilder1.Commit();
-                var __spread4 = _VL_Collections_.Collections.Spread._Operations_.FromValue(__spread3);
+                var __spread4 = __spread3;
                 __ifResult1 = __spread4;
                 __immutableManager2 = __immutableManager2.Update(__pinGroup91.__With__(__spread3));
             }
