@@ -66,8 +66,8 @@ namespace _Tilda_GUI_.VL.Tilda
         
         /// <summary>
         /// Reads whatever text is currently on the clipboard, which need not be text written by
-        /// SetClipboard. XDocument.Parse throws an XmlException on text that is not well-formed
-        /// XML, and an empty clipboard is not well-formed XML either.
+        /// SetClipboard. Text that is not well-formed XML, an empty clipboard among it, gives no
+        /// clips.
         /// </summary>
         public ClipboardManager_C GetClipboard(out int Count_Out, out global::VL.Lib.Collections.Spread<global::_Tilda_Core_.VL.Tilda.IClip_I> Result_Out)
         {
@@ -75,7 +75,17 @@ namespace _Tilda_GUI_.VL.Tilda
             global::_Tilda_Forms_.VL.Tilda.TextOperations_R __TextOperations__ = global::_Tilda_Forms_.VL.Tilda.TextOperations_R.Create(__TextOperations_Context__);
             global::_Tilda_Forms_.VL.Tilda.TextOperations_R __TextOperations__GetText = __TextOperations__.GetText(out var __TextOperations__Text);
             System.Xml.Linq.LoadOptions __XDocument_Parse__LoadOptions__ = LoadOptions.None;
-            System.Xml.Linq.XDocument __XDocument_Parse__ = XDocument.Parse(__TextOperations__Text, __XDocument_Parse__LoadOptions__);
+            System.Xml.Linq.XDocument __XDocument_Parse__;
+            try
+            {
+                __XDocument_Parse__ = XDocument.Parse(__TextOperations__Text, __XDocument_Parse__LoadOptions__);
+            }
+            catch (System.Xml.XmlException)
+            {
+                Count_Out = 0;
+                Result_Out = ClipboardManager_C.__Clips3;
+                return this;
+            }
             XElement __XDocument_Root__XElement = __XDocument_Parse__.Root;
             global::VL.Core.IVLFactory __ValueFactory__ = ClipboardManager_C.__Factory2;
             // Count_Out always equals Result_Out.Count and is returned only for convenience.
