@@ -137,9 +137,9 @@ namespace _Tilda_GUI_.VL.Tilda
             global::_Tilda_GUI_.VL.Tilda.EditorDrawingModel_C H24 = H7.SetTrackHeight(H21);
             global::_Tilda_GUI_.VL.Tilda.EditorDrawingModel_C H25 = H24.SetTextSize(H20);
             float H26 = 0F;
-            // The text size is set twice and the second call, with 0, comes last. Reordering these
-            // two calls changes which text size the model is left with.
-            global::_Tilda_GUI_.VL.Tilda.EditorDrawingModel_C H27 = H25.SetTextSize(H26);
+            // The text size is set twice and the second call, with the configured size, comes last.
+            // Reordering these two calls changes which text size the model is left with.
+            global::_Tilda_GUI_.VL.Tilda.EditorDrawingModel_C H27 = H25.SetTextSize(H20);
             global::_Tilda_GUI_.VL.Tilda.EditorDrawingModel_C H28 = H27.SetGlobalTrackSpacing(H19);
             Editor_Out = H22;
             
