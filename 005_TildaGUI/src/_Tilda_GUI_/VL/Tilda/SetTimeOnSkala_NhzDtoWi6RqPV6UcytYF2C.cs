@@ -207,7 +207,7 @@ namespace _Tilda_GUI_.VL.Tilda
             if (__Mouse_Down_Any__ != false)
             {
                 __Editor_Out = __Editor_Out__.SetTC(__EditedPulse__);
-                var __Timeline_Out = (__local15__ ? Timeline_In.SetTC(__EditedPulse__, false) : Timeline_In);
+                __Timeline_Out_In__ = (__local15__ ? __Timeline_Out_In__.SetTC(__EditedPulse__, false) : __Timeline_Out_In__);
             }
             else
             {
