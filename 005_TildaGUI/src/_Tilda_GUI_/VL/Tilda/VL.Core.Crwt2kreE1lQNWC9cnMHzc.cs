@@ -226,11 +226,11 @@ namespace _Tilda_GUI_.VL.Tilda
             }
             if (jumpForward)
             {
-                Editor_In.SetTC(forwardTC);
+                editorOut = editorOut.SetTC(forwardTC);
             }
             if (jumpBackward)
             {
-                Editor_In.SetTC(backwardTC);
+                editorOut = editorOut.SetTC(backwardTC);
             }
             if (jumpForward)
             {
