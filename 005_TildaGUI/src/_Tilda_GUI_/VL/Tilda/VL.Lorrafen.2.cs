@@ -113,7 +113,7 @@ namespace _Tilda_GUI_.VL.Tilda
             View_Out = _14;
             // The updated console, view control and keyboard state are stored back through
             // __With__, which decides whether a new instance is needed.
-            return __With__(_1, _13, _11, _4);
+            return __With__(_1, _13, _11, _12);
         }
         
         [global::VL.Core.CompilerServices.CreateDefault]
