@@ -189,6 +189,16 @@ public class EditorTests : IDisposable
     }
 
     [Fact]
+    public void Keyboard_PasteWithNoClipsOnTheClipboardLeavesTheTimecode()
+    {
+        Clipboard.SetText("no clips");
+        timeline.SetTC(300, false); Step(3);
+        Press(Keys.ControlKey, Keys.V);
+        timeline.GetTC(out var tc);
+        Assert.Equal(300, tc);
+    }
+
+    [Fact]
     public void Mouse_PressOnTheSkalaScrubsThePlayhead()
     {
         // The skala band lies above the first track (between the first track's top and the window top).

@@ -253,7 +253,7 @@ namespace _Tilda_GUI_.VL.Tilda
                 }
                 // Width of the pasted block from the earliest start to the latest end. In the
                 // example this is 200 - 100 = 100.
-                var bin_LxFOzEolrRxG0QUhPiRi1F = mutate_2pFs12IIb4SMCNgOyEmvxE - mutate_BB2VFWdlKhiNY8heEHyiQx;
+                var bin_LxFOzEolrRxG0QUhPiRi1F = Math.Max(0, mutate_2pFs12IIb4SMCNgOyEmvxE - mutate_BB2VFWdlKhiNY8heEHyiQx);
                 var call_9XasliX4FHmLbk4utMIo8B = Timeline_In.GetCategories(out var call_9XasliX4FHmLbk4utMIo8B_retVal);
                 var call_hXiiLlWdYVLPB1W2jzyG7g = Timeline_In.GetTC(out var call_hXiiLlWdYVLPB1W2jzyG7g_retVal);
                 // The cursor's new position is just past the pasted block. With the cursor at 500
