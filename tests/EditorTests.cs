@@ -303,6 +303,18 @@ public class EditorTests : IDisposable
     }
 
     [Fact]
+    public void Mouse_RightDraggingFarLeftPansTheViewToLaterTimes()
+    {
+        var from = At(160, 0);
+        Mouse("OnMouseMove", MouseButtons.None, from); Step(3);
+        Mouse("OnMouseDown", MouseButtons.Right, from); Step(3);
+        for (var i = 1; i <= 4; i++) { Mouse("OnMouseMove", MouseButtons.Right, new PointF(from.X - 1500 * Scale * i / 4, from.Y)); Step(2); }
+        Mouse("OnMouseUp", MouseButtons.Right, new PointF(from.X - 1500 * Scale, from.Y)); Step(3);
+        editorOut.GetView(out var offset, out _, out _, out _, out _, out _, out _, out _);
+        Assert.True(offset < -1400, $"offset {offset}");
+    }
+
+    [Fact]
     public void Show_DrawsAnAudioClipsWaveformFromItsFileBeforeTheMouseFirstMoves()
     {
         // 2 s of a mono 16-bit 22.05 kHz sine, loud in its first second (frames 0-59), quiet in its second.

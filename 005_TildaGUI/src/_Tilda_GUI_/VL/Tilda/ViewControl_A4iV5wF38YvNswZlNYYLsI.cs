@@ -236,8 +236,8 @@ namespace _Tilda_GUI_.VL.Tilda
             // new offset is 100*1.1 - 40 = 70, and (400-70)/1.1 equals (400-100), so both map to
             // the same time at the same scale.
             float offsetX = deltaX + viewOffsetX * zoomFactor + mouseX * zoomWheel * -0.1f;
-            // The horizontal offset is kept within -1000 to 1000 after zoom and drag are applied.
-            offsetX = RangeOps.Max<Witness, float>(RangeOps.Min<Witness, float>(offsetX, 1000f), -1000f);
+            // The horizontal offset is kept at or below 1000 after zoom and drag are applied.
+            offsetX = RangeOps.Min<Witness, float>(offsetX, 1000f);
             // The vertical offset never goes above 0, so the view cannot scroll past the first
             // track.
             float offsetY = RangeOps.Min<Witness, float>(scrollValue, 0f);
