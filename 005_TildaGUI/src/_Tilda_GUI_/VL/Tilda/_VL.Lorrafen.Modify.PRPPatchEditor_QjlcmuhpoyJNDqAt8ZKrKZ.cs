@@ -376,7 +376,7 @@ namespace _Tilda_GUI_.VL.Tilda
 			// [3, 7] and [12], the result is [3, 7, 12].
 			var __Spread29 = global::VL.Lib.Collections.SpreadNodes.Concat<int>(__Spread28, __Spread26);
 			var __Spread30 = global::VL.Lib.Collections.SpreadNodes.Concat<int>(__Spread29, __Spread27);
-			Timeline_Out = Timeline_In;
+			Timeline_Out = Timeline_Out_31844;
 			// The editor output is the result of the last step in the chain. Every editor change
 			// made this frame reaches the caller through this value.
 			Editor_Out = Editor_Out_28198;
