@@ -236,6 +236,23 @@ public class ClipTests
     }
 
     [Fact]
+    public void NextKeyframeAcrossTwoClipsGoesToTheNearestOne()
+    {
+        var timeline = NewTimeline();
+        IClip_I a = KeyframesClip_R.Create_(Ctx.CreateSubContext(2), "A", 0, 0, 400, 0, 0, "", "", 0, 400)
+            .AddKeyframe(10, 0, 0, Spread.Create(0f)).AddKeyframe(300, 0, 0, Spread.Create(1f));
+        IClip_I b = KeyframesClip_R.Create_(Ctx.CreateSubContext(3), "B", 1, 100, 200, 0, 0, "", "", 0, 200)
+            .AddKeyframe(50, 0, 0, Spread.Create(0f));
+        timeline.AddClip(a).AddClip(b).SetTC(20, false);
+        var values = new[] { Spread.Create(0f), Spread.Create(0f) };
+        var node = SetKeyframe_IZHd6WI8cgwNc326I39kZN.Create(Ctx.CreateSubContext(4));
+        node = node.Update(timeline, Spread.Create(a, b), values, false, 1, false, false, false, out _, out _, out _, out _);
+        node.Update(timeline, Spread.Create(a, b), values, false, 1, false, false, true, out _, out _, out _, out _);
+        timeline.GetTC(out var tc);
+        Assert.Equal(150, tc);
+    }
+
+    [Fact]
     public void EnvelopeValueIsClampedOnRequest()
     {
         var timeline = NewTimeline();

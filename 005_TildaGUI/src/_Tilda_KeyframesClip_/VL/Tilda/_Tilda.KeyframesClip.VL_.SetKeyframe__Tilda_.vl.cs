@@ -380,7 +380,9 @@ namespace _Tilda_KeyframesClip_.VL.Tilda
 			{
 				// The absolute keyframe frames of all clips are merged into one list. The binary
 				// search depends on the order of this list.
-				global::System.Collections.Generic.IReadOnlyList<int> sortedFrames = _VL_Collections_.Collections.Spread._Operations_.Flatten<int>(allClipFrames);
+				global::System.Collections.Generic.List<int> frameList = new global::System.Collections.Generic.List<int>(_VL_Collections_.Collections.Spread._Operations_.Flatten<int>(allClipFrames));
+				frameList.Sort();
+				global::System.Collections.Generic.IReadOnlyList<int> sortedFrames = frameList;
 				// The search frame is moved one step off the current timecode. The direction is
 				// chosen by GoToNextKeyframe_In, so a keyframe sitting exactly at the timecode is
 				// not found again. For example, with timecode 20 the search value is 19 or 21.
