@@ -213,6 +213,26 @@ public class ClipTests
     }
 
     [Fact]
+    public void DirectoryScannerAppliesTheSearchPatternToTheFiles()
+    {
+        var root = Path.Combine(Path.GetTempPath(), "o3-scan-test-" + Guid.NewGuid());
+        var stack = Path.Combine(root, "stack");
+        Directory.CreateDirectory(stack);
+        for (var i = 0; i < 3; i++)
+            File.WriteAllBytes(Path.Combine(stack, i.ToString("00000") + ".png"), new byte[0]);
+        File.WriteAllBytes(Path.Combine(stack, "readme.txt"), new byte[0]);
+        try
+        {
+            var scanner = DirectoryScanner_FxB9RsKjBGMPksmZ2XJFVa.Create(Ctx);
+            System.Collections.Immutable.ImmutableDictionary<VL.Lib.IO.Path, Spread<VL.Lib.IO.Path>> directories = null;
+            for (var i = 0; i < 100 && (directories == null || directories.Count == 0); i++, System.Threading.Thread.Sleep(20))
+                scanner = scanner.Update(i == 0, VL.Lib.IO.PathExtension.ToPath(root), "*.png", out directories);
+            Assert.Equal(new[] { "00000.png", "00001.png", "00002.png" }, directories.Single().Value.Select(f => Path.GetFileName((string)f)));
+        }
+        finally { Directory.Delete(root, true); }
+    }
+
+    [Fact]
     public void RemoveAddKeyframeAddsOnlyOnAFreeFrameAndRemovesOnlyOnAKeyframe()
     {
         var timeline = NewTimeline();

@@ -115,9 +115,9 @@ namespace _Tilda_VideoClip_.VL.Tilda
 	        	__12 = true;
 	        	bool __13;
 	        	__13 = false;
-	        	// Lists matching subfolders of the base folder; the two flags select which folders
-	        	// are included, and the pattern applies to folder names, not files.
-	        	var __14 = BaseDirectory_In.GetDirectories(Search_Pattern_In, __12, __13);
+	        	// Lists subfolders of the base folder; the two flags select which folders
+	        	// are included, and every folder name matches.
+	        	var __14 = BaseDirectory_In.GetDirectories("*", __12, __13);
 	        	System.Collections.Generic.IEnumerable<Path> __15;
 	        	__15 = __14;
 	        	var __16 = global::VL.Lib.Collections.Spread.ToSpread<Path>(__15);
@@ -129,13 +129,13 @@ namespace _Tilda_VideoClip_.VL.Tilda
 	        	{
 	        		var __20 = __19;
 	        		string __21;
-	        		__21 = "*.*";
+	        		__21 = Search_Pattern_In;
 	        		bool __22;
 	        		__22 = false;
 	        		bool __23;
 	        		__23 = false;
-	        		// Every file in the folder is taken, whatever the search pattern; a folder
-	        		// with no files maps to an empty spread.
+	        		// Only files matching the search pattern are taken; a folder
+	        		// with no matching files maps to an empty spread.
 	        		var __24 = __20.GetFiles(__21, __22, __23);
 	        		var __25 = __17.Add(__20, __24);
 	        		// Immutable Add returns a new dictionary, so the result must be reassigned or
