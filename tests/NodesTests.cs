@@ -367,7 +367,7 @@ public class NodesTests
         node.Update(Timeline(120, Clip("F", 100, 50, "Forward"), Clip("D", 100, 50)), out var count, out var remaining, out var end);
         Assert.Equal((1, 30, 150), (count, remaining, end));
         node.Update(Timeline(100, Clip("F", 100, 50, "Forward")), out var onStart, out _, out _);
-        Assert.Equal(0, onStart);
+        Assert.Equal(1, onStart);
     }
 
     [Fact]

@@ -173,9 +173,9 @@ namespace _Tilda_vvvv_.VVVV.Tilda
             {
                 SPREAD_2 = SPREAD_3;
             }
-            // Time filter, run on every call: it keeps clips with StartFrame < TC < StartFrame +
-            // Duration. Both bounds are strict, so a clip is absent on its own start frame and its
-            // end frame. Example: start 100, duration 50 covers frames 101 to 149.
+            // Time filter, run on every call: it keeps clips with StartFrame <= TC < StartFrame +
+            // Duration. Only the upper bound is strict, so a clip is present on its own start frame
+            // and absent on its end frame. Example: start 100, duration 50 covers frames 100 to 149.
             var SELECT_5_I_0 = global::VL.Lib.Collections.SpreadNodes.Where<global::_Tilda_Core_.VL.Tilda.IClip_I>(SPREAD_2, (Arg_1_In, Arg_2_In) =>
             {
                 string Name_1 = default;
@@ -184,7 +184,7 @@ namespace _Tilda_vvvv_.VVVV.Tilda
                 string FXKernel_1 = default, Category_1 = default;
                 int Endframe_1 = default, Absolute_Endframe_1 = default;
                 Arg_1_In.Split(out Name_1, out ID_1, out Layer_1, out StartFrame_1, out Duration_1, out Trim_In_1, out Trim_Out_1, out FXKernel_1, out Category_1, out Endframe_1, out Absolute_Endframe_1);
-                return (TC_0 < (StartFrame_1 + Duration_1)) && TC_0 > StartFrame_1;
+                return (TC_0 < (StartFrame_1 + Duration_1)) && TC_0 >= StartFrame_1;
             });
 
 
