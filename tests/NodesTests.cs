@@ -239,6 +239,19 @@ public class NodesTests
     }
 
     [Fact]
+    public void StackClipsPlaybackLoadsTheFramesOfAClipThatTakesAnotherClipsPlace()
+    {
+        var a = VideoClip(FramesFolder(3), 100, 50);
+        var b = VideoClip(FramesFolder(5), 120, 50);
+        var t = Timeline(125, a, b);
+        var node = StackClipsPlayback_QPowdld5t1SQM2pI6ICNWM.Create(NodeContext.Default);
+        node.Update(t, new IClip_I[] { a, b }.ToSpread(), 125, 0, "", false, false, false, out _, out var both, out _, out _, out _, out _, out _, out _);
+        node.Update(t, new IClip_I[] { a }.ToSpread(), 125, 0, "", false, false, false, out _, out var onlyA, out _, out _, out _, out _, out _, out _);
+        Assert.Equal(new[] { 5, 3 }, both);
+        Assert.Equal(new[] { 3 }, onlyA);
+    }
+
+    [Fact]
     public void ResolveFramesPicksTheFrameOfEachClipAtTheTimecode()
     {
         var folder = FramesFolder(5);

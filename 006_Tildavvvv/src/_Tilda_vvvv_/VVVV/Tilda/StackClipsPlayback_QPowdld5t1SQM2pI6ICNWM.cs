@@ -178,6 +178,12 @@ public class StackClipsPlayback_QPowdld5t1SQM2pI6ICNWM : VL.Core.VLObject, IDisp
     
     private static VL.Lib.Collections.Spread<_Tilda_Core_.VL.Tilda.IClip_I> __StackClips17 = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<_Tilda_Core_.VL.Tilda.IClip_I>();
     
+    private static string DirectoryOf(_Tilda_VideoClip_.VL.Tilda.VideoClip_R clip)
+    {
+        clip.Split_(out _, out _, out _, out _, out _, out _, out _, out string clipDirectory, out _, out _, out _);
+        return clipDirectory;
+    }
+    
     /// <summary>
     /// This runs once per frame. It reselects and reloads only on change, and resolves frames every
     /// call. Each output spread holds one entry per video clip, in the arranged order.
@@ -329,11 +335,12 @@ public class StackClipsPlayback_QPowdld5t1SQM2pI6ICNWM : VL.Core.VLObject, IDisp
             VL.Lib.Collections.Spread<int> builtFrameIndices;
             VL.Lib.Collections.Spread<int> builtFrameNumbers;
             VL.Lib.Collections.Spread<VL.Lib.Collections.Spread<VL.Lib.IO.Path>> builtFilePathGroups;
+            VL.Lib.Collections.Spread<_Tilda_VideoClip_.VL.Tilda.VideoClip_R> previousOrderedClips = selectionState.OrderedClips;
+            int slot = 0;
             try
             {
-                // File lists are paired with clips by position, not by entity. A clip that moved
-                // position without a reload takes over the files cached for the clip that used to
-                // sit there.
+                // File lists are paired with clips by position, not by entity. A slot whose
+                // previous clip had a different directory reloads its files.
                 while (clipsEnumerator.MoveNext() && framesEnumerator.MoveNext())
                 {
                     _Tilda_VideoClip_.VL.Tilda.VideoClip_R clip = clipsEnumerator.Current;
@@ -364,12 +371,13 @@ public class StackClipsPlayback_QPowdld5t1SQM2pI6ICNWM : VL.Core.VLObject, IDisp
                     // always counts as changed and its files are loaded.
                     directories.TryGetValue(entity, out knownDirectory);
                     bool directoryChanged = (knownDirectory != directory);
+                    bool slotChanged = (slot >= previousOrderedClips.Count) || (DirectoryOf(previousOrderedClips[slot]) != directory);
                     bool reloadFiles;
                     // Files are searched again only when the directory recorded for this entity
-                    // differs from the clip's, or on the first update after opening. Otherwise the
-                    // file list from the last pass is reused, which avoids scanning the folder on
-                    // every change.
-                    reloadFiles = (directoryChanged | justOpened);
+                    // or for this slot's previous clip differs from the clip's, or on the first
+                    // update after opening. Otherwise the file list from the last pass is reused,
+                    // which avoids scanning the folder on every change.
+                    reloadFiles = (directoryChanged | slotChanged | justOpened);
                     VL.Lib.Collections.Spread<VL.Lib.IO.Path> files;
                     if (reloadFiles) {
                         StackClipsPlayback_QPowdld5t1SQM2pI6ICNWM.FrameSourceState frameSourceState;
@@ -410,6 +418,7 @@ public class StackClipsPlayback_QPowdld5t1SQM2pI6ICNWM : VL.Core.VLObject, IDisp
                     // The slot's region is written back every pass, so a file-finding node created
                     // in this pass survives until the next one.
                     iterator.Update(iterationState.__With__(frameSourceRegion));
+                    slot = (slot + 1);
                 }
             } finally {
                 // All builders are committed in finally, so the stored iteration lifetime and the
