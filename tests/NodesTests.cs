@@ -374,6 +374,25 @@ public class NodesTests
     }
 
     [Fact]
+    public void TimeControllerStopsAgainAtTheSecondStopClip()
+    {
+        var t = Timeline(95, Clip("S1", 100, 10, "Stop"), Clip("S2", 200, 10, "Stop"));
+        var node = TimeController_PZxflH9HdWLM01CXrHCVWj.Create(NodeContext.Default);
+        int State() { t.GetPlayState(out var s); return s; }
+        node.Update(t, true, false, false, 0, false);
+        t.SetTC(105, false);
+        node.Update(t, false, false, false, 0, false);
+        var atFirst = State();
+        node.Update(t, true, false, false, 0, false);
+        var playingOn = State();
+        node.Update(t, false, false, false, 0, false);
+        var stillPlaying = State();
+        t.SetTC(205, false);
+        node.Update(t, false, false, false, 0, false);
+        Assert.Equal((0, 1, 1, 0), (atFirst, playingOn, stillPlaying, State()));
+    }
+
+    [Fact]
     public void GetForwardClipsGivesTheRemainingFramesOfTheForwardClipAtTheTimecode()
     {
         var node = GetForwardClips_BBC8VRUqXP8PSzIugwl4gh.Create(NodeContext.Default);
