@@ -159,8 +159,9 @@ namespace _Tilda_Sync_.VL.Tilda
                 Guid clipGuid = default(Guid);
                 foreach (KeyValuePair<string, string> element in clipElements)
                 {
-                    // Backslashes are stripped from each stored clip string before parsing.
-                    string clipXml = _CoreLibBasics_.Primitive.String._Operations_.Replace(element.Value, "\\", "");
+                    // Backslashes in front of quotes are removed from each stored clip string before
+                    // parsing, undoing the quote escaping of the upload.
+                    string clipXml = _CoreLibBasics_.Primitive.String._Operations_.Replace(element.Value, "\\\"", "\"");
                     XElement clipElement = XElement.Parse(clipXml, LoadOptions.None);
                     IClip_I clip = Serialization.Deserialize<IClip_I>(ClipFactory, clipElement);
                     // clipGuid is passed by ref and reused across iterations. Each clip writes its
