@@ -104,11 +104,11 @@ namespace _VL_Reactive_.Reactive
 {
     /// <summary>
     /// Runs the function on the thread pool each time start is set; the results come out of one
-    /// observable (the same one every frame).
+    /// observable (the same one every frame), which hands the last one to a late subscriber.
     /// </summary>
     public class Start_Cx5E5ey1sbWOrINWIDrTDF<T> : VLObject, IDisposable
     {
-        readonly System.Reactive.Subjects.Subject<T> results = new System.Reactive.Subjects.Subject<T>();
+        readonly System.Reactive.Subjects.ReplaySubject<T> results = new System.Reactive.Subjects.ReplaySubject<T>(1);
 
         Start_Cx5E5ey1sbWOrINWIDrTDF(NodeContext context) : base(context, NewIdentity()) { }
 
