@@ -6,7 +6,7 @@ using System.Threading;
 using Tilda.Sync;
 using Xunit;
 
-// Issue 9: the program's start, run as the README runs it, with the example timeline.
+// The program's start, run as the README runs it, with the example timeline.
 [Collection("Redis")]
 public class StartTests
 {

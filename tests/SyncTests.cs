@@ -9,7 +9,7 @@ using VL.Core;
 using Xenko.Core.Mathematics;
 using Xunit;
 
-// Issue 8: Redis sync (001_TildaSync) on TClient, two timelines on the redis-server at 127.0.0.1:6379.
+// Redis sync (001_TildaSync) on TClient, two timelines on the redis-server at 127.0.0.1:6379.
 [Collection("Redis")]
 public class SyncTests
 {
