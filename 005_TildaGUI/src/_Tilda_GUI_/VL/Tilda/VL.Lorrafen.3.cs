@@ -291,9 +291,9 @@ namespace _Tilda_GUI_.VL.Tilda
                 // Element 0 is the flag from the first label's button and element 1 from the
                 // second's, in the order of the label spread. Decons needs at least two entries,
                 // and the label spread always supplies exactly two.
-                bool Add_In = ____VL_Collections_Collections_Spread__Operations__Decons_115_1_1[0];
-                bool Remove_In = ____VL_Collections_Collections_Spread__Operations__Decons_115_1_1[1];
-                global::_Tilda_KeyframesClip_.VL.Tilda.RemoveAddKeyframe_AM2Y0BuWwrRMjpD2iZuaZo __RemoveAddKeyframe11_commited = __RemoveAddKeyframe11.Update(Timeline_In1, KClip_In1, Add_In, Remove_In);
+                bool Remove_In = ____VL_Collections_Collections_Spread__Operations__Decons_115_1_1[0];
+                bool Add_In = ____VL_Collections_Collections_Spread__Operations__Decons_115_1_1[1];
+                global::_Tilda_KeyframesClip_.VL.Tilda.RemoveAddKeyframe_AM2Y0BuWwrRMjpD2iZuaZo __RemoveAddKeyframe11_commited = __RemoveAddKeyframe11.Update(Timeline_In1, KClip_In1, Remove_In, Add_In);
                 // Stores the updated node back into the If region so it survives to the next
                 // active frame.
                 ____Group_19 = ____Group_19.Update(____Group_state1.__With__(__RemoveAddKeyframe11_commited));
