@@ -174,7 +174,7 @@ namespace _Tilda_VideoClip_.VL.Tilda
             playbackInstructionIn.Split(out var playbackDirectory, out var audioFile, out var in_, out var out_, out var loopCount_In, out var preroll, out var preload_count, out var blendFrames);
 
 
-            // While active, the incoming timecode is capped at the blend end plus the preload
+            // While inactive, the incoming timecode is capped at the blend end plus the preload
             // count. Example: blend end 137, preload 4 caps TC at 141.
             var maxPlaybackFrame = blendEndFrame + preload_count;
             var minTC = Ranges.Min<__WITNESS__, int>(TC_In, maxPlaybackFrame);
