@@ -122,21 +122,21 @@ namespace _Tilda_GUI_.VL.Tilda
             // True is passed as the Changed node's create input.
             output_50080 = _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS<System.Collections.Immutable.ImmutableHashSet<System.Guid>>.Create<__WITNESS__>(ctx_50080, input_50080);
 #pragma warning disable
-            var ctx_CKudrRafYEvMD8Ua0TtQpj = Node_Context.CreateSubContext(49925u);
-            var output_CKudrRafYEvMD8Ua0TtQpj = _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(ctx_CKudrRafYEvMD8Ua0TtQpj);
-            var ctx_Dunr74mDK4ENNkg0FFgCja = Node_Context.CreateSubContext(50029u);
-            var output_Dunr74mDK4ENNkg0FFgCja = _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr.Create(ctx_Dunr74mDK4ENNkg0FFgCja);
-            var ctx_Ex5DNPgS1yGP5WGDwK6wsl = Node_Context.CreateSubContext(48755u);
-            var output_Ex5DNPgS1yGP5WGDwK6wsl = _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(ctx_Ex5DNPgS1yGP5WGDwK6wsl);
+            var vKeyMatchCtx = Node_Context.CreateSubContext(49925u);
+            var vKeyMatch = _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(vKeyMatchCtx);
+            var pasteTogEdgeCtx = Node_Context.CreateSubContext(50029u);
+            var pasteTogEdge = _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr.Create(pasteTogEdgeCtx);
+            var controlKeyMatchCtx = Node_Context.CreateSubContext(48755u);
+            var controlKeyMatch = _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(controlKeyMatchCtx);
             var input_50072 = default(bool);
-            var output_J3xqsaNUnsZL2uqPTJcxRN = global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.CopyAndPaste_ANxBY80dvE4L3pCqPa8yPA.If_1>.Default;
-            var ctx_Nvru73OhR20NXcG1AiMc1N = Node_Context.CreateSubContext(48601u);
-            var output_Nvru73OhR20NXcG1AiMc1N = _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(ctx_Nvru73OhR20NXcG1AiMc1N);
-            var ctx_J9geU4sTsKDPyPqn4bDbLt = Node_Context.CreateSubContext(50223u);
-            var output_J9geU4sTsKDPyPqn4bDbLt = _Tilda_EnvelopeClip_.VL.Tilda.CheckEnvelopeEditingState_GTUXkqLFAB6O5FJkx4YM5O.Create(ctx_J9geU4sTsKDPyPqn4bDbLt);
-            var output_Tj8HgbpYwS6LdrrF7nsVu3 = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<IClip_I>();
+            var pasteIfManager = global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.CopyAndPaste_ANxBY80dvE4L3pCqPa8yPA.If_1>.Default;
+            var cKeyMatchCtx = Node_Context.CreateSubContext(48601u);
+            var cKeyMatch = _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(cKeyMatchCtx);
+            var envelopeEditingCheckCtx = Node_Context.CreateSubContext(50223u);
+            var envelopeEditingCheck = _Tilda_EnvelopeClip_.VL.Tilda.CheckEnvelopeEditingState_GTUXkqLFAB6O5FJkx4YM5O.Create(envelopeEditingCheckCtx);
+            var cachedClips = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<IClip_I>();
 #pragma warning restore
-            return new _Tilda_GUI_.VL.Tilda.CopyAndPaste_ANxBY80dvE4L3pCqPa8yPA(Node_Context, VLObject.NewIdentity(), output_50066, output_50080, output_CKudrRafYEvMD8Ua0TtQpj, output_Dunr74mDK4ENNkg0FFgCja, output_Ex5DNPgS1yGP5WGDwK6wsl, input_50072, output_J3xqsaNUnsZL2uqPTJcxRN, output_J9geU4sTsKDPyPqn4bDbLt, output_Nvru73OhR20NXcG1AiMc1N, output_Tj8HgbpYwS6LdrrF7nsVu3);
+            return new _Tilda_GUI_.VL.Tilda.CopyAndPaste_ANxBY80dvE4L3pCqPa8yPA(Node_Context, VLObject.NewIdentity(), output_50066, output_50080, vKeyMatch, pasteTogEdge, controlKeyMatch, input_50072, pasteIfManager, envelopeEditingCheck, cKeyMatch, cachedClips);
         }
 
         public _Tilda_GUI_.VL.Tilda.CopyAndPaste_ANxBY80dvE4L3pCqPa8yPA Update(_Tilda_Core_.VL.Tilda.TildaTimeline_C Timeline_In, _Tilda_GUI_.VL.Tilda.Editor_R Editor_In, out _Tilda_Core_.VL.Tilda.TildaTimeline_C Timeline_Out, out _Tilda_GUI_.VL.Tilda.Editor_R Editor_Out)
@@ -146,80 +146,80 @@ namespace _Tilda_GUI_.VL.Tilda
             var call_PressedKeys = Editor_In.GetPressedKeys(out var pressedKeys);
             var c_3199 = this.__slot_CKudrRafYEvMD8Ua0TtQpj;
             var match_Input = __slot_UMvka9KEUniOVdHJArnVP6;
-            var call_JAZ6rkI909LMtYWeC23T4K = c_3199.Update(pressedKeys, match_Input, out var match_Yes);
+            var vKeyMatch = c_3199.Update(pressedKeys, match_Input, out var match_Yes);
             var c_3200 = this.__slot_Ex5DNPgS1yGP5WGDwK6wsl;
             var match_Input_2 = __slot_Oo4Ee9gMi2yNWS8kev1hFX;
-            var call_eW6Awtc20MQP2XTSMeLU2U = c_3200.Update(pressedKeys, match_Input_2, out var match_Yes_2);
+            var controlKeyMatch = c_3200.Update(pressedKeys, match_Input_2, out var match_Yes_2);
             // Ctrl+V needs both the "V" match and the "ControlKey" match on the same frame.
-            var selectOp_WlMmNVhD045NPluOuj5kO6 = match_Yes && match_Yes_2;
-            var call_JgSsZTumcMeQJVwhbieh7c = _Tilda_GUI_.VL.Tilda.Logic._Operations_.StateEditing_State(Editor_In);
+            var ctrlVPressed = match_Yes && match_Yes_2;
+            var isEditing = _Tilda_GUI_.VL.Tilda.Logic._Operations_.StateEditing_State(Editor_In);
             // Being in the editing state blocks both paste and copy, because this negation is used
             // in both conditions.
-            var selectOp_mQ6IaAq5BwwMXHXC6MQQ6N = !call_JgSsZTumcMeQJVwhbieh7c;
-            var selectOp_nEdhNDjT8GrOFoZbiJCVsj = selectOp_WlMmNVhD045NPluOuj5kO6 && selectOp_mQ6IaAq5BwwMXHXC6MQQ6N;
-            var call_twVmuIWALHfLUsEOPg8GAo = _Tilda_GUI_.VL.Tilda.Logic._Operations_.StateLock_State(Editor_In, out var call_twVmuIWALHfLUsEOPg8GAo_retVal);
+            var notEditing = !isEditing;
+            var ctrlVNotEditing = ctrlVPressed && notEditing;
+            var isLocked = _Tilda_GUI_.VL.Tilda.Logic._Operations_.StateLock_State(Editor_In, out var notLocked);
             // Paste also requires the StateLock output to be true.
-            var selectOp_73YLFPXGcMMuvyskEPLPb1 = selectOp_nEdhNDjT8GrOFoZbiJCVsj && call_twVmuIWALHfLUsEOPg8GAo_retVal;
+            var pasteHeld = ctrlVNotEditing && notLocked;
             // Paste runs on the edge output of TogEdge, not on the held level, so holding the keys
             // pastes once rather than every frame.
-            var call_LM2kgxUTZB2NmPpkkRiwQs = c_3198.Update(selectOp_73YLFPXGcMMuvyskEPLPb1, out var o_6cXe, out var o_BvbU);
+            var pasteTogEdge = c_3198.Update(pasteHeld, out var o_6cXe, out var o_BvbU);
             var c_3201 = this.__slot_Nvru73OhR20NXcG1AiMc1N;
             var match_Input_3 = __slot_LFw0Z9fIda0QZMco8t8f3g;
-            var call_CH0otN5MgTUNW6fnLAPjhy = c_3201.Update(pressedKeys, match_Input_3, out var match_Yes_3);
+            var cKeyMatch = c_3201.Update(pressedKeys, match_Input_3, out var match_Yes_3);
             var if_Condition = __slot_J3xqsaNUnsZL2uqPTJcxRN;
             var if_Box = __slot_50066;
             var if_Box_2 = __slot_Tj8HgbpYwS6LdrrF7nsVu3;
-            var call_2XFiBc7NMCsMOH0wEbVf7S = Editor_In.GetSelectedClips(out var call_2XFiBc7NMCsMOH0wEbVf7S_retVal);
+            var selectedClipsEditor = Editor_In.GetSelectedClips(out var selectedGuids);
             var c_3202 = this.__slot_50080;
             // Changed reports true only when the set of selected Guids differs from the previous
             // frame. The clip snapshot below is rebuilt only then.
-            var call_OopQDbKyenxQS4lGH2K3Oy = c_3202.Update(call_2XFiBc7NMCsMOH0wEbVf7S_retVal, out var o_xg51, out var o_UAuX);
-            var selectOp_EuCkLOdGejBMUPkNterDTK = false;
+            var selectionChangedNode = c_3202.Update(selectedGuids, out var o_xg51, out var o_UAuX);
+            var constantFalse = false;
             // ORing with a constant false leaves the rebuild condition equal to the Changed
             // output.
-            var selectOp_PsfghNWFgLuPmLysYYT0RN = selectOp_EuCkLOdGejBMUPkNterDTK || o_xg51;
+            var rebuildSnapshot = constantFalse || o_xg51;
             var c_3203 = __slot_50072;
             // On frames without a selection change, the spread cached from the last rebuild is
             // reused. Copy therefore stores the clips as they were when the selection last
             // changed, not as they are at copy time.
-            var call_XohOUKyOBRkQTMULl13VEt = global::VL.Lib.Primitive.IDisposableUtils.TryDisposeCacheRegion<global::VL.Lib.Collections.Spread<_Tilda_Core_.VL.Tilda.IClip_I>>(if_Box_2, selectOp_PsfghNWFgLuPmLysYYT0RN, c_3203);
+            var cachedClips = global::VL.Lib.Primitive.IDisposableUtils.TryDisposeCacheRegion<global::VL.Lib.Collections.Spread<_Tilda_Core_.VL.Tilda.IClip_I>>(if_Box_2, rebuildSnapshot, c_3203);
             var if_Yes = if_Box;
             global::VL.Lib.Collections.Spread<_Tilda_Core_.VL.Tilda.IClip_I> if_Yes_2;
-            if (selectOp_PsfghNWFgLuPmLysYYT0RN)
+            if (rebuildSnapshot)
             {
                 if (!if_Yes.GetState(out var if_Box_3))
                 {
                     if_Box_3 = new _Tilda_GUI_.VL.Tilda.CopyAndPaste_ANxBY80dvE4L3pCqPa8yPA.If_2(Context, VLObject.NewIdentity(), _VL_Collections_.Collections.Spread._Operations_.CreateDefault<IClip_I>());
                 }
-                var builder_EkxJqOxb7J9Ojjk4m5Sq40 = global::VL.Core.CompilerServices.CollectionBuilders.GetBuilder<_Tilda_Core_.VL.Tilda.IClip_I>(if_Box_3.__splicer__50124, 16);
-                global::VL.Lib.Collections.Spread<_Tilda_Core_.VL.Tilda.IClip_I> create_smQbfvXz2zEN4JzhyD8aDQ;
+                var clipsBuilder = global::VL.Core.CompilerServices.CollectionBuilders.GetBuilder<_Tilda_Core_.VL.Tilda.IClip_I>(if_Box_3.__splicer__50124, 16);
+                global::VL.Lib.Collections.Spread<_Tilda_Core_.VL.Tilda.IClip_I> selectedClips;
                 try
                 {
                     // Each selected Guid is looked up in Timeline_In, and the first GetClip output
                     // is kept in selection order.
-                    foreach (var iteration in call_2XFiBc7NMCsMOH0wEbVf7S_retVal)
+                    foreach (var iteration in selectedGuids)
                     {
                         var GUID = iteration;
-                        var call_qqhLR9HH9Mc9obFimmc98o = Timeline_In.GetClip(GUID, out var call_qqhLR9HH9Mc9obFimmc98o_retVal, out var call_qqhLR9HH9Mc9obFimmc98o_retVal_2);
-                        var create_J5JXNUrtoi4ML3CDiKl4dx = call_qqhLR9HH9Mc9obFimmc98o_retVal;
-                        builder_EkxJqOxb7J9Ojjk4m5Sq40.Add(create_J5JXNUrtoi4ML3CDiKl4dx);
+                        var getClipTimeline = Timeline_In.GetClip(GUID, out var foundClip, out var clipExists);
+                        var selectedClip = foundClip;
+                        clipsBuilder.Add(selectedClip);
                     }
                 }
                 finally
                 {
                     // Commit runs in finally so the builder is closed even if a lookup throws.
-                    create_smQbfvXz2zEN4JzhyD8aDQ = builder_EkxJqOxb7J9Ojjk4m5Sq40.Commit();
+                    selectedClips = clipsBuilder.Commit();
                 }
-                if_Yes_2 = create_smQbfvXz2zEN4JzhyD8aDQ;
-                if_Yes = if_Yes.Update(if_Box_3.__With__(create_smQbfvXz2zEN4JzhyD8aDQ));
+                if_Yes_2 = selectedClips;
+                if_Yes = if_Yes.Update(if_Box_3.__With__(selectedClips));
             }
             else
             {
-                if_Yes_2 = call_XohOUKyOBRkQTMULl13VEt;
+                if_Yes_2 = cachedClips;
             }
             var c_3204 = this.__slot_J9geU4sTsKDPyPqn4bDbLt;
             var input_EnvelopeEditing = "";
-            var call_JsNOHeOxAUrMC2UfEPUlfR = c_3204.Update(input_EnvelopeEditing, out var call_JsNOHeOxAUrMC2UfEPUlfR_retVal);
+            var envelopeEditingCheck = c_3204.Update(input_EnvelopeEditing, out var envelopeEditingOn);
             var if_Yes_3 = if_Condition;
             if (o_6cXe)
             {
@@ -227,80 +227,80 @@ namespace _Tilda_GUI_.VL.Tilda
                 {
                     if_Box_4 = new _Tilda_GUI_.VL.Tilda.CopyAndPaste_ANxBY80dvE4L3pCqPa8yPA.If_1(Context, VLObject.NewIdentity());
                 }
-                var call_Q9qMU7WYqljNK8uGHsYOx1 = ClipboardManager_C.CreateDefault();
-                var o_GOXM = call_Q9qMU7WYqljNK8uGHsYOx1;
+                var pasteClipboard = ClipboardManager_C.CreateDefault();
+                var o_GOXM = pasteClipboard;
                 var c_3205 = o_GOXM;
-                var call_nh9RyrR5xkDLPT50UlMDNW = c_3205.GetClipboard(out var call_nh9RyrR5xkDLPT50UlMDNW_retVal, out var call_nh9RyrR5xkDLPT50UlMDNW_retVal_2);
+                var getClipboardManager = c_3205.GetClipboard(out var clipboardCount, out var clipboardClips);
                 // Start of the running minimum over clip starts. It must exceed any real start
                 // frame so the first clip always replaces it.
-                var create_KBB8y9hVBOBMj9OxaQbg3W = 999999999;
-                var mutate_BB2VFWdlKhiNY8heEHyiQx = create_KBB8y9hVBOBMj9OxaQbg3W;
-                var mutate_2pFs12IIb4SMCNgOyEmvxE = 0;
+                var initialMinStart = 999999999;
+                var minStart = initialMinStart;
+                var maxEnd = 0;
                 // First pass over the clipboard finds the earliest start and the latest end (start
                 // plus the fifth Split output). For clips at 100 with length 50 and at 180 with
                 // length 20, the minimum is 100 and the maximum end is 200.
-                foreach (var iteration_2 in global::VL.Core.CompilerServices.CollectionExtensions.AsArray<_Tilda_Core_.VL.Tilda.IClip_I>(call_nh9RyrR5xkDLPT50UlMDNW_retVal_2))
+                foreach (var iteration_2 in global::VL.Core.CompilerServices.CollectionExtensions.AsArray<_Tilda_Core_.VL.Tilda.IClip_I>(clipboardClips))
                 {
                     var Clip_In = iteration_2;
-                    var call_pwQk2vXdVS2LGLCdptAdTp = Clip_In.Split(out var call_pwQk2vXdVS2LGLCdptAdTp_retVal, out var call_pwQk2vXdVS2LGLCdptAdTp_retVal_2, out var call_pwQk2vXdVS2LGLCdptAdTp_retVal_3, out var call_pwQk2vXdVS2LGLCdptAdTp_retVal_4, out var call_pwQk2vXdVS2LGLCdptAdTp_retVal_5, out var call_pwQk2vXdVS2LGLCdptAdTp_retVal_6, out var call_pwQk2vXdVS2LGLCdptAdTp_retVal_7, out var call_pwQk2vXdVS2LGLCdptAdTp_retVal_8, out var call_pwQk2vXdVS2LGLCdptAdTp_retVal_9, out var call_pwQk2vXdVS2LGLCdptAdTp_retVal_10, out var call_pwQk2vXdVS2LGLCdptAdTp_retVal_11);
-                    var selectOp_Rbu2pmrjqrwQ1FTgmo4v6h = call_pwQk2vXdVS2LGLCdptAdTp_retVal_4 < mutate_BB2VFWdlKhiNY8heEHyiQx;
-                    var selectOp_dDcOCq7Nh69OykLG7LbYzM = global::VL.Lib.Control.SwitchNodes.Switch<System.Int32>(selectOp_Rbu2pmrjqrwQ1FTgmo4v6h, mutate_BB2VFWdlKhiNY8heEHyiQx, call_pwQk2vXdVS2LGLCdptAdTp_retVal_4);
-                    var bin_IKuDyKBxkdJMP2ri3FfvPD = call_pwQk2vXdVS2LGLCdptAdTp_retVal_4 + call_pwQk2vXdVS2LGLCdptAdTp_retVal_5;
-                    var bin_OL380KrQpjQQM2bMPb6gfS = bin_IKuDyKBxkdJMP2ri3FfvPD > mutate_2pFs12IIb4SMCNgOyEmvxE;
-                    var selectOp_vr6qSblhkzokQd5Y1kCF3l = global::VL.Lib.Control.SwitchNodes.Switch<System.Int32>(bin_OL380KrQpjQQM2bMPb6gfS, mutate_2pFs12IIb4SMCNgOyEmvxE, bin_IKuDyKBxkdJMP2ri3FfvPD);
-                    mutate_BB2VFWdlKhiNY8heEHyiQx = selectOp_dDcOCq7Nh69OykLG7LbYzM;
-                    mutate_2pFs12IIb4SMCNgOyEmvxE = selectOp_vr6qSblhkzokQd5Y1kCF3l;
+                    var splitClip = Clip_In.Split(out var clipName, out var clipGuid, out var clipY, out var clipStart, out var clipDuration, out var clipFadeIn, out var clipFadeOut, out var clipVariable, out var clipCategory, out var clipInPoint, out var clipSourceDuration);
+                    var startIsEarlier = clipStart < minStart;
+                    var newMinStart = global::VL.Lib.Control.SwitchNodes.Switch<System.Int32>(startIsEarlier, minStart, clipStart);
+                    var clipEnd = clipStart + clipDuration;
+                    var endIsLater = clipEnd > maxEnd;
+                    var newMaxEnd = global::VL.Lib.Control.SwitchNodes.Switch<System.Int32>(endIsLater, maxEnd, clipEnd);
+                    minStart = newMinStart;
+                    maxEnd = newMaxEnd;
                 }
                 // Width of the pasted block from the earliest start to the latest end. In the
                 // example this is 200 - 100 = 100.
-                var bin_LxFOzEolrRxG0QUhPiRi1F = Math.Max(0, mutate_2pFs12IIb4SMCNgOyEmvxE - mutate_BB2VFWdlKhiNY8heEHyiQx);
-                var call_9XasliX4FHmLbk4utMIo8B = Timeline_In.GetCategories(out var call_9XasliX4FHmLbk4utMIo8B_retVal);
-                var call_hXiiLlWdYVLPB1W2jzyG7g = Timeline_In.GetTC(out var call_hXiiLlWdYVLPB1W2jzyG7g_retVal);
+                var pasteWidth = Math.Max(0, maxEnd - minStart);
+                var categoryTimeline = Timeline_In.GetCategories(out var categories);
+                var tcTimeline = Timeline_In.GetTC(out var cursorFrame);
                 // The cursor's new position is just past the pasted block. With the cursor at 500
                 // and a width of 100, it moves to 600.
-                var bin_elA3bMPcgkFOm1a1Mxb5fC = call_hXiiLlWdYVLPB1W2jzyG7g_retVal + bin_LxFOzEolrRxG0QUhPiRi1F;
+                var newCursorFrame = cursorFrame + pasteWidth;
                 // The shift that moves the earliest clip onto the cursor. Every clip keeps its
                 // offset from that clip, so clips at 100 and 180 land at 500 and 580.
-                var bin_JMNIPChSzQoPYDj2HzXq87 = call_hXiiLlWdYVLPB1W2jzyG7g_retVal - mutate_BB2VFWdlKhiNY8heEHyiQx;
+                var pasteShift = cursorFrame - minStart;
                 // Second pass over the same clipboard array. It needs the minimum from the first
                 // pass, so the two loops cannot be merged.
-                foreach (var iteration_3 in global::VL.Core.CompilerServices.CollectionExtensions.AsArray<_Tilda_Core_.VL.Tilda.IClip_I>(call_nh9RyrR5xkDLPT50UlMDNW_retVal_2))
+                foreach (var iteration_3 in global::VL.Core.CompilerServices.CollectionExtensions.AsArray<_Tilda_Core_.VL.Tilda.IClip_I>(clipboardClips))
                 {
                     var Clip_In_2 = iteration_3;
-                    var call_0114csd0QU5MOSRRHdBxwR = Clip_In_2.Split(out var call_0114csd0QU5MOSRRHdBxwR_retVal, out var call_0114csd0QU5MOSRRHdBxwR_retVal_2, out var call_0114csd0QU5MOSRRHdBxwR_retVal_3, out var call_0114csd0QU5MOSRRHdBxwR_retVal_4, out var call_0114csd0QU5MOSRRHdBxwR_retVal_5, out var call_0114csd0QU5MOSRRHdBxwR_retVal_6, out var call_0114csd0QU5MOSRRHdBxwR_retVal_7, out var call_0114csd0QU5MOSRRHdBxwR_retVal_8, out var call_0114csd0QU5MOSRRHdBxwR_retVal_9, out var call_0114csd0QU5MOSRRHdBxwR_retVal_10, out var call_0114csd0QU5MOSRRHdBxwR_retVal_11);
+                    var splitClip = Clip_In_2.Split(out var clipName, out var clipGuid, out var clipY, out var clipStart, out var clipDuration, out var clipFadeIn, out var clipFadeOut, out var clipVariable, out var clipCategory, out var clipInPoint, out var clipSourceDuration);
                     // Each pasted clip gets a fresh Guid so that pasting the same clipboard twice
                     // never repeats an id already on the timeline.
-                    var call_ai8iXFbwvBkPksxC7iAQeE = System.Guid.NewGuid();
-                    var call_eHbYF5tQFQWMxl6c3Py3VH = call_0114csd0QU5MOSRRHdBxwR.SetGUID(call_ai8iXFbwvBkPksxC7iAQeE);
-                    var call_5M47Nm74uARLq6OsyPC2jK = call_9XasliX4FHmLbk4utMIo8B_retVal.Keys;
+                    var newGuid = System.Guid.NewGuid();
+                    var clipWithNewGuid = splitClip.SetGUID(newGuid);
+                    var categoryNames = categories.Keys;
                     // String equality from __WITNESS__ decides whether the clip's category name
                     // (ninth Split output) is already a key.
-                    var call_2QZHCyWSp2UMKMZ9yQyP6P = _VL_Collections_.Collections.Sequence._Operations_.Contains<__WITNESS__, string>(call_5M47Nm74uARLq6OsyPC2jK, call_0114csd0QU5MOSRRHdBxwR_retVal_9);
-                    var unary_RZWazuUsIhnMYsfTUQJAOg = !call_2QZHCyWSp2UMKMZ9yQyP6P;
-                    var bin_86jOHpGqaqfPS7NLXKv0LW = bin_JMNIPChSzQoPYDj2HzXq87 + call_0114csd0QU5MOSRRHdBxwR_retVal_4;
-                    var call_2lmVQj5nkEbKPu2SB5PA9J = call_eHbYF5tQFQWMxl6c3Py3VH.SetStartframe(bin_86jOHpGqaqfPS7NLXKv0LW);
+                    var categoryExists = _VL_Collections_.Collections.Sequence._Operations_.Contains<__WITNESS__, string>(categoryNames, clipCategory);
+                    var categoryMissing = !categoryExists;
+                    var pastedStart = pasteShift + clipStart;
+                    var pastedClip = clipWithNewGuid.SetStartframe(pastedStart);
                     // The clip is added to Timeline_In itself, and that same object is returned as
                     // Timeline_Out.
-                    var call_6nkE3QG6MS1M7DMsfKmCeL = Timeline_In.AddClip(call_2lmVQj5nkEbKPu2SB5PA9J);
+                    var addClipTimeline = Timeline_In.AddClip(pastedClip);
                     // A category is created only when its name is missing, so existing category
                     // colours are kept. Because it is added to the category object fetched before
                     // the loop, later clips with the same name find it and do not create it again.
-                    if (unary_RZWazuUsIhnMYsfTUQJAOg)
+                    if (categoryMissing)
                     {
-                        var create_pwzvLr9fvELOwdzE8WYK9N = 0f;
-                        var create_GLkgeCYAPKMLGtnSUWzJEz = 1f;
+                        var hueMin = 0f;
+                        var hueMax = 1f;
                         // Random hue over the full 0 to 1 range. Saturation is 1, lightness is
                         // kept between 0.6 and 0.8 so the colour stays light, and alpha is 1.
-                        var call_DOBU3oAfTNij8HHh8Dfagc = global::VL.Lib.Mathematics.Noise.Random(create_pwzvLr9fvELOwdzE8WYK9N, create_GLkgeCYAPKMLGtnSUWzJEz);
-                        var create_v1xiwWVUSAxMKnTeXmb0qN = 0.6f;
-                        var create_7HoQk5XXHKb0OfcptpY98t = 0.8f;
-                        var call_FkTH0DPM4ChQZBTPTkPsAo = global::VL.Lib.Mathematics.Noise.Random(create_v1xiwWVUSAxMKnTeXmb0qN, create_7HoQk5XXHKb0OfcptpY98t);
-                        var create_MEbf0PxGlfaNyTj39WORc9 = 1f;
-                        var create_U5VZiQVNrlSNj31UUN9Xtk = 1f;
-                        var create_C9xz7McVG1gNbeypm51qhU = global::VL.Lib.ColorMath.ColorConversions.FromHSL(call_DOBU3oAfTNij8HHh8Dfagc, create_MEbf0PxGlfaNyTj39WORc9, call_FkTH0DPM4ChQZBTPTkPsAo, create_U5VZiQVNrlSNj31UUN9Xtk);
-                        var ctx_UNx4cUrO2hONN5PW2Ixops = Context.CreateSubContext(49216u);
-                        var output_UNx4cUrO2hONN5PW2Ixops = _Tilda_Core_.VL.Tilda.TildaCategory_R.Create(ctx_UNx4cUrO2hONN5PW2Ixops, call_0114csd0QU5MOSRRHdBxwR_retVal_9, create_C9xz7McVG1gNbeypm51qhU);
-                        var call_KkBQ8EUmBe1RY6HJQCfZVU = call_9XasliX4FHmLbk4utMIo8B.AddCategory(output_UNx4cUrO2hONN5PW2Ixops);
+                        var hue = global::VL.Lib.Mathematics.Noise.Random(hueMin, hueMax);
+                        var lightnessMin = 0.6f;
+                        var lightnessMax = 0.8f;
+                        var lightness = global::VL.Lib.Mathematics.Noise.Random(lightnessMin, lightnessMax);
+                        var saturation = 1f;
+                        var alpha = 1f;
+                        var categoryColor = global::VL.Lib.ColorMath.ColorConversions.FromHSL(hue, saturation, lightness, alpha);
+                        var categoryCtx = Context.CreateSubContext(49216u);
+                        var newCategory = _Tilda_Core_.VL.Tilda.TildaCategory_R.Create(categoryCtx, clipCategory, categoryColor);
+                        var addCategoryTimeline = categoryTimeline.AddCategory(newCategory);
                     }
                     else
                     {
@@ -309,7 +309,7 @@ namespace _Tilda_GUI_.VL.Tilda
                 var input_SetTC = false;
                 // The cursor is moved only after all clips are added. False is passed as the
                 // second SetTC input.
-                var call_JoR1nANkYd9OYxPNu1499q = call_hXiiLlWdYVLPB1W2jzyG7g.SetTC(bin_elA3bMPcgkFOm1a1Mxb5fC, input_SetTC);
+                var setTcTimeline = tcTimeline.SetTC(newCursorFrame, input_SetTC);
                 if_Yes_3 = if_Yes_3.Update(if_Box_4.__With__());
             }
             else
@@ -317,26 +317,26 @@ namespace _Tilda_GUI_.VL.Tilda
             }
             // Ctrl+C reuses the "ControlKey" match from paste and adds the "C" match. It checks
             // only the editing state, not the lock.
-            var bin_VmqDaxec6uaNneKS5uuOQB = match_Yes_3 && match_Yes_2;
-            var binOp_FTss1wOf5kBPU00k5HWWoP = bin_VmqDaxec6uaNneKS5uuOQB && selectOp_mQ6IaAq5BwwMXHXC6MQQ6N;
-            if (binOp_FTss1wOf5kBPU00k5HWWoP)
+            var ctrlCPressed = match_Yes_3 && match_Yes_2;
+            var copyRequested = ctrlCPressed && notEditing;
+            if (copyRequested)
             {
-                var call_r5U4iOgYxxKlsxIlYAiPAN = ClipboardManager_C.CreateDefault();
-                var o_4nvI = call_r5U4iOgYxxKlsxIlYAiPAN;
+                var copyClipboard = ClipboardManager_C.CreateDefault();
+                var o_4nvI = copyClipboard;
                 var c_3207 = o_4nvI;
                 // A new ClipboardManager_C is made for each copy and each paste. The contents must
                 // therefore be held outside this instance, or the paste would read nothing.
-                var call_op2TSZOrH01N1YdXbgLtxv = c_3207.SetClipboard(if_Yes_2);
+                var setClipboardManager = c_3207.SetClipboard(if_Yes_2);
             }
             else
             {
             }
-            var output_Hw7OuURoMoQMTxqite5i0q = Timeline_In;
-            var output_IuY5OAv2d6oMvuCOffSTZq = Editor_In;
+            var timelineOut = Timeline_In;
+            var editorOut = Editor_In;
 #pragma warning restore
-            Timeline_Out = output_Hw7OuURoMoQMTxqite5i0q;
-            Editor_Out = output_IuY5OAv2d6oMvuCOffSTZq;
-            return __With__(if_Yes, call_OopQDbKyenxQS4lGH2K3Oy, call_JAZ6rkI909LMtYWeC23T4K, call_LM2kgxUTZB2NmPpkkRiwQs, call_eW6Awtc20MQP2XTSMeLU2U, selectOp_73YLFPXGcMMuvyskEPLPb1, if_Yes_3, call_JsNOHeOxAUrMC2UfEPUlfR, call_CH0otN5MgTUNW6fnLAPjhy, if_Yes_2);
+            Timeline_Out = timelineOut;
+            Editor_Out = editorOut;
+            return __With__(if_Yes, selectionChangedNode, vKeyMatch, pasteTogEdge, controlKeyMatch, pasteHeld, if_Yes_3, envelopeEditingCheck, cKeyMatch, if_Yes_2);
         }
 
         [CreateDefault()]
