@@ -58,11 +58,11 @@ namespace _Tilda_GUI_.VL.Tilda
             // Sub-context ids match the TracingIds on the slot fields (73790 and 74121). The
             // matcher built under 74121 is passed first, into the HWQ slot, and the 73790 one into
             // the R6f slot. The constructor argument order must keep following this pairing.
-            global::VL.Core.NodeContext node_Context_R7R4xNdGeZNLbzjHDxGsOB7 = Node_Context.CreateSubContext(73790u);
-            _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ s_FN7ERpT8oo1PitytEelkvH = _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(node_Context_R7R4xNdGeZNLbzjHDxGsOB7);
-            global::VL.Core.NodeContext node_Context_KmQW13Ua7UANfEUsrPdFNvN = Node_Context.CreateSubContext(74121u);
-            _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ by_O0hnKf5tW5kN3dkbnGzGQS = _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(node_Context_KmQW13Ua7UANfEUsrPdFNvN);
-            return new ChooseOperation_RhSGhsVJkIGMSZmYj2z8oK(Node_Context, global::VL.Core.VLObject.NewIdentity(), by_O0hnKf5tW5kN3dkbnGzGQS, s_FN7ERpT8oo1PitytEelkvH);
+            global::VL.Core.NodeContext menuMatchContext = Node_Context.CreateSubContext(73790u);
+            _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ menuMatch = _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(menuMatchContext);
+            global::VL.Core.NodeContext controlMatchContext = Node_Context.CreateSubContext(74121u);
+            _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ controlMatch = _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(controlMatchContext);
+            return new ChooseOperation_RhSGhsVJkIGMSZmYj2z8oK(Node_Context, global::VL.Core.VLObject.NewIdentity(), controlMatch, menuMatch);
         }
         
         /// <summary>
@@ -77,226 +77,226 @@ namespace _Tilda_GUI_.VL.Tilda
             // __With__ at the end. This carries key state into the next call.
             _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ value_rt171469 = __slot_HWQElRSrSZMPvGraaVHMDU;
             string name_rt171469 = "ControlKey";
-            _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ value_i2IONbQXOr5OirlR59aG2m;
-            bool hasChanged_s9jyhgh6LbtL8SagwOjTek;
-            value_i2IONbQXOr5OirlR59aG2m = value_rt171469.Update(Keys_In, name_rt171469, out hasChanged_s9jyhgh6LbtL8SagwOjTek);
+            _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ updatedControlMatch;
+            bool controlPressed;
+            updatedControlMatch = value_rt171469.Update(Keys_In, name_rt171469, out controlPressed);
             // This flag is true when the "ControlKey" matcher's hasChanged output is false. The
             // trim-start and trim-end branches require it, as do both keep-fade branches.
-            bool Not_RWKVp5MlTXPQhj0OkCUfti = (!hasChanged_s9jyhgh6LbtL8SagwOjTek);
+            bool controlNotPressed = (!controlPressed);
             _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ value_rt174894 = __slot_R6fZeQfcn8NMvxTcaHLvsQ;
             string name_rt174894 = "Menu";
-            _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ value_W486WhNQkekLTxlxgbJNV1;
-            bool hasChanged_vkG9uT20mR01PUAWnGIqnl;
-            value_W486WhNQkekLTxlxgbJNV1 = value_rt174894.Update(Keys_In, name_rt174894, out hasChanged_vkG9uT20mR01PUAWnGIqnl);
-            bool Not_YoxgzOKWhLiLxuAObgFhzR = (!hasChanged_vkG9uT20mR01PUAWnGIqnl);
+            _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ updatedMenuMatch;
+            bool menuPressed;
+            updatedMenuMatch = value_rt174894.Update(Keys_In, name_rt174894, out menuPressed);
+            bool menuNotPressed = (!menuPressed);
             // Plain trims need both key flags false.
-            bool and_yrFmaavdYvxMPMQvfKElQS = (Not_RWKVp5MlTXPQhj0OkCUfti && Not_YoxgzOKWhLiLxuAObgFhzR);
-            Modifiers_R transform_REDECowSXCXOL4d0gCUSgZ;
-            global::VL.Lib.Collections.Spread<Xenko.Core.Mathematics.RectangleF> SpreadEnabled_LcK0yD6k3BJPcGstHZzb4r;
-            global::VL.Lib.Collections.Spread<bool> Enabled_rO7Sc1JAlQcP0j2IqSWvRl;
-            global::VL.Lib.Collections.Spread<Xenko.Core.Mathematics.RectangleF> SpreadScroll_Ckda1QEfiLPNQvMnLXpZ5y;
-            global::VL.Lib.Collections.Spread<bool> Scroll_GUcf9uzYVPPMLfj8gCCwBy;
-            transform_REDECowSXCXOL4d0gCUSgZ = Modifiers_In.Split(out SpreadEnabled_LcK0yD6k3BJPcGstHZzb4r, out Enabled_rO7Sc1JAlQcP0j2IqSWvRl, out SpreadScroll_Ckda1QEfiLPNQvMnLXpZ5y, out Scroll_GUcf9uzYVPPMLfj8gCCwBy);
-            int slice_index_OsZAPyNE2uyOmuMFfCx5S1 = 0;
+            bool noKeysForTrimStart = (controlNotPressed && menuNotPressed);
+            Modifiers_R splitModifiers;
+            global::VL.Lib.Collections.Spread<Xenko.Core.Mathematics.RectangleF> enabledRects;
+            global::VL.Lib.Collections.Spread<bool> enabled;
+            global::VL.Lib.Collections.Spread<Xenko.Core.Mathematics.RectangleF> scrollRects;
+            global::VL.Lib.Collections.Spread<bool> scroll;
+            splitModifiers = Modifiers_In.Split(out enabledRects, out enabled, out scrollRects, out scroll);
+            int startEnabledIndex = 0;
             // GetSlice is given a default of false, so an Enabled spread with fewer than one
             // element reads as false instead of throwing. The same default guards indices 0 and 1
             // on both spreads below.
-            bool slice_x_B127JoWlp8TMRt9aGPhWUN = global::VL.Lib.Collections.SpreadNodes.GetSlice<bool>(Enabled_rO7Sc1JAlQcP0j2IqSWvRl, false, slice_index_OsZAPyNE2uyOmuMFfCx5S1);
-            bool and_BeBGxjEVROaMlwQwdhhRHy = (and_yrFmaavdYvxMPMQvfKElQS && slice_x_B127JoWlp8TMRt9aGPhWUN);
-            _Tilda_Core_.VL.Tilda.ClipOperation_C if_SN6ldovOTNfRKcSlawuwlh;
-            _Tilda_Core_.VL.Tilda.TildaTimeline_C if_BuKAkTJ2qAiOt5k8qaLkg5;
+            bool startEnabled = global::VL.Lib.Collections.SpreadNodes.GetSlice<bool>(enabled, false, startEnabledIndex);
+            bool doTrimStart = (noKeysForTrimStart && startEnabled);
+            _Tilda_Core_.VL.Tilda.ClipOperation_C afterTrimStartOp;
+            _Tilda_Core_.VL.Tilda.TildaTimeline_C afterTrimStartTimeline;
             // Trim start applies when neither key flag is set and Enabled[0] is true.
-            if (and_BeBGxjEVROaMlwQwdhhRHy)
+            if (doTrimStart)
             {
-                _Tilda_Core_.VL.Tilda.ClipOperation_C op_RcbK9s1GN27RZHNPbhJhXE;
-                _Tilda_Core_.VL.Tilda.IClip_I Clip_OsNMcVUrO0yJQVGBe0qQYq;
+                _Tilda_Core_.VL.Tilda.ClipOperation_C trimStartOp;
+                _Tilda_Core_.VL.Tilda.IClip_I trimStartClip;
                 // The edited clip is written back into the timeline straight away, so later stages
                 // act on the updated timeline.
-                op_RcbK9s1GN27RZHNPbhJhXE = ClipOperation_In.TrimStart(out Clip_OsNMcVUrO0yJQVGBe0qQYq);
-                _Tilda_Core_.VL.Tilda.TildaTimeline_C SetClip_xoRsMmZ4YEzModyqRNtpUx = Timeline_In.SetClip(Clip_OsNMcVUrO0yJQVGBe0qQYq);
-                if_BuKAkTJ2qAiOt5k8qaLkg5 = SetClip_xoRsMmZ4YEzModyqRNtpUx;
-                if_SN6ldovOTNfRKcSlawuwlh = op_RcbK9s1GN27RZHNPbhJhXE;
+                trimStartOp = ClipOperation_In.TrimStart(out trimStartClip);
+                _Tilda_Core_.VL.Tilda.TildaTimeline_C trimStartTimeline = Timeline_In.SetClip(trimStartClip);
+                afterTrimStartTimeline = trimStartTimeline;
+                afterTrimStartOp = trimStartOp;
             }
             else
             {
-                if_SN6ldovOTNfRKcSlawuwlh = ClipOperation_In;
-                if_BuKAkTJ2qAiOt5k8qaLkg5 = Timeline_In;
+                afterTrimStartOp = ClipOperation_In;
+                afterTrimStartTimeline = Timeline_In;
             }
-            bool and_kmZ8kMwyjVvO9LjEeTGn2R = (Not_RWKVp5MlTXPQhj0OkCUfti && Not_YoxgzOKWhLiLxuAObgFhzR);
-            int slice_index_g2jcVKMKyhrQanCILtUGzI = 1;
-            bool slice_x_r1g5ebXJXf0O4HyyVvLmcH = global::VL.Lib.Collections.SpreadNodes.GetSlice<bool>(Enabled_rO7Sc1JAlQcP0j2IqSWvRl, false, slice_index_g2jcVKMKyhrQanCILtUGzI);
-            bool and_xeJsuxflFtbMT3iAZ03mUV = (and_kmZ8kMwyjVvO9LjEeTGn2R && slice_x_r1g5ebXJXf0O4HyyVvLmcH);
-            _Tilda_Core_.VL.Tilda.ClipOperation_C if_gfpmacJCIEMQG07r0oeMe8;
-            _Tilda_Core_.VL.Tilda.TildaTimeline_C if_nCHQh4UWDoZNOZC6eWm38u;
+            bool noKeysForTrimEnd = (controlNotPressed && menuNotPressed);
+            int endEnabledIndex = 1;
+            bool endEnabled = global::VL.Lib.Collections.SpreadNodes.GetSlice<bool>(enabled, false, endEnabledIndex);
+            bool doTrimEnd = (noKeysForTrimEnd && endEnabled);
+            _Tilda_Core_.VL.Tilda.ClipOperation_C afterTrimEndOp;
+            _Tilda_Core_.VL.Tilda.TildaTimeline_C afterTrimEndTimeline;
             // Trim end uses Enabled[1]. It runs on the result of the trim-start stage, so with
             // both handles enabled both trims are applied in sequence.
-            if (and_xeJsuxflFtbMT3iAZ03mUV)
+            if (doTrimEnd)
             {
-                _Tilda_Core_.VL.Tilda.ClipOperation_C op_Mfr14skeAjOO6NYaO3tkFq;
-                _Tilda_Core_.VL.Tilda.IClip_I Clip_BprMnqjfsmxNX2IFZYstnP;
-                op_Mfr14skeAjOO6NYaO3tkFq = if_SN6ldovOTNfRKcSlawuwlh.TrimEnd(out Clip_BprMnqjfsmxNX2IFZYstnP);
-                if_gfpmacJCIEMQG07r0oeMe8 = op_Mfr14skeAjOO6NYaO3tkFq;
-                _Tilda_Core_.VL.Tilda.TildaTimeline_C SetClip_OFOjszuGvKtL0ie0KZvD2O = if_BuKAkTJ2qAiOt5k8qaLkg5.SetClip(Clip_BprMnqjfsmxNX2IFZYstnP);
-                if_nCHQh4UWDoZNOZC6eWm38u = SetClip_OFOjszuGvKtL0ie0KZvD2O;
+                _Tilda_Core_.VL.Tilda.ClipOperation_C trimEndOp;
+                _Tilda_Core_.VL.Tilda.IClip_I trimEndClip;
+                trimEndOp = afterTrimStartOp.TrimEnd(out trimEndClip);
+                afterTrimEndOp = trimEndOp;
+                _Tilda_Core_.VL.Tilda.TildaTimeline_C trimEndTimeline = afterTrimStartTimeline.SetClip(trimEndClip);
+                afterTrimEndTimeline = trimEndTimeline;
             }
             else
             {
-                if_gfpmacJCIEMQG07r0oeMe8 = if_SN6ldovOTNfRKcSlawuwlh;
-                if_nCHQh4UWDoZNOZC6eWm38u = if_BuKAkTJ2qAiOt5k8qaLkg5;
+                afterTrimEndOp = afterTrimStartOp;
+                afterTrimEndTimeline = afterTrimStartTimeline;
             }
             // This runs when Enabled[0] is true, the "Menu" hasChanged is true and the
             // "ControlKey" hasChanged is false.
-            bool and_pHu5Wo2hMciM7zvoCqSQ4u = ((slice_x_B127JoWlp8TMRt9aGPhWUN && hasChanged_vkG9uT20mR01PUAWnGIqnl) && Not_RWKVp5MlTXPQhj0OkCUfti);
-            _Tilda_Core_.VL.Tilda.ClipOperation_C if_KypKg1zZbdKc5uTe58I1fp;
-            _Tilda_Core_.VL.Tilda.TildaTimeline_C if_STnqx5QvU8KNKCtIEIMV2V;
-            if (and_pHu5Wo2hMciM7zvoCqSQ4u)
+            bool doKeepFadeIn = ((startEnabled && menuPressed) && controlNotPressed);
+            _Tilda_Core_.VL.Tilda.ClipOperation_C afterKeepFadeInOp;
+            _Tilda_Core_.VL.Tilda.TildaTimeline_C afterKeepFadeInTimeline;
+            if (doKeepFadeIn)
             {
-                _Tilda_Core_.VL.Tilda.ClipOperation_C op_OcOIxjDSHiIMVohDkH58dY;
-                _Tilda_Core_.VL.Tilda.IClip_I Clip_C1ADpCRsW2XQtqn7PYCyoN;
-                op_OcOIxjDSHiIMVohDkH58dY = if_gfpmacJCIEMQG07r0oeMe8.TrimStartAndKeepFadeIn(out Clip_C1ADpCRsW2XQtqn7PYCyoN);
-                _Tilda_Core_.VL.Tilda.TildaTimeline_C SetClip_vluYISLVLdjMY7z2jNBefw = if_nCHQh4UWDoZNOZC6eWm38u.SetClip(Clip_C1ADpCRsW2XQtqn7PYCyoN);
-                if_STnqx5QvU8KNKCtIEIMV2V = SetClip_vluYISLVLdjMY7z2jNBefw;
-                if_KypKg1zZbdKc5uTe58I1fp = op_OcOIxjDSHiIMVohDkH58dY;
+                _Tilda_Core_.VL.Tilda.ClipOperation_C keepFadeInOp;
+                _Tilda_Core_.VL.Tilda.IClip_I keepFadeInClip;
+                keepFadeInOp = afterTrimEndOp.TrimStartAndKeepFadeIn(out keepFadeInClip);
+                _Tilda_Core_.VL.Tilda.TildaTimeline_C keepFadeInTimeline = afterTrimEndTimeline.SetClip(keepFadeInClip);
+                afterKeepFadeInTimeline = keepFadeInTimeline;
+                afterKeepFadeInOp = keepFadeInOp;
             }
             else
             {
-                if_KypKg1zZbdKc5uTe58I1fp = if_gfpmacJCIEMQG07r0oeMe8;
-                if_STnqx5QvU8KNKCtIEIMV2V = if_nCHQh4UWDoZNOZC6eWm38u;
+                afterKeepFadeInOp = afterTrimEndOp;
+                afterKeepFadeInTimeline = afterTrimEndTimeline;
             }
             // This takes Enabled[1], so the next condition also depends on the end handle. For
             // example, Enabled[0] = true, Enabled[1] = true, Menu = true and Control = false
             // satisfy both this stage and the one at 124. In that case the keep-fade-in and
             // keep-fade-out trims are both applied.
-            bool or_ukY9T02E54HPW3Luu9R64V = slice_x_r1g5ebXJXf0O4HyyVvLmcH;
-            bool and_e1ZxxuS9vdt8N2IT7vSRIu = (or_ukY9T02E54HPW3Luu9R64V && hasChanged_vkG9uT20mR01PUAWnGIqnl);
-            bool and_fxowaoBTR2QQPJmtpvvOve = (and_e1ZxxuS9vdt8N2IT7vSRIu && Not_RWKVp5MlTXPQhj0OkCUfti);
-            _Tilda_Core_.VL.Tilda.ClipOperation_C if_mlef3KEaBINM94j9HFym1K;
-            _Tilda_Core_.VL.Tilda.TildaTimeline_C if_Lenkt9qYIJgMtWqmIOzsQg;
+            bool endEnabledForKeepFadeOut = endEnabled;
+            bool endEnabledAndMenuPressed = (endEnabledForKeepFadeOut && menuPressed);
+            bool doKeepFadeOut = (endEnabledAndMenuPressed && controlNotPressed);
+            _Tilda_Core_.VL.Tilda.ClipOperation_C afterKeepFadeOutOp;
+            _Tilda_Core_.VL.Tilda.TildaTimeline_C afterKeepFadeOutTimeline;
             // Like the other end-side stages, this one checks Enabled[1].
-            if (and_fxowaoBTR2QQPJmtpvvOve)
+            if (doKeepFadeOut)
             {
-                _Tilda_Core_.VL.Tilda.ClipOperation_C op_XG3PXhCkc9nPulBlyfAfOy;
-                _Tilda_Core_.VL.Tilda.IClip_I Clip_MQmw2im9V8rQhXvs3qyqt7;
-                op_XG3PXhCkc9nPulBlyfAfOy = if_KypKg1zZbdKc5uTe58I1fp.TrimEndAndKeepFadeOut(out Clip_MQmw2im9V8rQhXvs3qyqt7);
-                if_mlef3KEaBINM94j9HFym1K = op_XG3PXhCkc9nPulBlyfAfOy;
-                _Tilda_Core_.VL.Tilda.TildaTimeline_C SetClip_NWV7viTuZy4VSraFrj8XDO = if_STnqx5QvU8KNKCtIEIMV2V.SetClip(Clip_MQmw2im9V8rQhXvs3qyqt7);
-                if_Lenkt9qYIJgMtWqmIOzsQg = SetClip_NWV7viTuZy4VSraFrj8XDO;
+                _Tilda_Core_.VL.Tilda.ClipOperation_C keepFadeOutOp;
+                _Tilda_Core_.VL.Tilda.IClip_I keepFadeOutClip;
+                keepFadeOutOp = afterKeepFadeInOp.TrimEndAndKeepFadeOut(out keepFadeOutClip);
+                afterKeepFadeOutOp = keepFadeOutOp;
+                _Tilda_Core_.VL.Tilda.TildaTimeline_C keepFadeOutTimeline = afterKeepFadeInTimeline.SetClip(keepFadeOutClip);
+                afterKeepFadeOutTimeline = keepFadeOutTimeline;
             }
             else
             {
-                if_mlef3KEaBINM94j9HFym1K = if_KypKg1zZbdKc5uTe58I1fp;
-                if_Lenkt9qYIJgMtWqmIOzsQg = if_STnqx5QvU8KNKCtIEIMV2V;
+                afterKeepFadeOutOp = afterKeepFadeInOp;
+                afterKeepFadeOutTimeline = afterKeepFadeInTimeline;
             }
             // This ORs every trim and fade condition into one flag. The flag drives Trimming_Out
             // and suppresses Move.
-            bool or_YBeIKw9dQsNPtDRSLzlFma = (and_BeBGxjEVROaMlwQwdhhRHy || and_xeJsuxflFtbMT3iAZ03mUV);
-            bool or_yS1aMwt2ZFlOCuZWLdrRds = (or_YBeIKw9dQsNPtDRSLzlFma || and_pHu5Wo2hMciM7zvoCqSQ4u);
-            bool or_iKvqqZuvkoZNdFElQaN1D7 = (or_yS1aMwt2ZFlOCuZWLdrRds || and_fxowaoBTR2QQPJmtpvvOve);
+            bool plainTrim = (doTrimStart || doTrimEnd);
+            bool plainOrKeepFadeInTrim = (plainTrim || doKeepFadeIn);
+            bool plainOrKeepFadeTrim = (plainOrKeepFadeInTrim || doKeepFadeOut);
             // "ControlKey" with Enabled[0] selects the keep-media-in-place start trim. It ignores
             // the Menu flag, so it can coincide with other stages only when neither plain trim nor
             // keep-fade branch fired, because those require Control to be false.
-            bool and_uv6QPHetfpsNapSQ0ic7Si = (slice_x_B127JoWlp8TMRt9aGPhWUN && hasChanged_s9jyhgh6LbtL8SagwOjTek);
-            bool or_ZGtKoDCw2NzLPLSQidJaZ7 = (or_iKvqqZuvkoZNdFElQaN1D7 || and_uv6QPHetfpsNapSQ0ic7Si);
-            bool and_y7w6XEeqX8tO3CpaYFRletC = (slice_x_r1g5ebXJXf0O4HyyVvLmcH && hasChanged_s9jyhgh6LbtL8SagwOjTek);
-            bool or_ARzy1eek4wcNdr4NCtSNBE = (or_ZGtKoDCw2NzLPLSQidJaZ7 || and_y7w6XEeqX8tO3CpaYFRletC);
-            int slice_index_hQyOxu3YKRvQlBMw28Po8r = 0;
+            bool doKeepMediaStart = (startEnabled && controlPressed);
+            bool anyHandleTrimButKeepMediaEnd = (plainOrKeepFadeTrim || doKeepMediaStart);
+            bool doKeepMediaEnd = (endEnabled && controlPressed);
+            bool anyHandleTrim = (anyHandleTrimButKeepMediaEnd || doKeepMediaEnd);
+            int startScrollIndex = 0;
             // Scroll[0] and Scroll[1] trigger the fade-in and fade-out trims. They also count as
             // trimming.
-            bool slice_x_vsBM1alZD5GMerMdqg1tDbK = global::VL.Lib.Collections.SpreadNodes.GetSlice<bool>(Scroll_GUcf9uzYVPPMLfj8gCCwBy, false, slice_index_hQyOxu3YKRvQlBMw28Po8r);
-            bool or_rQIjYfMi0mLM9enLj4OpVu = (or_ARzy1eek4wcNdr4NCtSNBE || slice_x_vsBM1alZD5GMerMdqg1tDbK);
-            int slice_index_SYL1PEV0osPNIBW5bnXiuX = 1;
-            bool slice_x_O9qo7x3HYUq9oYv4EUMwxe = global::VL.Lib.Collections.SpreadNodes.GetSlice<bool>(Scroll_GUcf9uzYVPPMLfj8gCCwBy, false, slice_index_SYL1PEV0osPNIBW5bnXiuX);
-            bool or_zTvhPxzzDYINAufSM7LeaX = (or_rQIjYfMi0mLM9enLj4OpVu || slice_x_O9qo7x3HYUq9oYv4EUMwxe);
-            bool not_WxmbnxsfdCwNf2rkevxiND = (!or_zTvhPxzzDYINAufSM7LeaX);
+            bool startScroll = global::VL.Lib.Collections.SpreadNodes.GetSlice<bool>(scroll, false, startScrollIndex);
+            bool anyHandleOrFadeInTrim = (anyHandleTrim || startScroll);
+            int endScrollIndex = 1;
+            bool endScroll = global::VL.Lib.Collections.SpreadNodes.GetSlice<bool>(scroll, false, endScrollIndex);
+            bool trimming = (anyHandleOrFadeInTrim || endScroll);
+            bool notTrimming = (!trimming);
             // Move happens only when no trim or fade condition holds and Not_In is true. A false
             // Not_In blocks moving even with no modifiers set.
-            bool and_U9ujne6stVd8jzx4bNdXWE = (not_WxmbnxsfdCwNf2rkevxiND && Not_In);
-            _Tilda_Core_.VL.Tilda.ClipOperation_C if_g6KchaXML5BJP2DUfguYQ9;
-            _Tilda_Core_.VL.Tilda.TildaTimeline_C if_VaZIIpJePI0dN4Gd3GuRbZ;
-            if (and_uv6QPHetfpsNapSQ0ic7Si)
+            bool doMove = (notTrimming && Not_In);
+            _Tilda_Core_.VL.Tilda.ClipOperation_C afterKeepMediaStartOp;
+            _Tilda_Core_.VL.Tilda.TildaTimeline_C afterKeepMediaStartTimeline;
+            if (doKeepMediaStart)
             {
-                _Tilda_Core_.VL.Tilda.ClipOperation_C op_XO47iIM3ZOKP53IjbpBgiP;
-                _Tilda_Core_.VL.Tilda.IClip_I Clip_TpsEF6gXUUoNYEeP8wSZE0;
-                op_XO47iIM3ZOKP53IjbpBgiP = if_mlef3KEaBINM94j9HFym1K.TrimStartAndKeepMediaInPlace(out Clip_TpsEF6gXUUoNYEeP8wSZE0);
-                _Tilda_Core_.VL.Tilda.TildaTimeline_C SetClip_jgwgo9y7CwYNhs8IV3ZVF3 = if_Lenkt9qYIJgMtWqmIOzsQg.SetClip(Clip_TpsEF6gXUUoNYEeP8wSZE0);
-                if_VaZIIpJePI0dN4Gd3GuRbZ = SetClip_jgwgo9y7CwYNhs8IV3ZVF3;
-                if_g6KchaXML5BJP2DUfguYQ9 = op_XO47iIM3ZOKP53IjbpBgiP;
+                _Tilda_Core_.VL.Tilda.ClipOperation_C keepMediaStartOp;
+                _Tilda_Core_.VL.Tilda.IClip_I keepMediaStartClip;
+                keepMediaStartOp = afterKeepFadeOutOp.TrimStartAndKeepMediaInPlace(out keepMediaStartClip);
+                _Tilda_Core_.VL.Tilda.TildaTimeline_C keepMediaStartTimeline = afterKeepFadeOutTimeline.SetClip(keepMediaStartClip);
+                afterKeepMediaStartTimeline = keepMediaStartTimeline;
+                afterKeepMediaStartOp = keepMediaStartOp;
             }
             else
             {
-                if_g6KchaXML5BJP2DUfguYQ9 = if_mlef3KEaBINM94j9HFym1K;
-                if_VaZIIpJePI0dN4Gd3GuRbZ = if_Lenkt9qYIJgMtWqmIOzsQg;
+                afterKeepMediaStartOp = afterKeepFadeOutOp;
+                afterKeepMediaStartTimeline = afterKeepFadeOutTimeline;
             }
-            _Tilda_Core_.VL.Tilda.ClipOperation_C if_r3AXeUOqeRAKDIYXMCZrst;
-            _Tilda_Core_.VL.Tilda.TildaTimeline_C if_uhmWJNhrhmyO5oXX81w6bG;
-            if (and_y7w6XEeqX8tO3CpaYFRletC)
+            _Tilda_Core_.VL.Tilda.ClipOperation_C afterKeepMediaEndOp;
+            _Tilda_Core_.VL.Tilda.TildaTimeline_C afterKeepMediaEndTimeline;
+            if (doKeepMediaEnd)
             {
-                _Tilda_Core_.VL.Tilda.ClipOperation_C op_U5dIUWYRghN672Tkf9Ckx7;
-                _Tilda_Core_.VL.Tilda.IClip_I Clip_BEpQyU5ZBvrNSz8Cdl58Qc;
-                op_U5dIUWYRghN672Tkf9Ckx7 = if_g6KchaXML5BJP2DUfguYQ9.TrimEndAndKeepMediaInPlace(out Clip_BEpQyU5ZBvrNSz8Cdl58Qc);
-                if_r3AXeUOqeRAKDIYXMCZrst = op_U5dIUWYRghN672Tkf9Ckx7;
-                _Tilda_Core_.VL.Tilda.TildaTimeline_C SetClip_EJeLNLg8nHNMV4qnZUvpZC = if_VaZIIpJePI0dN4Gd3GuRbZ.SetClip(Clip_BEpQyU5ZBvrNSz8Cdl58Qc);
-                if_uhmWJNhrhmyO5oXX81w6bG = SetClip_EJeLNLg8nHNMV4qnZUvpZC;
-            }
-            else
-            {
-                if_r3AXeUOqeRAKDIYXMCZrst = if_g6KchaXML5BJP2DUfguYQ9;
-                if_uhmWJNhrhmyO5oXX81w6bG = if_VaZIIpJePI0dN4Gd3GuRbZ;
-            }
-            _Tilda_Core_.VL.Tilda.ClipOperation_C if_RngxU6GzLb3QGnyozEBpiT;
-            _Tilda_Core_.VL.Tilda.TildaTimeline_C if_LLL4BpaF73KLpguqweOl9F;
-            if (slice_x_vsBM1alZD5GMerMdqg1tDbK)
-            {
-                _Tilda_Core_.VL.Tilda.ClipOperation_C op_GlkmSAErz03K1E1WQDSm12;
-                _Tilda_Core_.VL.Tilda.IClip_I Clip_S6bJ4yGGtNnMcQuOgN0BNk;
-                op_GlkmSAErz03K1E1WQDSm12 = if_r3AXeUOqeRAKDIYXMCZrst.TrimFadeIn(out Clip_S6bJ4yGGtNnMcQuOgN0BNk);
-                if_RngxU6GzLb3QGnyozEBpiT = op_GlkmSAErz03K1E1WQDSm12;
-                _Tilda_Core_.VL.Tilda.TildaTimeline_C SetClip_Td8EAhqEp05OqKXBbgcykC = if_uhmWJNhrhmyO5oXX81w6bG.SetClip(Clip_S6bJ4yGGtNnMcQuOgN0BNk);
-                if_LLL4BpaF73KLpguqweOl9F = SetClip_Td8EAhqEp05OqKXBbgcykC;
+                _Tilda_Core_.VL.Tilda.ClipOperation_C keepMediaEndOp;
+                _Tilda_Core_.VL.Tilda.IClip_I keepMediaEndClip;
+                keepMediaEndOp = afterKeepMediaStartOp.TrimEndAndKeepMediaInPlace(out keepMediaEndClip);
+                afterKeepMediaEndOp = keepMediaEndOp;
+                _Tilda_Core_.VL.Tilda.TildaTimeline_C keepMediaEndTimeline = afterKeepMediaStartTimeline.SetClip(keepMediaEndClip);
+                afterKeepMediaEndTimeline = keepMediaEndTimeline;
             }
             else
             {
-                if_RngxU6GzLb3QGnyozEBpiT = if_r3AXeUOqeRAKDIYXMCZrst;
-                if_LLL4BpaF73KLpguqweOl9F = if_uhmWJNhrhmyO5oXX81w6bG;
+                afterKeepMediaEndOp = afterKeepMediaStartOp;
+                afterKeepMediaEndTimeline = afterKeepMediaStartTimeline;
             }
-            _Tilda_Core_.VL.Tilda.ClipOperation_C if_EJC0TnyCUi7KWzhPKqRDc4;
-            _Tilda_Core_.VL.Tilda.TildaTimeline_C if_U0TKkO7XNiQMvQuClP8G74;
-            if (slice_x_O9qo7x3HYUq9oYv4EUMwxe)
+            _Tilda_Core_.VL.Tilda.ClipOperation_C afterFadeInOp;
+            _Tilda_Core_.VL.Tilda.TildaTimeline_C afterFadeInTimeline;
+            if (startScroll)
             {
-                _Tilda_Core_.VL.Tilda.ClipOperation_C op_RwXFZNI5FysLiCyErzTpQo;
-                _Tilda_Core_.VL.Tilda.IClip_I Clip_1tj1eH5dWNd9rEGBBGh57Y;
-                op_RwXFZNI5FysLiCyErzTpQo = if_RngxU6GzLb3QGnyozEBpiT.TrimFadeOut(out Clip_1tj1eH5dWNd9rEGBBGh57Y);
-                if_EJC0TnyCUi7KWzhPKqRDc4 = op_RwXFZNI5FysLiCyErzTpQo;
-                _Tilda_Core_.VL.Tilda.TildaTimeline_C SetClip_5T8m4saCLEhPyNHdZ9WXNl = if_LLL4BpaF73KLpguqweOl9F.SetClip(Clip_1tj1eH5dWNd9rEGBBGh57Y);
-                if_U0TKkO7XNiQMvQuClP8G74 = SetClip_5T8m4saCLEhPyNHdZ9WXNl;
-            }
-            else
-            {
-                if_EJC0TnyCUi7KWzhPKqRDc4 = if_RngxU6GzLb3QGnyozEBpiT;
-                if_U0TKkO7XNiQMvQuClP8G74 = if_LLL4BpaF73KLpguqweOl9F;
-            }
-            _Tilda_Core_.VL.Tilda.ClipOperation_C if_CovOZ2kD6iqPTqSg3FFBEw;
-            _Tilda_Core_.VL.Tilda.TildaTimeline_C if_x7NhooGF7QIJdgiaQQ22o9;
-            if (and_U9ujne6stVd8jzx4bNdXWE)
-            {
-                _Tilda_Core_.VL.Tilda.ClipOperation_C op_XasUH1AJJvZMGdPLgXsMlp;
-                _Tilda_Core_.VL.Tilda.IClip_I Clip_WR8CQoj788V9narQOS5J8b;
-                op_XasUH1AJJvZMGdPLgXsMlp = if_EJC0TnyCUi7KWzhPKqRDc4.Move_(out Clip_WR8CQoj788V9narQOS5J8b);
-                _Tilda_Core_.VL.Tilda.TildaTimeline_C SetClip_A08XlkCrLO29qi5sE2uOQ0 = if_U0TKkO7XNiQMvQuClP8G74.SetClip(Clip_WR8CQoj788V9narQOS5J8b);
-                if_x7NhooGF7QIJdgiaQQ22o9 = SetClip_A08XlkCrLO29qi5sE2uOQ0;
-                if_CovOZ2kD6iqPTqSg3FFBEw = op_XasUH1AJJvZMGdPLgXsMlp;
+                _Tilda_Core_.VL.Tilda.ClipOperation_C fadeInOp;
+                _Tilda_Core_.VL.Tilda.IClip_I fadeInClip;
+                fadeInOp = afterKeepMediaEndOp.TrimFadeIn(out fadeInClip);
+                afterFadeInOp = fadeInOp;
+                _Tilda_Core_.VL.Tilda.TildaTimeline_C fadeInTimeline = afterKeepMediaEndTimeline.SetClip(fadeInClip);
+                afterFadeInTimeline = fadeInTimeline;
             }
             else
             {
-                if_CovOZ2kD6iqPTqSg3FFBEw = if_EJC0TnyCUi7KWzhPKqRDc4;
-                if_x7NhooGF7QIJdgiaQQ22o9 = if_U0TKkO7XNiQMvQuClP8G74;
+                afterFadeInOp = afterKeepMediaEndOp;
+                afterFadeInTimeline = afterKeepMediaEndTimeline;
+            }
+            _Tilda_Core_.VL.Tilda.ClipOperation_C afterFadeOutOp;
+            _Tilda_Core_.VL.Tilda.TildaTimeline_C afterFadeOutTimeline;
+            if (endScroll)
+            {
+                _Tilda_Core_.VL.Tilda.ClipOperation_C fadeOutOp;
+                _Tilda_Core_.VL.Tilda.IClip_I fadeOutClip;
+                fadeOutOp = afterFadeInOp.TrimFadeOut(out fadeOutClip);
+                afterFadeOutOp = fadeOutOp;
+                _Tilda_Core_.VL.Tilda.TildaTimeline_C fadeOutTimeline = afterFadeInTimeline.SetClip(fadeOutClip);
+                afterFadeOutTimeline = fadeOutTimeline;
+            }
+            else
+            {
+                afterFadeOutOp = afterFadeInOp;
+                afterFadeOutTimeline = afterFadeInTimeline;
+            }
+            _Tilda_Core_.VL.Tilda.ClipOperation_C afterMoveOp;
+            _Tilda_Core_.VL.Tilda.TildaTimeline_C afterMoveTimeline;
+            if (doMove)
+            {
+                _Tilda_Core_.VL.Tilda.ClipOperation_C moveOp;
+                _Tilda_Core_.VL.Tilda.IClip_I moveClip;
+                moveOp = afterFadeOutOp.Move_(out moveClip);
+                _Tilda_Core_.VL.Tilda.TildaTimeline_C moveTimeline = afterFadeOutTimeline.SetClip(moveClip);
+                afterMoveTimeline = moveTimeline;
+                afterMoveOp = moveOp;
+            }
+            else
+            {
+                afterMoveOp = afterFadeOutOp;
+                afterMoveTimeline = afterFadeOutTimeline;
             }
             // This reports the combined condition rather than whether a branch actually produced a
             // change.
-            Trimming_Out = or_zTvhPxzzDYINAufSM7LeaX;
+            Trimming_Out = trimming;
             // Only the updated key matchers are kept. The operation and timeline results from the
             // branches are not stored on this instance.
-            return this.__With__(value_i2IONbQXOr5OirlR59aG2m, value_W486WhNQkekLTxlxgbJNV1);
+            return this.__With__(updatedControlMatch, updatedMenuMatch);
         }
         
         [global::VL.Core.CompilerServices.CreateDefaultAttribute()]
