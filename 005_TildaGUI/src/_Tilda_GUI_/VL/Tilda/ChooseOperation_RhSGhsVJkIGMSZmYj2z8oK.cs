@@ -80,7 +80,7 @@ namespace _Tilda_GUI_.VL.Tilda
             _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ updatedControlMatch;
             bool controlPressed;
             updatedControlMatch = value_rt171469.Update(Keys_In, name_rt171469, out controlPressed);
-            // This flag is true when the "ControlKey" matcher's hasChanged output is false. The
+            // This flag is true when the "ControlKey" matcher reports the key is not pressed. The
             // trim-start and trim-end branches require it, as do both keep-fade branches.
             bool controlNotPressed = (!controlPressed);
             _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ value_rt174894 = __slot_R6fZeQfcn8NMvxTcaHLvsQ;
@@ -144,8 +144,8 @@ namespace _Tilda_GUI_.VL.Tilda
                 afterTrimEndOp = afterTrimStartOp;
                 afterTrimEndTimeline = afterTrimStartTimeline;
             }
-            // This runs when Enabled[0] is true, the "Menu" hasChanged is true and the
-            // "ControlKey" hasChanged is false.
+            // This runs when Enabled[0] is true, the "Menu" key is pressed and the
+            // "ControlKey" key is not pressed.
             bool doKeepFadeIn = ((startEnabled && menuPressed) && controlNotPressed);
             _Tilda_Core_.VL.Tilda.ClipOperation_C afterKeepFadeInOp;
             _Tilda_Core_.VL.Tilda.TildaTimeline_C afterKeepFadeInTimeline;
@@ -165,7 +165,7 @@ namespace _Tilda_GUI_.VL.Tilda
             }
             // This takes Enabled[1], so the next condition also depends on the end handle. For
             // example, Enabled[0] = true, Enabled[1] = true, Menu = true and Control = false
-            // satisfy both this stage and the one at 124. In that case the keep-fade-in and
+            // satisfy both this stage and the keep-fade-in stage above. In that case the keep-fade-in and
             // keep-fade-out trims are both applied.
             bool endEnabledForKeepFadeOut = endEnabled;
             bool endEnabledAndMenuPressed = (endEnabledForKeepFadeOut && menuPressed);
