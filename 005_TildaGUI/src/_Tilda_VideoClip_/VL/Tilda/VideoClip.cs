@@ -131,18 +131,18 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
         System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
         var __result__ = default(VideoClip_R);
 
-        {string NameIn_CreateM1nsnr2RCNTPquu3oKklfl = "";
-        int YIn_CreateM1nsnr2RCNTPquu3oKklfl = 0;
-        int StartframeIn_CreateM1nsnr2RCNTPquu3oKklfl = 0;
-        int DurationIn_CreateM1nsnr2RCNTPquu3oKklfl = 0;
-        int FadeInIn_CreateM1nsnr2RCNTPquu3oKklfl = 0;
-        int FadeOutIn_CreateM1nsnr2RCNTPquu3oKklfl = 0;
-        string VariableIn_CreateM1nsnr2RCNTPquu3oKklfl = "";
-        string CategoryIn_CreateM1nsnr2RCNTPquu3oKklfl = "";
-        int InPointIn_CreateM1nsnr2RCNTPquu3oKklfl = 0;
-        int SourceDurationIn_CreateM1nsnr2RCNTPquu3oKklfl = 0;
-        var createVideoClipResult_CreateM1nsnr2RCNTPquu3oKklfl = Create_(Node_Context_In, NameIn_CreateM1nsnr2RCNTPquu3oKklfl, YIn_CreateM1nsnr2RCNTPquu3oKklfl, StartframeIn_CreateM1nsnr2RCNTPquu3oKklfl, DurationIn_CreateM1nsnr2RCNTPquu3oKklfl, FadeInIn_CreateM1nsnr2RCNTPquu3oKklfl, FadeOutIn_CreateM1nsnr2RCNTPquu3oKklfl, VariableIn_CreateM1nsnr2RCNTPquu3oKklfl, CategoryIn_CreateM1nsnr2RCNTPquu3oKklfl, InPointIn_CreateM1nsnr2RCNTPquu3oKklfl, SourceDurationIn_CreateM1nsnr2RCNTPquu3oKklfl);
-        var __2__ = createVideoClipResult_CreateM1nsnr2RCNTPquu3oKklfl;
+        {string name = "";
+        int y = 0;
+        int startframe = 0;
+        int duration = 0;
+        int fadeIn = 0;
+        int fadeOut = 0;
+        string variable = "";
+        string category = "";
+        int inPoint = 0;
+        int sourceDuration = 0;
+        var createClipResult = Create_(Node_Context_In, name, y, startframe, duration, fadeIn, fadeOut, variable, category, inPoint, sourceDuration);
+        var __2__ = createClipResult;
         __result__ = __2__;
         return __result__;}
     }
@@ -169,9 +169,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var createClipResult_BInDqZqNnYQvh9yjpozbUA = Create_(Node_Context, Name_In, Y_In, Startframe_In, Duration_In, FadeIn_In, FadeOut_In, Variable_In, Category_In, InPoint_In, SourceDuration_In);
+        var createClipResult = Create_(Node_Context, Name_In, Y_In, Startframe_In, Duration_In, FadeIn_In, FadeOut_In, Variable_In, Category_In, InPoint_In, SourceDuration_In);
 
-        var __2__ = createClipResult_BInDqZqNnYQvh9yjpozbUA;
+        var __2__ = createClipResult;
         __result__ = __2__;
         return __result__;
     }
@@ -180,9 +180,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var updateClipResult_9jnsqLVEjuTOIjaf9rKXll = this.Update_();
+        var updateClipResult = this.Update_();
 
-        var __2__ = updateClipResult_9jnsqLVEjuTOIjaf9rKXll;
+        var __2__ = updateClipResult;
         __result__ = __2__;
         return __result__;
     }
@@ -193,9 +193,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
 
         // Passes on the timeline-facing fields only. FPS, FramesCount, SearchPattern,
         // CustomVariable and ClipOrderIndex are not among the outputs.
-        var splitResult_THXyaQdQGSsM14wzzvHvcM = this.Split_(out Name_Out, out GUID_Out, out Y_Out, out Startframe_Out, out Duration_Out, out FadeIn_Out, out FadeOut_Out, out Variable_Out, out Category_Out, out InPoint_Out, out SourceDuration_Out);
+        var splitResult = this.Split_(out Name_Out, out GUID_Out, out Y_Out, out Startframe_Out, out Duration_Out, out FadeIn_Out, out FadeOut_Out, out Variable_Out, out Category_Out, out InPoint_Out, out SourceDuration_Out);
 
-        var __3__ = splitResult_THXyaQdQGSsM14wzzvHvcM;
+        var __3__ = splitResult;
         __result__ = __3__;
         return __result__;
     }
@@ -204,9 +204,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var setOrderClipResult_EgeEJ96IF1FPd4nldi6y3D = this.SetOrder_();
+        var setOrderResult = this.SetOrder_();
 
-        var __2__ = setOrderClipResult_EgeEJ96IF1FPd4nldi6y3D;
+        var __2__ = setOrderResult;
         __result__ = __2__;
         return __result__;
     }
@@ -226,9 +226,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_setStartframeClipResult_Cv88tQG5S4wMsJsW1aPI1a = SetStartframe_(Startframe_In);
+        var setStartframeResult = SetStartframe_(Startframe_In);
 
-        var __2__ = adapt_setStartframeClipResult_Cv88tQG5S4wMsJsW1aPI1a;
+        var __2__ = setStartframeResult;
         __result__ = __2__;
         return __result__;
     }
@@ -237,9 +237,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_setClipYResult_OPxX78Qs0zaMCj48TjrDnv = SetYPos_(Y_In);
+        var setYResult = SetYPos_(Y_In);
 
-        var __2__ = adapt_setClipYResult_OPxX78Qs0zaMCj48TjrDnv;
+        var __2__ = setYResult;
         __result__ = __2__;
         return __result__;
     }
@@ -248,9 +248,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_setDurationClipResult_S7e5EoA1FrZNJAANbm7DF6 = SetDuration_(Duration_In);
+        var setDurationResult = SetDuration_(Duration_In);
 
-        var __2__ = adapt_setDurationClipResult_S7e5EoA1FrZNJAANbm7DF6;
+        var __2__ = setDurationResult;
         __result__ = __2__;
         return __result__;
     }
@@ -259,9 +259,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var getGUIDResult_FX5424wJ3eXNHjLne1wN4j = this.GetGUID_(out GUID_Out);
+        var getGuidResult = this.GetGUID_(out GUID_Out);
 
-        var __3__ = getGUIDResult_FX5424wJ3eXNHjLne1wN4j;
+        var __3__ = getGuidResult;
         __result__ = __3__;
         return __result__;
     }
@@ -270,9 +270,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var getNameResult_EezzPppekqdLsOPKMfCKOQ = this.GetName_(out Name_Out);
+        var getNameResult = this.GetName_(out Name_Out);
 
-        var __3__ = getNameResult_EezzPppekqdLsOPKMfCKOQ;
+        var __3__ = getNameResult;
         __result__ = __3__;
         return __result__;
     }
@@ -281,9 +281,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_setFadeInClipResult_AzxHz2vcKWMMB9twlbxEud = SetFadeIn_(FadeIn_In);
+        var setFadeInResult = SetFadeIn_(FadeIn_In);
 
-        var __2__ = adapt_setFadeInClipResult_AzxHz2vcKWMMB9twlbxEud;
+        var __2__ = setFadeInResult;
         __result__ = __2__;
         return __result__;
     }
@@ -292,9 +292,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_setFadeOutClipResult_LBdq16CPiYjNQYcWzr4v9v = SetFadeOut_(FadeOut_In);
+        var setFadeOutResult = SetFadeOut_(FadeOut_In);
 
-        var __2__ = adapt_setFadeOutClipResult_LBdq16CPiYjNQYcWzr4v9v;
+        var __2__ = setFadeOutResult;
         __result__ = __2__;
         return __result__;
     }
@@ -303,9 +303,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_setVariableClipResult_OHautf1ffGPR2QOfbbaqLj = SetVariable_(Variable_In);
+        var setVariableResult = SetVariable_(Variable_In);
 
-        var __2__ = adapt_setVariableClipResult_OHautf1ffGPR2QOfbbaqLj;
+        var __2__ = setVariableResult;
         __result__ = __2__;
         return __result__;
     }
@@ -314,9 +314,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_setNameClipResult_7UuIddcP8JsQckrIPhWxZN = SetName_(Name_In);
+        var setNameResult = SetName_(Name_In);
 
-        var __2__ = adapt_setNameClipResult_7UuIddcP8JsQckrIPhWxZN;
+        var __2__ = setNameResult;
         __result__ = __2__;
         return __result__;
     }
@@ -325,9 +325,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_getFadeOutClipResult_IcnNcMBAwwnO3pWYdl8OGZ = GetFadeOut_(out FadeOut_Out);
+        var getFadeOutResult = GetFadeOut_(out FadeOut_Out);
 
-        var __3__ = adapt_getFadeOutClipResult_IcnNcMBAwwnO3pWYdl8OGZ;
+        var __3__ = getFadeOutResult;
         __result__ = __3__;
         return __result__;
     }
@@ -336,9 +336,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_getFadeInClipResult_VzjK5tQqo43QpWsrQ6c26r = GetFadeIn_(out FadeIn_Out);
+        var getFadeInResult = GetFadeIn_(out FadeIn_Out);
 
-        var __3__ = adapt_getFadeInClipResult_VzjK5tQqo43QpWsrQ6c26r;
+        var __3__ = getFadeInResult;
         __result__ = __3__;
         return __result__;
     }
@@ -347,9 +347,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_setCategoryClipResult_06sZMI9aSSXOT2gowWCiOE = SetCategory_(Category_In);
+        var setCategoryResult = SetCategory_(Category_In);
 
-        var __2__ = adapt_setCategoryClipResult_06sZMI9aSSXOT2gowWCiOE;
+        var __2__ = setCategoryResult;
         __result__ = __2__;
         return __result__;
     }
@@ -358,9 +358,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_getCategoryClipResult_00n8CZDXbqhOSYSXQzc6qK = GetCategory_(out Category_Out);
+        var getCategoryResult = GetCategory_(out Category_Out);
 
-        var __3__ = adapt_getCategoryClipResult_00n8CZDXbqhOSYSXQzc6qK;
+        var __3__ = getCategoryResult;
         __result__ = __3__;
         return __result__;
     }
@@ -369,9 +369,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_setInPointClipResult_OB5zRKW84FXRo66cputqzw = SetInPoint_(InPoint_In);
+        var setInPointResult = SetInPoint_(InPoint_In);
 
-        var __2__ = adapt_setInPointClipResult_OB5zRKW84FXRo66cputqzw;
+        var __2__ = setInPointResult;
         __result__ = __2__;
         return __result__;
     }
@@ -380,9 +380,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_setClipSourceDurationResult_LDArxaUuwUxV9mokRoWrSS = SetSourceDuration_(SourceDuration_In);
+        var setSourceDurationResult = SetSourceDuration_(SourceDuration_In);
 
-        var __2__ = adapt_setClipSourceDurationResult_LDArxaUuwUxV9mokRoWrSS;
+        var __2__ = setSourceDurationResult;
         __result__ = __2__;
         return __result__;
     }
@@ -391,9 +391,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_getInPointClipResult_MmWDp8AiqpxPr6cs5dQjXo = GetInPoint_(out InPoint_Out);
+        var getInPointResult = GetInPoint_(out InPoint_Out);
 
-        var __3__ = adapt_getInPointClipResult_MmWDp8AiqpxPr6cs5dQjXo;
+        var __3__ = getInPointResult;
         __result__ = __3__;
         return __result__;
     }
@@ -402,9 +402,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var getClipSourceDurationResult_7OKxNaIfeK0QxKNl94TEGF = GetSourceDuration_(out SourceDuration_Out);
+        var getSourceDurationResult = GetSourceDuration_(out SourceDuration_Out);
 
-        var __3__ = getClipSourceDurationResult_7OKxNaIfeK0QxKNl94TEGF;
+        var __3__ = getSourceDurationResult;
         __result__ = __3__;
         return __result__;
     }
@@ -413,9 +413,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(IClip_I);
 
-        var adapt_setGUIDClipResult_IiHMAVw7hv8Pl3d2UUNIhI = SetGUID_(GUID_In);
+        var setGuidResult = SetGUID_(GUID_In);
 
-        var __2__ = adapt_setGUIDClipResult_IiHMAVw7hv8Pl3d2UUNIhI;
+        var __2__ = setGuidResult;
         __result__ = __2__;
         return __result__;
     }
@@ -498,9 +498,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(VideoClip_R);
 
-        var setStartframeClipResult_SVnlXrArQORMabhJUaQqqS = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: Startframe_In, @Variable: this.Variable, @Y: this.Y);
+        var setStartframeResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: Startframe_In, @Variable: this.Variable, @Y: this.Y);
 
-        var __3__ = setStartframeClipResult_SVnlXrArQORMabhJUaQqqS;
+        var __3__ = setStartframeResult;
         __result__ = __3__;
         return __result__;
     }
@@ -512,9 +512,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(VideoClip_R);
 
-        var setClipYResult_J0wLuZhZoOV81h5wDkYJDI = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: Y_In);
+        var setYResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: Y_In);
 
-        var __3__ = setClipYResult_J0wLuZhZoOV81h5wDkYJDI;
+        var __3__ = setYResult;
         __result__ = __3__;
         return __result__;
     }
@@ -533,9 +533,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
         // gives Duration 16, and Duration_In 40 stays 40. Very large fade values can overflow the
         // int sum before the clamp.
         var duration_8__ = _CoreLibBasics_.Math.Ranges.Generic.Advanced._Operations_.Max<__WITNESS__, int>(Duration_In, __7__);
-        var setDurationClipResult_CRPzxJShbIqQWgkjtbnmcz = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: duration_8__, @FadeIn: __4__, @FadeOut: __3__, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
+        var setDurationResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: duration_8__, @FadeIn: __4__, @FadeOut: __3__, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
 
-        var __2__ = setDurationClipResult_CRPzxJShbIqQWgkjtbnmcz;
+        var __2__ = setDurationResult;
         __result__ = __2__;
         return __result__;
     }
@@ -568,9 +568,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(VideoClip_R);
 
-        var setFadeInClipResult_Wi37hT5FiJnKZHXirM187A = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: FadeIn_In, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
+        var setFadeInResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: FadeIn_In, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
 
-        var __3__ = setFadeInClipResult_Wi37hT5FiJnKZHXirM187A;
+        var __3__ = setFadeInResult;
         __result__ = __3__;
         return __result__;
     }
@@ -582,9 +582,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(VideoClip_R);
 
-        var setFadeOutClipResult_BQHOfDyUf3KQIZsH6WNj1o = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: FadeOut_In, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
+        var setFadeOutResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: FadeOut_In, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
 
-        var __3__ = setFadeOutClipResult_BQHOfDyUf3KQIZsH6WNj1o;
+        var __3__ = setFadeOutResult;
         __result__ = __3__;
         return __result__;
     }
@@ -607,9 +607,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
         // from that result. Setting Variable through __With__ alone would leave the stack and
         // FramesCount describing the old variable. The other out value is not used.
         var stack_3__ = __1__.Update(pattern_2__, Variable_In, out var __4__, out var framesCount_5__);
-        var setVariableClipResult_QkmmyQl3QdrOZGB4adrLSu = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: stack_3__, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: framesCount_5__, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: pattern_2__, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: Variable_In, @Y: this.Y);
+        var setVariableResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: stack_3__, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: framesCount_5__, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: pattern_2__, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: Variable_In, @Y: this.Y);
 
-        var __7__ = setVariableClipResult_QkmmyQl3QdrOZGB4adrLSu;
+        var __7__ = setVariableResult;
         __result__ = __7__;
         return __result__;
     }
@@ -618,9 +618,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(VideoClip_R);
 
-        var setNameClipResult_275xHyG0sg4slcSNy21Fte = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: Name_In, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
+        var setNameResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: Name_In, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
 
-        var __3__ = setNameClipResult_275xHyG0sg4slcSNy21Fte;
+        var __3__ = setNameResult;
         __result__ = __3__;
         return __result__;
     }
@@ -652,9 +652,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(VideoClip_R);
 
-        var setCategoryClipResult_YUySO9w2qe4PCECP16EdXN = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: Category_In, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
+        var setCategoryResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: Category_In, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
 
-        var __3__ = setCategoryClipResult_YUySO9w2qe4PCECP16EdXN;
+        var __3__ = setCategoryResult;
         __result__ = __3__;
         return __result__;
     }
@@ -683,9 +683,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(VideoClip_R);
 
-        var setOrderIndexClipResult_NmkAY89C4SBQgR46jhOqpj = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: ClipOrderIndex_In, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
+        var setOrderIndexResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: ClipOrderIndex_In, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
 
-        var __3__ = setOrderIndexClipResult_NmkAY89C4SBQgR46jhOqpj;
+        var __3__ = setOrderIndexResult;
         __result__ = __3__;
         return __result__;
     }
@@ -724,9 +724,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
         // A negative in-point is raised to 0, so InPoint is never negative. Example: -7 becomes 0
         // and 12 stays 12. No upper bound against SourceDuration is applied here.
         var __1__ = _CoreLibBasics_.Math.Ranges.Generic.Advanced._Operations_.Max<__WITNESS__, int>(InPoint_In, __2__);
-        var setInPointClipResult_WncZRvDWZSdPVHCQTVRIfl = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: __1__, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
+        var setInPointResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: __1__, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
 
-        var __4__ = setInPointClipResult_WncZRvDWZSdPVHCQTVRIfl;
+        var __4__ = setInPointResult;
         __result__ = __4__;
         return __result__;
     }
@@ -745,9 +745,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(VideoClip_R);
 
-        var setGUIDClipResult_9Irrq93ABPENokSibm9gDk = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: GUID_In, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
+        var setGuidResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: GUID_In, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
 
-        var __3__ = setGUIDClipResult_9Irrq93ABPENokSibm9gDk;
+        var __3__ = setGuidResult;
         __result__ = __3__;
         return __result__;
     }
@@ -759,9 +759,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(VideoClip_R);
 
-        var setFPsClipResult_SuDsD45J98meCz49R2XEIT = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: Fps_In, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
+        var setFpsResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: Fps_In, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
 
-        var __3__ = setFPsClipResult_SuDsD45J98meCz49R2XEIT;
+        var __3__ = setFpsResult;
         __result__ = __3__;
         return __result__;
     }
@@ -810,9 +810,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(VideoClip_R);
 
-        var setSearchPatternResult_DZjMlWYHIyNOsFn7ezXFkG = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: SearchPattern_In, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
+        var setSearchPatternResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: SearchPattern_In, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
 
-        var __3__ = setSearchPatternResult_DZjMlWYHIyNOsFn7ezXFkG;
+        var __3__ = setSearchPatternResult;
         __result__ = __3__;
         return __result__;
     }
@@ -834,9 +834,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(VideoClip_R);
 
-        var setSourceDurationResult_4wbiPxOyGz2Opo1pCuW1Ki = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: SourceDuration_In, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
+        var setSourceDurationResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: this.CustomVariable, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: SourceDuration_In, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
 
-        var __3__ = setSourceDurationResult_4wbiPxOyGz2Opo1pCuW1Ki;
+        var __3__ = setSourceDurationResult;
         __result__ = __3__;
         return __result__;
     }
@@ -845,9 +845,9 @@ public class VideoClip_R : VLObject, IClip_I, IVLObject
     {
         var __result__ = default(VideoClip_R);
 
-        var setCustomResult_K3FBdZ0pVGvP9GzPvF5pqj = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: Custom_In, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
+        var setCustomResult = this.__With__(@__slot_GBKjtqf6TWEQXialAUn0zm: __slot_GBKjtqf6TWEQXialAUn0zm, @__slot_LRat8BzFXjMLVPX3JqTcl6: __slot_LRat8BzFXjMLVPX3JqTcl6, @Category: this.Category, @ClipOrderIndex: this.ClipOrderIndex, @CustomVariable: Custom_In, @Duration: this.Duration, @FadeIn: this.FadeIn, @FadeOut: this.FadeOut, @FPS: this.FPS, @FramesCount: this.FramesCount, @GUID: this.GUID, @InPoint: this.InPoint, @Name: this.Name, @SearchPattern: this.SearchPattern, @SourceDuration: this.SourceDuration, @Startframe: this.Startframe, @Variable: this.Variable, @Y: this.Y);
 
-        var __3__ = setCustomResult_K3FBdZ0pVGvP9GzPvF5pqj;
+        var __3__ = setCustomResult;
         __result__ = __3__;
         return __result__;
     }
@@ -921,8 +921,8 @@ public class CreateVideoClip_FAMEVooI09zOqZ25rNaAeL : VLObject
     public CreateVideoClip_FAMEVooI09zOqZ25rNaAeL Update(TildaTimeline_C Timeline_In, string Name_In, int Startframe_In, int Y_In, int Duration_In, string Category_In)
     {
         var timelineCat = Timeline_In.GetCategories(out var cats);
-        var createClipResult_3cpXLlVdDDwOGyBPhG2Puj = VideoClip_R.Create_(Context.CreateSubContext(73596u), Name_In, Y_In, Startframe_In, Duration_In, 0, 0, "", Category_In, 0, Duration_In);
-        IClip_I clip = createClipResult_3cpXLlVdDDwOGyBPhG2Puj;
+        var createClipResult = VideoClip_R.Create_(Context.CreateSubContext(73596u), Name_In, Y_In, Startframe_In, Duration_In, 0, 0, "", Category_In, 0, Duration_In);
+        IClip_I clip = createClipResult;
 
         // The lookup uses Category_In as given, while the clip itself may hold "Default" if the
         // input was blank.
@@ -942,8 +942,8 @@ public class CreateVideoClip_FAMEVooI09zOqZ25rNaAeL : VLObject
             float saturation_25__ = 1f;
             float alpha_26__ = 1f;
             Xenko.Core.Mathematics.Color4 col_16__ = global::VL.Lib.ColorMath.ColorConversions.FromHSL(hue_24__, saturation_25__, to_21__, alpha_26__);
-            var timelineAddCategoryResult_3uQ0924RT4yR5tcC7X9g24 = _Tilda_Core_.VL.Tilda.TildaCategory_R.Create(Context.CreateSubContext(73719u), Category_In, col_16__);
-            var __14__ = Timeline_In.AddCategory(timelineAddCategoryResult_3uQ0924RT4yR5tcC7X9g24);
+            var newCategory = _Tilda_Core_.VL.Tilda.TildaCategory_R.Create(Context.CreateSubContext(73719u), Category_In, col_16__);
+            var __14__ = Timeline_In.AddCategory(newCategory);
         }
         else
         {
@@ -951,7 +951,7 @@ public class CreateVideoClip_FAMEVooI09zOqZ25rNaAeL : VLObject
 
         // Runs in both branches, so a clip is always added whether or not its category already
         // existed.
-        var timelineAddClipResult_KfYdsCTt66kM391BQpj9vG = Timeline_In.AddClip(clip);
+        var addClipResult = Timeline_In.AddClip(clip);
 
         return this;
     }
@@ -974,16 +974,16 @@ public class CreateVideoClip_FAMEVooI09zOqZ25rNaAeL : VLObject
         var __result__ = default(CreateVideoClip_FAMEVooI09zOqZ25rNaAeL);
 
 
-        var timelineCreateDefaultResult_9wHN1HOOvBnN3bJ9hcaq0s = _Tilda_Core_.VL.Tilda.TildaTimeline_C.CreateDefault();
+        var defaultTimeline = _Tilda_Core_.VL.Tilda.TildaTimeline_C.CreateDefault();
         string NameInRunCreateVideoClip = "New Video Clip";
         int StartframeInRunCreateVideoClip = 0;
         int YInRunCreateVideoClip = 0;
         int DurationInRunCreateVideoClip = 1000;
         string CategoryInRunCreateVideoClip = "Video";
-        var runCreateVideoClipResult_FFgebnPRcXWN0KnkmvzcFr = Input_In.Update(timelineCreateDefaultResult_9wHN1HOOvBnN3bJ9hcaq0s, NameInRunCreateVideoClip, StartframeInRunCreateVideoClip, YInRunCreateVideoClip, DurationInRunCreateVideoClip, CategoryInRunCreateVideoClip);
-        var CreateVideoClipRun_Outputinput_3__xC9ZV9C8R0pa290QYYFLukq = runCreateVideoClipResult_FFgebnPRcXWN0KnkmvzcFr;
+        var updatedNode = Input_In.Update(defaultTimeline, NameInRunCreateVideoClip, StartframeInRunCreateVideoClip, YInRunCreateVideoClip, DurationInRunCreateVideoClip, CategoryInRunCreateVideoClip);
+        var runOutput = updatedNode;
 
-        __result__ = CreateVideoClipRun_Outputinput_3__xC9ZV9C8R0pa290QYYFLukq;
+        __result__ = runOutput;
         return __result__;
     }
 }
