@@ -83,28 +83,28 @@ namespace _Tilda_Forms_.VL.Tilda
         public static CreateForm_TSttkfeJHQSN5gkEF54G9o Create(global::VL.Core.NodeContext Node_Context)
         {
             global::System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
-            var conext_wmqE0TAgIBBPJrqyzTkZr5 = Node_Context.CreateSubContext(88456u);
-            bool typed_constant_tI1UV6ZdyUdMKA6eRd1XcE = true;
+            var changedContext = Node_Context.CreateSubContext(88456u);
+            bool changedInitialValue = true;
             // The Changed node starts with true as its previous value. A trigger that is already
             // true on the very first frame therefore counts as no change and opens nothing.
-            var IO_createchanged = _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS<bool>.Create<__WITNESS__>(conext_wmqE0TAgIBBPJrqyzTkZr5, typed_constant_tI1UV6ZdyUdMKA6eRd1XcE);
-            IClipForm_C global_9UWsavQmHTuQUtsW3UCUXp = global::VL.Lib.Primitive.Object.ObjectHelpers.NULL<IClipForm_C>();
-            var conext_DNY6O7K8X4iOK3SIJZh1re = Node_Context.CreateSubContext(88588u);
-            var IO_create = _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr.Create(conext_DNY6O7K8X4iOK3SIJZh1re);
+            var IO_createchanged = _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS<bool>.Create<__WITNESS__>(changedContext, changedInitialValue);
+            IClipForm_C nullClipForm = global::VL.Lib.Primitive.Object.ObjectHelpers.NULL<IClipForm_C>();
+            var togEdgeContext = Node_Context.CreateSubContext(88588u);
+            var IO_create = _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr.Create(togEdgeContext);
             // Fresh state has no window and isOpened false, so the first rising edge of the
             // trigger can open one.
-            return new CreateForm_TSttkfeJHQSN5gkEF54G9o(Node_Context, global::VL.Core.VLObject.NewIdentity(), global::VL.Lib.Primitive.IfRegion.ImmutableManager<If_2>.Default, false, IO_createchanged, global::VL.Lib.Primitive.IfRegion.ImmutableManager<If_1>.Default, global::VL.Lib.Primitive.IfRegion.ImmutableManager<If_3>.Default, IO_create, global_9UWsavQmHTuQUtsW3UCUXp, false);
+            return new CreateForm_TSttkfeJHQSN5gkEF54G9o(Node_Context, global::VL.Core.VLObject.NewIdentity(), global::VL.Lib.Primitive.IfRegion.ImmutableManager<If_2>.Default, false, IO_createchanged, global::VL.Lib.Primitive.IfRegion.ImmutableManager<If_1>.Default, global::VL.Lib.Primitive.IfRegion.ImmutableManager<If_3>.Default, IO_create, nullClipForm, false);
         }
 
         public CreateForm_TSttkfeJHQSN5gkEF54G9o Update(_Tilda_GUI_.VL.Tilda.Editor_R Editor_In, System.Windows.Forms.Form Renderer_In, out _Tilda_GUI_.VL.Tilda.Editor_R Editor_Out, out IClipForm_C IClipForm_Out, out bool isChanged_Out)
         {
-            var regAND5YDg0ywuMUqgy9BgQF6w = this.__slot_JaDNwslpS1lPfbDv273mWP;
-            _Tilda_GUI_.VL.Tilda.Editor_R nodeIn_P5QilF3OZPVNaFzzjaT3n4;
+            var formRegionIn = this.__slot_JaDNwslpS1lPfbDv273mWP;
+            _Tilda_GUI_.VL.Tilda.Editor_R editingClipEditor;
             System.Guid EditingClip_Out;
             // The editing clip is read every frame, but it is used only on the frame that creates
             // a window.
-            nodeIn_P5QilF3OZPVNaFzzjaT3n4 = Editor_In.GetEditingClip(out EditingClip_Out);
-            _Tilda_GUI_.VL.Tilda.Editor_R nodeIn_8ihjUinct5aLuYxXj3XVso;
+            editingClipEditor = Editor_In.GetEditingClip(out EditingClip_Out);
+            _Tilda_GUI_.VL.Tilda.Editor_R mouseEditor;
             int Button_Out;
             Xenko.Core.Mathematics.Vector2 Position_Out;
             bool ButtonDown_Out;
@@ -112,93 +112,93 @@ namespace _Tilda_Forms_.VL.Tilda
             bool Contains_Out;
             // Only the mouse position is used here; the button and contains outputs are read and
             // dropped.
-            nodeIn_8ihjUinct5aLuYxXj3XVso = Editor_In.GetMouse(out Button_Out, out Position_Out, out ButtonDown_Out, out ButtonUp_Out, out Contains_Out);
-            var if_H3Wic5S6MeULxX3XvYFZpT = this.__slot_IMug3f7IEYVOudFvAkNQqj;
-            _Tilda_GUI_.VL.Tilda.Editor_R nodeIn_FSoi8CgNMB3LFgkQwss7Er;
+            mouseEditor = Editor_In.GetMouse(out Button_Out, out Position_Out, out ButtonDown_Out, out ButtonUp_Out, out Contains_Out);
+            var openRegionIn = this.__slot_IMug3f7IEYVOudFvAkNQqj;
+            _Tilda_GUI_.VL.Tilda.Editor_R triggerEditor;
             bool Send_Out;
-            nodeIn_FSoi8CgNMB3LFgkQwss7Er = Editor_In.GetOpenClipTrigger(out Send_Out);
+            triggerEditor = Editor_In.GetOpenClipTrigger(out Send_Out);
             var IO_changed = this.__slot_Fo3VwYV4rfCOgwY2OeGZI2;
-            _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS<bool> IO_changed_OTZDjrg06OGMQJw6gRx1Wit;
+            _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS<bool> updatedChanged;
             bool changed_Out;
             bool OldValue_Out;
-            IO_changed_OTZDjrg06OGMQJw6gRx1Wit = IO_changed.Update(Send_Out, out changed_Out, out OldValue_Out);
+            updatedChanged = IO_changed.Update(Send_Out, out changed_Out, out OldValue_Out);
             // A request is the rising edge only: Send must be true and have changed this frame. A
             // trigger held true for several frames opens at most one window.
-            bool i112Express_PQmn3FnhfW2NCErpi4q6aD = Send_Out && changed_Out;
-            bool statePin_TsEb8QglPNvOn4GpCWRMpc = isOpened;
-            bool op_LogicalNot_2TXWdmYijY9PJqnxObHhyn = !statePin_TsEb8QglPNvOn4GpCWRMpc;
+            bool openRequested = Send_Out && changed_Out;
+            bool wasOpened = isOpened;
+            bool notOpened = !wasOpened;
             // Requests are ignored while isOpened is true, so a second trigger never stacks
             // another window on top of an open one.
-            bool and1_rmMhL8btqO9QZLBUVErLQ8 = i112Express_PQmn3FnhfW2NCErpi4q6aD && op_LogicalNot_2TXWdmYijY9PJqnxObHhyn;
-            var if_9Uxz3VL2TUGKamEqx0udl4 = this.__slot_DXjk1G0bjw4Le8QHRi2yRN;
+            bool shouldOpen = openRequested && notOpened;
+            var resetRegionIn = this.__slot_DXjk1G0bjw4Le8QHRi2yRN;
             var IO_togedge = this.__slot_UT4qjiviMf2MXMY2YRrrNh;
             // TogEdge is driven by a static field, so every instance of this node reads the same
             // value.
-            bool process_I9Zv9xyv6LrQjf6Tfd8CiP = __slot_O6Sx5X2APDXNo5SFw9Knmr;
-            _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr IO_togedge_siQ35KEByAXLG8USE4MEUt;
+            bool togEdgeInput = __slot_O6Sx5X2APDXNo5SFw9Knmr;
+            _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr updatedTogEdge;
             bool on_Out;
             bool off_Out;
-            IO_togedge_siQ35KEByAXLG8USE4MEUt = IO_togedge.Update(process_I9Zv9xyv6LrQjf6Tfd8CiP, out on_Out, out off_Out);
-            var express_Z28VNPnnAU0OpvN4lRoH8U = if_9Uxz3VL2TUGKamEqx0udl4;
-            bool Output_OQYPqtmJkxgN1yZyX6zjRA;
+            updatedTogEdge = IO_togedge.Update(togEdgeInput, out on_Out, out off_Out);
+            var resetRegion = resetRegionIn;
+            bool openedAfterReset;
             // When TogEdge reports an on edge, the open flag is forced to false. Otherwise the
             // stored isOpened carries over from the last frame.
             if (on_Out)
             {
                 If_2 state_If_2;
-                if (!express_Z28VNPnnAU0OpvN4lRoH8U.GetState(out state_If_2))
+                if (!resetRegion.GetState(out state_If_2))
                 {
                     state_If_2 = new If_2(Context, global::VL.Core.VLObject.NewIdentity());
                 }
                 bool typed_constant_reset = false;
-                Output_OQYPqtmJkxgN1yZyX6zjRA = typed_constant_reset;
-                express_Z28VNPnnAU0OpvN4lRoH8U = express_Z28VNPnnAU0OpvN4lRoH8U.Update(state_If_2.__With__());
+                openedAfterReset = typed_constant_reset;
+                resetRegion = resetRegion.Update(state_If_2.__With__());
             }
             else
             {
-                Output_OQYPqtmJkxgN1yZyX6zjRA = statePin_TsEb8QglPNvOn4GpCWRMpc;
+                openedAfterReset = wasOpened;
             }
-            var setBoolean_J7cOBpNB95oMkLDYCWcnLq = ClipForm;
-            var _if_HYnPJBt7GMFQr70lWDSeli2 = if_H3Wic5S6MeULxX3XvYFZpT;
-            bool Output_P6JQ22idSwPABKwP1yZkxX;
+            var previousClipForm = ClipForm;
+            var openRegion = openRegionIn;
+            bool openedAfterRequest;
             IClipForm_C Output;
             // Opening sets the flag true and builds the window from this frame's editing clip, the
             // renderer form and the mouse position. Example: a mouse at (120, 40) places the new
             // window's origin there.
-            if (and1_rmMhL8btqO9QZLBUVErLQ8)
+            if (shouldOpen)
             {
                 If_1 state_If_1;
-                if (!_if_HYnPJBt7GMFQr70lWDSeli2.GetState(out state_If_1))
+                if (!openRegion.GetState(out state_If_1))
                 {
                     state_If_1 = new If_1(Context, global::VL.Core.VLObject.NewIdentity());
                 }
                 bool typed_constant_opened = true;
-                Output_P6JQ22idSwPABKwP1yZkxX = typed_constant_opened;
+                openedAfterRequest = typed_constant_opened;
                 // The sub-context id must stay stable across frames, because tracing and
                 // persistence of the created form hang off it.
-                var conext_0dVQY7bd5bTIAwIT7mdIBY = Context.CreateSubContext(88397u);
-                var IO_klZWUEXDDD = IClipForm_C.Create(conext_0dVQY7bd5bTIAwIT7mdIBY, EditingClip_Out, Renderer_In, Position_Out);
-                Output = IO_klZWUEXDDD;
-                _if_HYnPJBt7GMFQr70lWDSeli2 = _if_HYnPJBt7GMFQr70lWDSeli2.Update(state_If_1.__With__());
+                var clipFormContext = Context.CreateSubContext(88397u);
+                var newClipForm = IClipForm_C.Create(clipFormContext, EditingClip_Out, Renderer_In, Position_Out);
+                Output = newClipForm;
+                openRegion = openRegion.Update(state_If_1.__With__());
             }
             else
             {
-                Output_P6JQ22idSwPABKwP1yZkxX = Output_OQYPqtmJkxgN1yZyX6zjRA;
+                openedAfterRequest = openedAfterReset;
                 // With no new request, the previously created form is passed on, so IClipForm_Out
                 // stays non-null after a window has been opened once.
-                Output = setBoolean_J7cOBpNB95oMkLDYCWcnLq;
+                Output = previousClipForm;
             }
             IClipForm_C null_Output = global::VL.Lib.Primitive.Object.ObjectHelpers.NULL<IClipForm_C>();
             // A non-null Output means a window object exists, either just created or kept from an
             // earlier frame. Only then is its Closed event watched.
             bool op_Equal_Output = global::VL.Lib.Primitive.Object.ObjectHelpers.Eq((object)Output, (object)null_Output);
-            bool op_NotEqual_XONVSpWk9AOMGBp9KwzLh9 = !op_Equal_Output;
-            var if_JcKk5diGB7PwssIQPzqVBE = regAND5YDg0ywuMUqgy9BgQF6w;
-            bool nodeOut_i9pxqQOfZPwLK7yhhTwfDx;
-            if (op_NotEqual_XONVSpWk9AOMGBp9KwzLh9)
+            bool hasClipForm = !op_Equal_Output;
+            var formRegion = formRegionIn;
+            bool isOpenedNext;
+            if (hasClipForm)
             {
                 If_3 state_If_3;
-                if (!if_JcKk5diGB7PwssIQPzqVBE.GetState(out state_If_3))
+                if (!formRegion.GetState(out state_If_3))
                 {
                     // The sampler is created once, the first frame a window exists, and is then
                     // carried in If_3's state. Its subscription to Closed therefore outlives a
@@ -206,8 +206,8 @@ namespace _Tilda_Forms_.VL.Tilda
                     var sampler_Default = _VL_Reactive_.Reactive.Sampler._Operations_.CreateDefault<System.Reactive.EventPattern<object>>();
                     state_If_3 = new If_3(Context, global::VL.Core.VLObject.NewIdentity(), sampler_Default, global::VL.Lib.Primitive.IfRegion.ImmutableManager<If_4>.Default);
                 }
-                var express_CMceE62arucNuPGap9h4mW = state_If_3.__slot_A0NijPAmYVhLZR34kEW2Ke;
-                var if_Awp7phtNtmyP91CO0tHvCW = state_If_3.__slot_Rwcnjx6uiWcNS36bOqP2tl;
+                var closedSampler = state_If_3.__slot_A0NijPAmYVhLZR34kEW2Ke;
+                var closedRegionIn = state_If_3.__slot_Rwcnjx6uiWcNS36bOqP2tl;
                 System.Windows.Forms.Form form_InOut;
                 IClipForm_C form_Output = Output.GetForm(out form_InOut);
                 // The event is looked up by name on the Form, so this string must match the
@@ -218,8 +218,8 @@ namespace _Tilda_Forms_.VL.Tilda
                 bool changed_of_VL_Reactive_Reactive_Sampler__GeneratedForm_Operators_Sample;
                 // The sampler is fed the Closed events of whatever form Output holds this frame.
                 // When ClipForm is replaced, the observable comes from the new form.
-                var sampler_of_VL_Reactive_Reactive_Sampler__GeneratedForm_Operators_Sample = express_CMceE62arucNuPGap9h4mW.Sample(observable_of_VL_Reactive_Reactive_Sampler__GeneratedForm_Operators_Sample, out unnamed1_of_VL_Reactive_Reactive_Sampler__GeneratedForm_Operators_Sample, out changed_of_VL_Reactive_Reactive_Sampler__GeneratedForm_Operators_Sample);
-                var _if_YBynA3PkvGHMolWHj5tR72 = if_Awp7phtNtmyP91CO0tHvCW;
+                var sampler_of_VL_Reactive_Reactive_Sampler__GeneratedForm_Operators_Sample = closedSampler.Sample(observable_of_VL_Reactive_Reactive_Sampler__GeneratedForm_Operators_Sample, out unnamed1_of_VL_Reactive_Reactive_Sampler__GeneratedForm_Operators_Sample, out changed_of_VL_Reactive_Reactive_Sampler__GeneratedForm_Operators_Sample);
+                var closedRegion = closedRegionIn;
                 bool closed_Output;
                 // A Closed event seen since the last frame clears the open flag. That lets the
                 // next trigger edge open a new window even though ClipForm still holds the old
@@ -227,38 +227,38 @@ namespace _Tilda_Forms_.VL.Tilda
                 if (changed_of_VL_Reactive_Reactive_Sampler__GeneratedForm_Operators_Sample)
                 {
                     If_4 state_If_4;
-                    if (!_if_YBynA3PkvGHMolWHj5tR72.GetState(out state_If_4))
+                    if (!closedRegion.GetState(out state_If_4))
                     {
                         state_If_4 = new If_4(Context, global::VL.Core.VLObject.NewIdentity());
                     }
                     bool typed_constant_closed = false;
                     closed_Output = typed_constant_closed;
-                    _if_YBynA3PkvGHMolWHj5tR72 = _if_YBynA3PkvGHMolWHj5tR72.Update(state_If_4.__With__());
+                    closedRegion = closedRegion.Update(state_If_4.__With__());
                 }
                 else
                 {
                     // With no close event this frame, the flag from the open or reset logic above
                     // passes through unchanged.
-                    closed_Output = Output_P6JQ22idSwPABKwP1yZkxX;
+                    closed_Output = openedAfterRequest;
                 }
-                nodeOut_i9pxqQOfZPwLK7yhhTwfDx = closed_Output;
-                if_JcKk5diGB7PwssIQPzqVBE = if_JcKk5diGB7PwssIQPzqVBE.Update(state_If_3.__With__(sampler_of_VL_Reactive_Reactive_Sampler__GeneratedForm_Operators_Sample, _if_YBynA3PkvGHMolWHj5tR72));
+                isOpenedNext = closed_Output;
+                formRegion = formRegion.Update(state_If_3.__With__(sampler_of_VL_Reactive_Reactive_Sampler__GeneratedForm_Operators_Sample, closedRegion));
             }
             else
             {
                 // With no window, nothing can close, so the flag computed earlier is the result.
-                nodeOut_i9pxqQOfZPwLK7yhhTwfDx = Output_P6JQ22idSwPABKwP1yZkxX;
+                isOpenedNext = openedAfterRequest;
             }
             // This reports the raw trigger edge to the caller, including edges that were ignored
             // because a window was already open.
-            bool and2_ZIfdhtWdGVVNSTkzzVpVv9 = changed_Out && Send_Out;
+            bool triggerEdge = changed_Out && Send_Out;
             Editor_Out = Editor_In;
             IClipForm_Out = Output;
-            isChanged_Out = and2_ZIfdhtWdGVVNSTkzzVpVv9;
+            isChanged_Out = triggerEdge;
             // The argument order must match the field order of __With__. The old isOpened goes
             // into the bool slot and the freshly computed flag becomes isOpened for the next
             // frame.
-            return __With__(express_Z28VNPnnAU0OpvN4lRoH8U, statePin_TsEb8QglPNvOn4GpCWRMpc, IO_changed_OTZDjrg06OGMQJw6gRx1Wit, _if_HYnPJBt7GMFQr70lWDSeli2, if_JcKk5diGB7PwssIQPzqVBE, IO_togedge_siQ35KEByAXLG8USE4MEUt, Output, nodeOut_i9pxqQOfZPwLK7yhhTwfDx);
+            return __With__(resetRegion, wasOpened, updatedChanged, openRegion, formRegion, updatedTogEdge, Output, isOpenedNext);
         }
 
         [global::VL.Core.CompilerServices.CreateDefault]
@@ -272,12 +272,12 @@ namespace _Tilda_Forms_.VL.Tilda
 
         public static CreateForm_TSttkfeJHQSN5gkEF54G9o __RunCreateForm(CreateForm_TSttkfeJHQSN5gkEF54G9o Input_In)
         {
-            _Tilda_GUI_.VL.Tilda.Editor_R nodeIn_9cuzMQRtpAVP6OhCV7nKb6;
-            System.Windows.Forms.Form nodeIn_GXeISUG2Qe3LS13LQuatOU = null;
+            _Tilda_GUI_.VL.Tilda.Editor_R editorOut;
+            System.Windows.Forms.Form rendererForm = null;
             // The runner passes a null renderer form and a shared static default editor, so any
             // window it creates has no owner form.
-            var _Update9__GXeISUG2Qe3LS13LQuatOU = Input_In.Update(__Editor9, nodeIn_GXeISUG2Qe3LS13LQuatOU, out nodeIn_9cuzMQRtpAVP6OhCV7nKb6, out var Form_Out, out var changed_Out);
-            return _Update9__GXeISUG2Qe3LS13LQuatOU;
+            var updatedNode = Input_In.Update(__Editor9, rendererForm, out editorOut, out var Form_Out, out var changed_Out);
+            return updatedNode;
         }
 
         /// <summary>
@@ -424,8 +424,8 @@ namespace _Tilda_Forms_.VL.Tilda
         {
             public void CreateDefault(out bool Output)
             {
-                bool typed_constant_fRvOkk5jWR0O4fGgs0oT2K = global::VL.Core.CompilationHelper.DEFAULT<bool>();
-                Output = typed_constant_fRvOkk5jWR0O4fGgs0oT2K;
+                bool defaultValue = global::VL.Core.CompilationHelper.DEFAULT<bool>();
+                Output = defaultValue;
             }
         }
     }
