@@ -334,22 +334,22 @@ namespace _Tilda_GUI_.VL.Tilda
             System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
             // Each child node gets a sub-context keyed by a fixed id. Changing an id gives that
             // child a new context identity.
-            NodeContext Node_Context_MLoUoupFaJRPzIwZc3Qokt = Node_Context.CreateSubContext(52422u);
+            NodeContext changedContext = Node_Context.CreateSubContext(52422u);
             // Changed is created with this flag set to true. Its exact effect on the first frame
             // is decided inside Changed.
-            bool Output_bE4kUg8GYYDL9g0HxTcONk = (bool) true;
+            bool changedInitialValue = (bool) true;
             // The witness provides the empty key set used as Changed's default value.
-            _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS< System.Collections.Immutable.ImmutableHashSet<System.Windows.Forms.Keys>> _MLoUoupFaJRPzIwZc3Qokt = _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS< System.Collections.Immutable.ImmutableHashSet<System.Windows.Forms.Keys>>.Create<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.__WITNESS__>(Node_Context_MLoUoupFaJRPzIwZc3Qokt, Output_bE4kUg8GYYDL9g0HxTcONk);
-            NodeContext Node_Context_BMBWPTGDQ7UOJICw106YR0 = Node_Context.CreateSubContext(52859u);
-            _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr _BMBWPTGDQ7UOJICw106YR0 = _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr.Create(Node_Context_BMBWPTGDQ7UOJICw106YR0);
+            _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS< System.Collections.Immutable.ImmutableHashSet<System.Windows.Forms.Keys>> changedNode = _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS< System.Collections.Immutable.ImmutableHashSet<System.Windows.Forms.Keys>>.Create<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.__WITNESS__>(changedContext, changedInitialValue);
+            NodeContext togEdgeContext = Node_Context.CreateSubContext(52859u);
+            _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr togEdgeNode = _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr.Create(togEdgeContext);
             return new JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng
             (
                 Node_Context,
                 global::VL.Core.VLObject.NewIdentity(),
-                _BMBWPTGDQ7UOJICw106YR0,
+                togEdgeNode,
                 global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_5>.Default,
                 global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_1>.Default,
-                _MLoUoupFaJRPzIwZc3Qokt,
+                changedNode,
                 global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7>.Default
             );
         }
@@ -360,148 +360,148 @@ namespace _Tilda_GUI_.VL.Tilda
         /// </summary>
         public _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng Update(_Tilda_Core_.VL.Tilda.TildaTimeline_C Timeline_In, Editor_R Editor_In, out _Tilda_Core_.VL.Tilda.TildaTimeline_C Timeline_Out, out Editor_R Editor_Out)
         {
-            bool StateClipEditor_State_AK3u7MpLUk3AJxoUCE2NOe = _Tilda_GUI_.VL.Tilda.Logic._Operations_.StateClipEditor_State(Editor_In);
-            string __slot_CtMELCGi4rpOA0SXKCtS5r1 = __slot_CtMELCGi4rpOA0SXKCtS5r;
+            bool clipEditorOpen = _Tilda_GUI_.VL.Tilda.Logic._Operations_.StateClipEditor_State(Editor_In);
+            string jumpTrackName = __slot_CtMELCGi4rpOA0SXKCtS5r;
             global::VL.Lib.Collections.Spread<string> Input7_0 = __Input7;
             // The track filter is the default spread with "Jump" appended, rebuilt on every call.
             // Both clip searches receive the same one-element filter, so only clips on the Jump
             // track are candidates.
-            global::VL.Lib.Collections.Spread<string> __Input7_MWTIO98uBnaLSZK7RtD7fM = global::VL.Lib.Collections.SpreadNodes.Add<string>(Input7_0, __slot_CtMELCGi4rpOA0SXKCtS5r1);
-            bool __Not_4_NYNgmRWcy22PPKBveP1lIZ = !StateClipEditor_State_AK3u7MpLUk3AJxoUCE2NOe;
+            global::VL.Lib.Collections.Spread<string> trackFilter = global::VL.Lib.Collections.SpreadNodes.Add<string>(Input7_0, jumpTrackName);
+            bool clipEditorClosed = !clipEditorOpen;
             _Tilda_GUI_.VL.Tilda.Editor_R _GetPressedKeys_6 = Editor_In.GetPressedKeys(out System.Collections.Immutable.ImmutableHashSet<System.Windows.Forms.Keys> PressedKeys_1);
-            global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7> __slot_QaIgFHVDq53OkNtuaGbXbG0 = __slot_QaIgFHVDq53OkNtuaGbXbG;
-            _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr __slot_BMBWPTGDQ7UOJICw106YR00 = __slot_BMBWPTGDQ7UOJICw106YR0;
-            _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS< System.Collections.Immutable.ImmutableHashSet<System.Windows.Forms.Keys>> __slot_MLoUoupFaJRPzIwZc3Qokt0 = __slot_MLoUoupFaJRPzIwZc3Qokt;
+            global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7> keyRegionIn = __slot_QaIgFHVDq53OkNtuaGbXbG;
+            _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr togEdgeIn = __slot_BMBWPTGDQ7UOJICw106YR0;
+            _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS< System.Collections.Immutable.ImmutableHashSet<System.Windows.Forms.Keys>> changedIn = __slot_MLoUoupFaJRPzIwZc3Qokt;
             // Changed compares this frame's pressed-key set with the one it kept from the last
             // call. It must be updated every frame, before the clip-editor gate is applied, or a
             // change made while the editor was open would be missed.
-            _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS< System.Collections.Immutable.ImmutableHashSet<System.Windows.Forms.Keys>> _Changed_XJ4k2hHSk78Mr6zOwHVG8x = __slot_MLoUoupFaJRPzIwZc3Qokt0.Update(PressedKeys_1, out bool HasChanged_sb6Ob1KLPT4MxUZPdxm7lP, out bool _);
+            _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS< System.Collections.Immutable.ImmutableHashSet<System.Windows.Forms.Keys>> updatedChanged = changedIn.Update(PressedKeys_1, out bool keysChanged, out bool _);
             // The edge detector runs on the "keys changed" flag, so a jump fires only on the frame
             // the pressed-key set changes, not every frame while the keys stay down. Holding
             // Shift+Right gives one jump, and releasing then pressing Right again gives another.
-            _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr _TogEdge_TJwYq9dYwVyQlJuJPphnSC = __slot_BMBWPTGDQ7UOJICw106YR00.Update(HasChanged_sb6Ob1KLPT4MxUZPdxm7lP, out bool Output_IOZ49oEoXvhMGKKk8p77cF, out bool _);
+            _CoreLibBasics_.Control.TogEdge_GJoUlOOEtqiM4g67HVecyr updatedTogEdge = togEdgeIn.Update(keysChanged, out bool keysChangedEdge, out bool _);
             // Both conditions must hold: no clip editor open and a fresh key change. If either is
             // false, no key matching runs and both direction flags are forced false in the else
             // branch.
-            bool __And_400_0sSUzUuM5f49P2ZxJNuygu = __Not_4_NYNgmRWcy22PPKBveP1lIZ && Output_IOZ49oEoXvhMGKKk8p77cF;
-            global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7> __slot_QaIgFHVDq53OkNtuaGbXbG1 = __slot_QaIgFHVDq53OkNtuaGbXbG0;
-            bool __Left_ShiftKey_8_JrEiPDudk39OmGUrXy7Ktb;
-            bool __Right_ShiftKey_7o70iworl8YP8qBUXefwGt;
-            global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_5> __slot_Gc09k1CBtnxPFsOyaFb51;
-            global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_1> __slot_GGH4Yy1NZqQPALdrwMXUaf1;
-            global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_1> __slot_GGH4Yy1NZqQPALdrwMXUaf2;
-            global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_5> __slot_Gc09k1CBtnxPFsOyaFb52;
-            if (__And_400_0sSUzUuM5f49P2ZxJNuygu)
+            bool checkKeys = clipEditorClosed && keysChangedEdge;
+            global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7> keyRegion = keyRegionIn;
+            bool shiftLeft;
+            bool shiftRight;
+            global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_5> backRegionIn;
+            global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_1> forwardRegionIn;
+            global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_1> forwardRegion;
+            global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_5> backRegion;
+            if (checkKeys)
             {
-                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7> __It_WpgxkS5uwqiOSU4HNpIrck = __slot_QaIgFHVDq53OkNtuaGbXbG1;
+                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7> keyManager = keyRegion;
                 // GetState is false when the region has never run or holds no state. A fresh If_7
                 // with three new key matchers is then built, each under its own sub-context id.
-                if (!__It_WpgxkS5uwqiOSU4HNpIrck.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7 If_7_0qjbUV4BDTkNZ3mXOHJsyo))
-                    If_7_0qjbUV4BDTkNZ3mXOHJsyo = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7(Context, global::VL.Core.VLObject.NewIdentity(), _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(Context.CreateSubContext(52484u)), _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(Context.CreateSubContext(52533u)), _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(Context.CreateSubContext(52568u)));
-                _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ _87487aa55bcf4c0093221dc2bb394273_0 = If_7_0qjbUV4BDTkNZ3mXOHJsyo.__slot_AWIiGMofPSrOFKJbRtUeSH;
-                string __slot_HXcjKoZ4wLNQNFPLghEicf1 = _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7.__slot_HXcjKoZ4wLNQNFPLghEicf;
-                _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ __87487aa55bcf4c0093221dc2bb394273_0_HXcjKoZ4wLNQNFPLghEicf = _87487aa55bcf4c0093221dc2bb394273_0.Update(PressedKeys_1, __slot_HXcjKoZ4wLNQNFPLghEicf1, out bool IsPressed_HXcjKoZ4wLNQNFPLghEicf);
-                _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ _f71cfd1c222a4e519e512ed41129e386_0 = If_7_0qjbUV4BDTkNZ3mXOHJsyo.__slot_IgFTVQGzpyAMu8qDMYn3em;
-                string __slot_AeVMxfv57cFLrG0aMzC5Wa1 = _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7.__slot_AeVMxfv57cFLrG0aMzC5Wa;
-                _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ __f71cfd1c222a4e519e512ed41129e386_0_AeVMxfv57cFLrG0aMzC5Wa = _f71cfd1c222a4e519e512ed41129e386_0.Update(PressedKeys_1, __slot_AeVMxfv57cFLrG0aMzC5Wa1, out bool IsPressed_AeVMxfv57cFLrG0aMzC5Wa);
-                _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ _c8bff223cd0e44c1913c530563d31d69_0 = If_7_0qjbUV4BDTkNZ3mXOHJsyo.__slot_PZmWR7zaEc0OScDxoQ10pn;
-                string __slot_Nim1wpVgx5DL4S2DPt8OA91 = _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7.__slot_Nim1wpVgx5DL4S2DPt8OA9;
-                _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ _c8bff223cd0e44c1913c530563d31d69_0_Nim1wpVgx5DL4S2DPt8OA9 = _c8bff223cd0e44c1913c530563d31d69_0.Update(PressedKeys_1, __slot_Nim1wpVgx5DL4S2DPt8OA91, out bool IsPressed_Nim1wpVgx5DL4S2DPt8OA9);
+                if (!keyManager.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7 keyState))
+                    keyState = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7(Context, global::VL.Core.VLObject.NewIdentity(), _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(Context.CreateSubContext(52484u)), _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(Context.CreateSubContext(52533u)), _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ.Create(Context.CreateSubContext(52568u)));
+                _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ leftMatch = keyState.__slot_AWIiGMofPSrOFKJbRtUeSH;
+                string leftKeyName = _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7.__slot_HXcjKoZ4wLNQNFPLghEicf;
+                _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ updatedLeftMatch = leftMatch.Update(PressedKeys_1, leftKeyName, out bool leftPressed);
+                _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ rightMatch = keyState.__slot_IgFTVQGzpyAMu8qDMYn3em;
+                string rightKeyName = _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7.__slot_AeVMxfv57cFLrG0aMzC5Wa;
+                _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ updatedRightMatch = rightMatch.Update(PressedKeys_1, rightKeyName, out bool rightPressed);
+                _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ shiftMatch = keyState.__slot_PZmWR7zaEc0OScDxoQ10pn;
+                string shiftKeyName = _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_7.__slot_Nim1wpVgx5DL4S2DPt8OA9;
+                _CoreLibBasics_.IO.Keyboard.KeyMatch_S3DNPY0BHLMPwGqMsNq2IZ updatedShiftMatch = shiftMatch.Update(PressedKeys_1, shiftKeyName, out bool shiftPressed);
                 // Right is true only while Shift and Right are both in the pressed set. Extra keys
                 // held at the same time do not block the match as far as this code shows.
-                bool _And_2_28hTdcdRLl2LxpGfU8eFCs = IsPressed_Nim1wpVgx5DL4S2DPt8OA9 && IsPressed_AeVMxfv57cFLrG0aMzC5Wa;
-                __Right_ShiftKey_7o70iworl8YP8qBUXefwGt = _And_2_28hTdcdRLl2LxpGfU8eFCs;
+                bool shiftRightPressed = shiftPressed && rightPressed;
+                shiftRight = shiftRightPressed;
                 // If Shift, Right and Left are all held, both flags are true. Then the
                 // upcoming-clip branch and the preceding-clip branch both run in the same frame,
                 // in that order.
-                bool _And_v9RqxztuT9AP9IL71RSsg = IsPressed_Nim1wpVgx5DL4S2DPt8OA9 && IsPressed_HXcjKoZ4wLNQNFPLghEicf;
-                __Left_ShiftKey_8_JrEiPDudk39OmGUrXy7Ktb = _And_v9RqxztuT9AP9IL71RSsg;
-                __slot_QaIgFHVDq53OkNtuaGbXbG1 = __It_WpgxkS5uwqiOSU4HNpIrck.Update(If_7_0qjbUV4BDTkNZ3mXOHJsyo.__With__(_c8bff223cd0e44c1913c530563d31d69_0_Nim1wpVgx5DL4S2DPt8OA9, __f71cfd1c222a4e519e512ed41129e386_0_AeVMxfv57cFLrG0aMzC5Wa, __87487aa55bcf4c0093221dc2bb394273_0_HXcjKoZ4wLNQNFPLghEicf));
+                bool shiftLeftPressed = shiftPressed && leftPressed;
+                shiftLeft = shiftLeftPressed;
+                keyRegion = keyManager.Update(keyState.__With__(updatedShiftMatch, updatedRightMatch, updatedLeftMatch));
             }
 
             else
             {
                 // Clearing both flags here keeps the If_7 region state untouched. Its key matchers
                 // are not updated while the gate is closed.
-                __Right_ShiftKey_7o70iworl8YP8qBUXefwGt = false;
-                __Left_ShiftKey_8_JrEiPDudk39OmGUrXy7Ktb = false;
+                shiftRight = false;
+                shiftLeft = false;
             }
 
-            __slot_Gc09k1CBtnxPFsOyaFb51 = __slot_Gc09k1CBtnxPFsOyaFb5jK;
-            __slot_GGH4Yy1NZqQPALdrwMXUaf1 = __slot_GGH4Yy1NZqQPALdrwMXUaf;
-            __slot_GGH4Yy1NZqQPALdrwMXUaf2 = __slot_GGH4Yy1NZqQPALdrwMXUaf1;
-            if (__Right_ShiftKey_7o70iworl8YP8qBUXefwGt)
+            backRegionIn = __slot_Gc09k1CBtnxPFsOyaFb5jK;
+            forwardRegionIn = __slot_GGH4Yy1NZqQPALdrwMXUaf;
+            forwardRegion = forwardRegionIn;
+            if (shiftRight)
             {
-                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_1> __It_ZqRHdC7JceWLUXYqDvQBl8 = __slot_GGH4Yy1NZqQPALdrwMXUaf1;
+                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_1> forwardManager = forwardRegionIn;
                 // A first forward jump creates the upcoming-clip search node here, so its state
                 // starts on the first Shift+Right, not when the node is created.
-                if (!__It_ZqRHdC7JceWLUXYqDvQBl8.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_1 If_1_uCCSmbr1k8cMC4BK4d4KO4))
-                    If_1_uCCSmbr1k8cMC4BK4d4KO4 = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_1(Context, global::VL.Core.VLObject.NewIdentity(), GetUpcomingClip_JqHDkLO19ECQRKTy6qKEMw.Create(Context.CreateSubContext(51749u)), global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2>.Default);
-                GetUpcomingClip_JqHDkLO19ECQRKTy6qKEMw _eeeefeb2325d4acfaf97c13eecace41a_0 = If_1_uCCSmbr1k8cMC4BK4d4KO4.__slot_VfG7MByrf4QOIP0MFgAT7O;
-                GetUpcomingClip_JqHDkLO19ECQRKTy6qKEMw _eeeefeb2325d4acfaf97c13eecace41a_0_X0LwwtECandGVn7kjQNCQf = _eeeefeb2325d4acfaf97c13eecace41a_0.Update(Timeline_In, __Input7_MWTIO98uBnaLSZK7RtD7fM, out _Tilda_Core_.VL.Tilda.IClip_I result_eo5G8xWRn6W9xCQpqg8m1r);
-                object by_zD9FDPvUyjsPwQnfjQywFc = result_eo5G8xWRn6W9xCQpqg8m1r;
+                if (!forwardManager.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_1 forwardState))
+                    forwardState = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_1(Context, global::VL.Core.VLObject.NewIdentity(), GetUpcomingClip_JqHDkLO19ECQRKTy6qKEMw.Create(Context.CreateSubContext(51749u)), global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2>.Default);
+                GetUpcomingClip_JqHDkLO19ECQRKTy6qKEMw upcomingSearch = forwardState.__slot_VfG7MByrf4QOIP0MFgAT7O;
+                GetUpcomingClip_JqHDkLO19ECQRKTy6qKEMw updatedUpcomingSearch = upcomingSearch.Update(Timeline_In, trackFilter, out _Tilda_Core_.VL.Tilda.IClip_I upcomingClip);
+                object upcomingObject = upcomingClip;
                 // A search that finds no clip yields no assigned result. The whole jump, including
                 // the playhead move, is then skipped and the timeline is left as it came in.
-                global::VL.Lib.Primitive.Object.ObjectHelpers.IsAssigned(by_zD9FDPvUyjsPwQnfjQywFc, out bool Input_nVDMqLyN1wlPiGQNQdYgTq, out bool _WkLvV2F4mvsN6NfHQXBxEh);
-                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2> __slot_TZAZhanR79vM9tZ4095zp90 = If_1_uCCSmbr1k8cMC4BK4d4KO4.__slot_TZAZhanR79vM9tZ4095zp9;
-                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2> __slot_TZAZhanR79vM9tZ4095zp91 = __slot_TZAZhanR79vM9tZ4095zp90;
-                if (Input_nVDMqLyN1wlPiGQNQdYgTq)
+                global::VL.Lib.Primitive.Object.ObjectHelpers.IsAssigned(upcomingObject, out bool upcomingFound, out bool upcomingNotFound);
+                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2> foundRegionIn = forwardState.__slot_TZAZhanR79vM9tZ4095zp9;
+                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2> foundRegion = foundRegionIn;
+                if (upcomingFound)
                 {
-                    global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2> __It_MX0zJKq5del9PAt31VqHXb = __slot_TZAZhanR79vM9tZ4095zp91;
-                    if (!__It_MX0zJKq5del9PAt31VqHXb.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2 input_Mipi4XEKv1WNOvpQtF0UeH))
-                        input_Mipi4XEKv1WNOvpQtF0UeH = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2(Context, global::VL.Core.VLObject.NewIdentity(), global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_3>.Default, global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_4>.Default);
+                    global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2> foundManager = foundRegion;
+                    if (!foundManager.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2 foundState))
+                        foundState = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2(Context, global::VL.Core.VLObject.NewIdentity(), global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_3>.Default, global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_4>.Default);
                     // The 'as' cast cannot yield null here, because the value was just checked as
                     // assigned and is typed IClip_I.
-                    _Tilda_Core_.VL.Tilda.IClip_I result_Mh8rZLkhhENRZ6TlwVBsPx = by_zD9FDPvUyjsPwQnfjQywFc as _Tilda_Core_.VL.Tilda.IClip_I;
-                    _Tilda_Core_.VL.Tilda.IClip_I _KLs43SqQOGLMS8npPRrSBa_0 = result_Mh8rZLkhhENRZ6TlwVBsPx;
-                    _Tilda_Core_.VL.Tilda.IClip_I _KLs43SqQOGLMS8npPRrSBa = _KLs43SqQOGLMS8npPRrSBa_0.Split(out string Name_KLs43SqQOGLMS8npPRrSBa, out System.Guid ID_KLs43SqQOGLMS8npPRrSBa, out int Start_KLs43SqQOGLMS8npPRrSBa, out int TrackStart_KLs43SqQOGLMS8npPRrSBa, out int Length_KLs43SqQOGLMS8npPRrSBa, out int ParentOffset_KLs43SqQOGLMS8npPRrSBa, out int PlaybackOffset_KLs43SqQOGLMS8npPRrSBa, out string PlayState_KLs43SqQOGLMS8npPRrSBa, out string PlayStateEvent_KLs43SqQOGLMS8npPRrSBa, out int RecPrio_KLs43SqQOGLMS8npPRrSBa, out int PlayPrio_KLs43SqQOGLMS8npPRrSBa);
-                    global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_4> __slot_ACFkhvs9R5EOPukPQ3bkH10 = input_Mipi4XEKv1WNOvpQtF0UeH.__slot_ACFkhvs9R5EOPukPQ3bkH1;
-                    string __slot_MKNZEfB0U5eMoWtIellLzm1 = _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2.__slot_MKNZEfB0U5eMoWtIellLzm;
+                    _Tilda_Core_.VL.Tilda.IClip_I upcomingClipCast = upcomingObject as _Tilda_Core_.VL.Tilda.IClip_I;
+                    _Tilda_Core_.VL.Tilda.IClip_I upcomingClipToSplit = upcomingClipCast;
+                    _Tilda_Core_.VL.Tilda.IClip_I upcomingSplit = upcomingClipToSplit.Split(out string upcomingName, out System.Guid upcomingId, out int upcomingStart, out int upcomingTrackStart, out int upcomingLength, out int upcomingParentOffset, out int upcomingPlaybackOffset, out string upcomingPlayState, out string upcomingPlayStateEvent, out int upcomingRecPrio, out int upcomingPlayPrio);
+                    global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_4> stopRegionIn = foundState.__slot_ACFkhvs9R5EOPukPQ3bkH1;
+                    string stopText = _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2.__slot_MKNZEfB0U5eMoWtIellLzm;
                     // This is ordinal string equality. Only an exact "Stop" matches; "stop" or a
                     // value with padding selects neither branch.
-                    bool _Equals_2_rhr4GiZG8csOukbOjpEoaF = PlayState_KLs43SqQOGLMS8npPRrSBa == __slot_MKNZEfB0U5eMoWtIellLzm1;
+                    bool isStop = upcomingPlayState == stopText;
                     bool False_5 = false;
                     // The playhead goes to TrackStart, the clip's position on the track, not
                     // Start. The second argument is false for every SetTC call in this node.
-                    _Tilda_Core_.VL.Tilda.TildaTimeline_C _SetTC_13FkG4qodkZPMX6OGK5ATn = Timeline_In.SetTC(TrackStart_KLs43SqQOGLMS8npPRrSBa, False_5);
-                    global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_4> __slot_ACFkhvs9R5EOPukPQ3bkH11 = __slot_ACFkhvs9R5EOPukPQ3bkH10;
+                    _Tilda_Core_.VL.Tilda.TildaTimeline_C movedTimeline = Timeline_In.SetTC(upcomingTrackStart, False_5);
+                    global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_4> stopRegion = stopRegionIn;
                     // A stored "Stop" writes play state 0. A stored "Play" writes 1 further down.
                     // Any other value writes no play state at all, so the playhead moves but
                     // playback is left as it was.
-                    if (_Equals_2_rhr4GiZG8csOukbOjpEoaF)
+                    if (isStop)
                     {
-                        global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_4> __It_MOmwAEedLWtQJJbQ18VzkI = __slot_ACFkhvs9R5EOPukPQ3bkH11;
-                        if (!__It_MOmwAEedLWtQJJbQ18VzkI.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_4 If_4_hcim8rzuSCANYDwbfVFz6r))
-                            If_4_hcim8rzuSCANYDwbfVFz6r = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_4(Context, global::VL.Core.VLObject.NewIdentity());
-                        int PlayState_13FkG4qodkZPMX6OGK5ATn = 0;
+                        global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_4> stopManager = stopRegion;
+                        if (!stopManager.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_4 stopState))
+                            stopState = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_4(Context, global::VL.Core.VLObject.NewIdentity());
+                        int stopValue = 0;
                         bool False_6 = false;
-                        int _PlayState_9i5UVHbnoWGlzwEglp4sLv = PlayState_13FkG4qodkZPMX6OGK5ATn;
-                        bool False_7i5GpWeXRzSNzXicPZ1e2fF = False_6;
+                        int stopValueArg = stopValue;
+                        bool stopFlagArg = False_6;
                         // The play state is applied to the timeline already moved by SetTC, not to
                         // Timeline_In. Reordering the calls would set the play state on a timeline
                         // without the new position.
-                        _Tilda_Core_.VL.Tilda.TildaTimeline_C _SetPlayState_9i5UVHbnoWGlzwEglp4sLv = _SetTC_13FkG4qodkZPMX6OGK5ATn.SetPlayState(_PlayState_9i5UVHbnoWGlzwEglp4sLv, False_7i5GpWeXRzSNzXicPZ1e2fF);
-                        __slot_ACFkhvs9R5EOPukPQ3bkH11 = __slot_ACFkhvs9R5EOPukPQ3bkH11.Update(If_4_hcim8rzuSCANYDwbfVFz6r.__With__());
+                        _Tilda_Core_.VL.Tilda.TildaTimeline_C stoppedTimeline = movedTimeline.SetPlayState(stopValueArg, stopFlagArg);
+                        stopRegion = stopRegion.Update(stopState.__With__());
                     }
 
-                    string __slot_ED7Rkfx9SJPO90mtjbFTBC1 = _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2.__slot_ED7Rkfx9SJPO90mtjbFTBC;
+                    string playText = _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_2.__slot_ED7Rkfx9SJPO90mtjbFTBC;
                     // The Play test runs after the Stop test and reads the same PlayState. A
                     // single value cannot match both, so at most one play state is written per
                     // jump.
-                    bool _Equals_AR78HhdEiXR6YPCju3bWKf = PlayState_KLs43SqQOGLMS8npPRrSBa == __slot_ED7Rkfx9SJPO90mtjbFTBC1;
-                    global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_3> __slot_VOZSoBrLvWEM3p7UQhrBuS0 = input_Mipi4XEKv1WNOvpQtF0UeH.__slot_VOZSoBrLvWEM3p7UQhrBuS;
-                    global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_3> __slot_VOZSoBrLvWEM3p7UQhrBuS1 = __slot_VOZSoBrLvWEM3p7UQhrBuS0;
-                    if (_Equals_AR78HhdEiXR6YPCju3bWKf)
+                    bool isPlay = upcomingPlayState == playText;
+                    global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_3> playRegionIn = foundState.__slot_VOZSoBrLvWEM3p7UQhrBuS;
+                    global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_3> playRegion = playRegionIn;
+                    if (isPlay)
                     {
-                        global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_3> __It_H3NHEeT2riyL9OFggQK5oc = __slot_VOZSoBrLvWEM3p7UQhrBuS1;
-                        if (!__It_H3NHEeT2riyL9OFggQK5oc.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_3 If_3_s1qhZHkUTFD9UNiHRAXCW2))
-                            If_3_s1qhZHkUTFD9UNiHRAXCW2 = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_3(Context, global::VL.Core.VLObject.NewIdentity());
-                        int PlayState_BVOGdi6CJ9IQELeDCVif5M = 1;
-                        bool False_p8KFacGkhNqPHfxAUWIfMO = false;
-                        int _PlayState_jMooBwj3DvojmAV2mBKqLF = PlayState_BVOGdi6CJ9IQELeDCVif5M;
-                        bool False_2ii5dpxCvwpPnl5ezaETI7 = False_p8KFacGkhNqPHfxAUWIfMO;
-                        _Tilda_Core_.VL.Tilda.TildaTimeline_C _SetPlayState_jMooBwj3DvojmAV2mBKqLF = _SetTC_13FkG4qodkZPMX6OGK5ATn.SetPlayState(_PlayState_jMooBwj3DvojmAV2mBKqLF, False_2ii5dpxCvwpPnl5ezaETI7);
-                        __slot_VOZSoBrLvWEM3p7UQhrBuS1 = __slot_VOZSoBrLvWEM3p7UQhrBuS1.Update(If_3_s1qhZHkUTFD9UNiHRAXCW2.__With__());
+                        global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_3> playManager = playRegion;
+                        if (!playManager.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_3 playBranchState))
+                            playBranchState = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_3(Context, global::VL.Core.VLObject.NewIdentity());
+                        int playValue = 1;
+                        bool playFlag = false;
+                        int playValueArg = playValue;
+                        bool playFlagArg = playFlag;
+                        _Tilda_Core_.VL.Tilda.TildaTimeline_C playingTimeline = movedTimeline.SetPlayState(playValueArg, playFlagArg);
+                        playRegion = playRegion.Update(playBranchState.__With__());
                     }
 
                     else
@@ -511,7 +511,7 @@ namespace _Tilda_GUI_.VL.Tilda
                     // The If_2 state is written back with both inner region managers. A branch
                     // that did not run passes its manager through unchanged, so its kept state
                     // survives to a later frame.
-                    __slot_TZAZhanR79vM9tZ4095zp91 = __It_MX0zJKq5del9PAt31VqHXb.Update(input_Mipi4XEKv1WNOvpQtF0UeH.__With__(__slot_VOZSoBrLvWEM3p7UQhrBuS1, __slot_ACFkhvs9R5EOPukPQ3bkH11));
+                    foundRegion = foundManager.Update(foundState.__With__(playRegion, stopRegion));
                 }
 
                 else
@@ -519,44 +519,44 @@ namespace _Tilda_GUI_.VL.Tilda
 
                 // The search node instance is kept in the region state, so GetUpcomingClip keeps
                 // its own state between presses instead of being recreated on each jump.
-                __slot_GGH4Yy1NZqQPALdrwMXUaf2 = __It_ZqRHdC7JceWLUXYqDvQBl8.Update(If_1_uCCSmbr1k8cMC4BK4d4KO4.__With__(_eeeefeb2325d4acfaf97c13eecace41a_0_X0LwwtECandGVn7kjQNCQf, __slot_TZAZhanR79vM9tZ4095zp91));
+                forwardRegion = forwardManager.Update(forwardState.__With__(updatedUpcomingSearch, foundRegion));
             }
 
             else
                 {}
 
-            __slot_Gc09k1CBtnxPFsOyaFb52 = __slot_Gc09k1CBtnxPFsOyaFb51;
-            if (__Left_ShiftKey_8_JrEiPDudk39OmGUrXy7Ktb)
+            backRegion = backRegionIn;
+            if (shiftLeft)
             {
-                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_5> __It_GqBEMkRDe59MTXeBrUfcQi = __slot_Gc09k1CBtnxPFsOyaFb51;
-                if (!__It_GqBEMkRDe59MTXeBrUfcQi.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_5 If_5_ht7o9eR3f7Zt4tT7EIY87G))
-                    If_5_ht7o9eR3f7Zt4tT7EIY87G = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_5(Context, global::VL.Core.VLObject.NewIdentity(), GetPrecedingClip_IISUrsMZGQaNetCkAFOJIY.Create(Context.CreateSubContext(52187u)), global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_6>.Default);
-                GetPrecedingClip_IISUrsMZGQaNetCkAFOJIY _eba762602e0240e1a09867969e6b8fd3_0 = If_5_ht7o9eR3f7Zt4tT7EIY87G.__slot_Mn9tahPVgrzOIHCvVUPt8v;
+                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_5> backManager = backRegionIn;
+                if (!backManager.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_5 backState))
+                    backState = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_5(Context, global::VL.Core.VLObject.NewIdentity(), GetPrecedingClip_IISUrsMZGQaNetCkAFOJIY.Create(Context.CreateSubContext(52187u)), global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_6>.Default);
+                GetPrecedingClip_IISUrsMZGQaNetCkAFOJIY precedingSearch = backState.__slot_Mn9tahPVgrzOIHCvVUPt8v;
                 // The preceding-clip search gets the same timeline and track filter as the forward
                 // search. It sees Timeline_In, not any timeline produced by the forward branch in
                 // the same frame.
-                GetPrecedingClip_IISUrsMZGQaNetCkAFOJIY _eba762602e0240e1a09867969e6b8fd3_0_vNnMPhK47JzOftMEnClQqI = _eba762602e0240e1a09867969e6b8fd3_0.Update(Timeline_In, __Input7_MWTIO98uBnaLSZK7RtD7fM, out _Tilda_Core_.VL.Tilda.IClip_I _aqsA4qZ8qbf3QYriq6bC6s);
-                object by_5iBM0iFcESxNQ6FdPsnP3K = _aqsA4qZ8qbf3QYriq6bC6s;
-                global::VL.Lib.Primitive.Object.ObjectHelpers.IsAssigned(by_5iBM0iFcESxNQ6FdPsnP3K, out bool Input_tkyvF0VBvsoNWkJG7NC3yl, out bool _IBD9IXy1oHH8Vb546oJQRE);
-                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_6> __slot_JRh8XP5TeUaQBPx7UpsBl3 = If_5_ht7o9eR3f7Zt4tT7EIY87G.__slot_JRh8XP5TeUaQBPx7UpsBl3;
-                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_6> __slot_JRh8XP5TeUaQBPx7UpsBl31 = __slot_JRh8XP5TeUaQBPx7UpsBl3;
-                if (Input_tkyvF0VBvsoNWkJG7NC3yl)
+                GetPrecedingClip_IISUrsMZGQaNetCkAFOJIY updatedPrecedingSearch = precedingSearch.Update(Timeline_In, trackFilter, out _Tilda_Core_.VL.Tilda.IClip_I precedingClip);
+                object precedingObject = precedingClip;
+                global::VL.Lib.Primitive.Object.ObjectHelpers.IsAssigned(precedingObject, out bool precedingFound, out bool precedingNotFound);
+                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_6> backFoundRegion = backState.__slot_JRh8XP5TeUaQBPx7UpsBl3;
+                global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_6> backFoundRegionIn = backFoundRegion;
+                if (precedingFound)
                 {
 
-                    global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_6> __It_SnRRHnuZSLdvs1G2zHDoVy = __slot_JRh8XP5TeUaQBPx7UpsBl3;
-                    if (!__It_SnRRHnuZSLdvs1G2zHDoVy.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_6 If_6_UwjGFAJIIkIPrBf0Kxca3w))
-                        If_6_UwjGFAJIIkIPrBf0Kxca3w = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_6(Context, global::VL.Core.VLObject.NewIdentity());
-                    _Tilda_Core_.VL.Tilda.IClip_I result_nHlGdu5FAtRuKWAHJtdSyx = by_5iBM0iFcESxNQ6FdPsnP3K as _Tilda_Core_.VL.Tilda.IClip_I;
-                    _Tilda_Core_.VL.Tilda.IClip_I _SHwzRvJ1B0ZYJdjnMx0d0a_0 = result_nHlGdu5FAtRuKWAHJtdSyx;
-                    _Tilda_Core_.VL.Tilda.IClip_I _SHwzRvJ1B0ZYJdjnMx0d0a = _SHwzRvJ1B0ZYJdjnMx0d0a_0.Split(out string Name_SHwzRvJ1B0ZYJdjnMx0d0a, out System.Guid ID_SHwzRvJ1B0ZYJdjnMx0d0a, out int Start_SHwzRvJ1B0ZYJdjnMx0d0a, out int TrackStart_SHwzRvJ1B0ZYJdjnMx0d0a, out int Length_SHwzRvJ1B0ZYJdjnMx0d0a, out int ParentOffset_SHwzRvJ1B0ZYJdjnMx0d0a, out int PlaybackOffset_SHwzRvJ1B0ZYJdjnMx0d0a, out string PlayState_SHwzRvJ1B0ZYJdjnMx0d0a, out string PlayStateEvent_SHwzRvJ1B0ZYJdjnMx0d0a, out int RecPrio_SHwzRvJ1B0ZYJdjnMx0d0a, out int PlayPrio_SHwzRvJ1B0ZYJdjnMx0d0a);
+                    global::VL.Lib.Primitive.IfRegion.ImmutableManager<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_6> backFoundManager = backFoundRegion;
+                    if (!backFoundManager.GetState(out _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_6 backFoundState))
+                        backFoundState = new _Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.If_6(Context, global::VL.Core.VLObject.NewIdentity());
+                    _Tilda_Core_.VL.Tilda.IClip_I precedingClipCast = precedingObject as _Tilda_Core_.VL.Tilda.IClip_I;
+                    _Tilda_Core_.VL.Tilda.IClip_I precedingClipToSplit = precedingClipCast;
+                    _Tilda_Core_.VL.Tilda.IClip_I precedingSplit = precedingClipToSplit.Split(out string precedingName, out System.Guid precedingId, out int precedingStart, out int precedingTrackStart, out int precedingLength, out int precedingParentOffset, out int precedingPlaybackOffset, out string precedingPlayState, out string precedingPlayStateEvent, out int precedingRecPrio, out int precedingPlayPrio);
                     // Jumping backwards always writes play state 0, whatever the preceding clip
                     // has stored. Only the forward jump reads the clip's PlayState.
-                    int PlayState_Gbtw12isimc0S6nDzqixxL = 0;
-                    bool False_bqhHvdtV9Mr1cYbYJ9Y5Y3 = false;
-                    _Tilda_Core_.VL.Tilda.TildaTimeline_C _SetTC_5IB9fRyerjFNAP3F1QSaus = Timeline_In.SetTC(TrackStart_SHwzRvJ1B0ZYJdjnMx0d0a, False_bqhHvdtV9Mr1cYbYJ9Y5Y3);
-                    bool False_4t4XUtO0P36QD3s8yzsILJ = false;
-                    _SetTC_5IB9fRyerjFNAP3F1QSaus.SetPlayState(PlayState_Gbtw12isimc0S6nDzqixxL, False_4t4XUtO0P36QD3s8yzsILJ);
-                    __slot_JRh8XP5TeUaQBPx7UpsBl3 = __slot_JRh8XP5TeUaQBPx7UpsBl31.Update(If_6_UwjGFAJIIkIPrBf0Kxca3w.__With__());
+                    int backValue = 0;
+                    bool backSetTcFlag = false;
+                    _Tilda_Core_.VL.Tilda.TildaTimeline_C backMovedTimeline = Timeline_In.SetTC(precedingTrackStart, backSetTcFlag);
+                    bool backPlayFlag = false;
+                    backMovedTimeline.SetPlayState(backValue, backPlayFlag);
+                    backFoundRegion = backFoundRegionIn.Update(backFoundState.__With__());
                 }
 
                 else
@@ -564,7 +564,7 @@ namespace _Tilda_GUI_.VL.Tilda
 
                 // The If_5 state is stored back even when no preceding clip was found. The search
                 // node and its inner manager are then carried forward unchanged.
-                __slot_Gc09k1CBtnxPFsOyaFb52 = __It_GqBEMkRDe59MTXeBrUfcQi.Update(If_5_ht7o9eR3f7Zt4tT7EIY87G.__With__(_eba762602e0240e1a09867969e6b8fd3_0_vNnMPhK47JzOftMEnClQqI, __slot_JRh8XP5TeUaQBPx7UpsBl3));
+                backRegion = backManager.Update(backState.__With__(updatedPrecedingSearch, backFoundRegion));
             }
 
             else
@@ -575,7 +575,7 @@ namespace _Tilda_GUI_.VL.Tilda
             Editor_Out = Editor_In;
             // The edge detector and Changed results are stored every frame, whichever branches
             // ran. The If_7 manager is stored as updated, or unchanged when the gate was closed.
-            return __With__(_TogEdge_TJwYq9dYwVyQlJuJPphnSC, __slot_Gc09k1CBtnxPFsOyaFb52, __slot_GGH4Yy1NZqQPALdrwMXUaf2, _Changed_XJ4k2hHSk78Mr6zOwHVG8x, __slot_QaIgFHVDq53OkNtuaGbXbG1);
+            return __With__(updatedTogEdge, backRegion, forwardRegion, updatedChanged, keyRegion);
         }
 
         [global::VL.Core.CompilerServices.CreateDefaultAttribute()]
