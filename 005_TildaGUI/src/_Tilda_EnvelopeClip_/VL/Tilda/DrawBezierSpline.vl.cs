@@ -107,14 +107,14 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
         {
             RuntimeHelpers.EnsureSufficientExecutionStack();
             global::VL.Core.NodeContext node_Context_1 = Node_Context.CreateSubContext(((uint)(38003)));
-            var __pin_group_O3mUPmSYsA9LGpZxNq3Y2N = _VL_Skia_.Graphics.Skia.Group_Spectral_R3dTESX62CMMHp8R1KPp2g.Create(node_Context_1);
+            var circleGroupNode = _VL_Skia_.Graphics.Skia.Group_Spectral_R3dTESX62CMMHp8R1KPp2g.Create(node_Context_1);
             global::VL.Core.NodeContext node_Context_2 = Node_Context.CreateSubContext(((uint)(37808)));
-            var __pin_group_OlZKR0J8U35MbmCoIiY60J = _VL_Skia_.Graphics.Skia.Group_TKtMtIW1WMIOfh4AlYkjTy.Create(node_Context_2);
+            var groupNode = _VL_Skia_.Graphics.Skia.Group_TKtMtIW1WMIOfh4AlYkjTy.Create(node_Context_2);
             global::VL.Core.NodeContext node_Context_3 = Node_Context.CreateSubContext(((uint)(37964)));
-            var __pin_group_MBx7LJGSDZ6Lm0RmP9q8HH = _VL_Skia_.Graphics.Skia.Paint.Stroke_ApdGyamrLDXOTiJpdyhyN9.Create(node_Context_3);
+            var strokeNode = _VL_Skia_.Graphics.Skia.Paint.Stroke_ApdGyamrLDXOTiJpdyhyN9.Create(node_Context_3);
             global::VL.Core.NodeContext node_Context_4 = Node_Context.CreateSubContext(((uint)(37990)));
-            var __pin_group_En3WysXvZ1UO521hYGPOmo = _VL_Skia_.Graphics.Skia.Layers.DrawPath_B5wYA2D334kMvk12hQ0Bw9.Create(node_Context_4);
-            return new DrawBezierSpline_Tl1PnpTC1E6QXCdTGW8Ld1(Node_Context, global::VL.Core.VLObject.NewIdentity(), _VL_Collections_.Collections.Spread._Operations_.CreateDefault<global::VL.Skia.ILayer>(), global::VL.Lib.Runtime.ImmutableLifetimeManager<DrawBezierSpline_Tl1PnpTC1E6QXCdTGW8Ld1.ForEach_1>.Default, __pin_group_En3WysXvZ1UO521hYGPOmo, __pin_group_MBx7LJGSDZ6Lm0RmP9q8HH, __pin_group_O3mUPmSYsA9LGpZxNq3Y2N, __pin_group_OlZKR0J8U35MbmCoIiY60J, _VL_Collections_.Collections.Spread._Operations_.CreateDefault<global::VL.Skia.ILayer>());
+            var drawPathNode = _VL_Skia_.Graphics.Skia.Layers.DrawPath_B5wYA2D334kMvk12hQ0Bw9.Create(node_Context_4);
+            return new DrawBezierSpline_Tl1PnpTC1E6QXCdTGW8Ld1(Node_Context, global::VL.Core.VLObject.NewIdentity(), _VL_Collections_.Collections.Spread._Operations_.CreateDefault<global::VL.Skia.ILayer>(), global::VL.Lib.Runtime.ImmutableLifetimeManager<DrawBezierSpline_Tl1PnpTC1E6QXCdTGW8Ld1.ForEach_1>.Default, drawPathNode, strokeNode, circleGroupNode, groupNode, _VL_Collections_.Collections.Spread._Operations_.CreateDefault<global::VL.Skia.ILayer>());
         }
         
         /// <summary>
@@ -123,11 +123,11 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
         /// </summary>
         public DrawBezierSpline_Tl1PnpTC1E6QXCdTGW8Ld1 Update(IEnumerable<Vector2> P_In, IEnumerable<Vector2> C1_In, IEnumerable<Vector2> C2_In, out global::VL.Skia.ILayer Layer_Out)
         {
-            var __pin_group_MBx7LJGSDZ6Lm0RmP9q8HH = this.__slot_MBx7LJGSDZ6Lm0RmP9q8HH;
-            var __pin_group_AjuFEHvCJbUNQynWME8ElU = this.__slot_AjuFEHvCJbUNQynWME8ElU;
-            var __pin_group_OlZKR0J8U35MbmCoIiY60J = this.__slot_OlZKR0J8U35MbmCoIiY60J;
-            var __pin_group_En3WysXvZ1UO521hYGPOmo = this.__slot_En3WysXvZ1UO521hYGPOmo;
-            global::VL.Lib.Runtime.ImmutableLifetimeManager<DrawBezierSpline_Tl1PnpTC1E6QXCdTGW8Ld1.ForEach_1>.Iterator oldProcessor_37819 = __pin_group_AjuFEHvCJbUNQynWME8ElU.GetIterator();
+            var strokeNode = this.__slot_MBx7LJGSDZ6Lm0RmP9q8HH;
+            var circleStates = this.__slot_AjuFEHvCJbUNQynWME8ElU;
+            var groupNode = this.__slot_OlZKR0J8U35MbmCoIiY60J;
+            var drawPathNode = this.__slot_En3WysXvZ1UO521hYGPOmo;
+            global::VL.Lib.Runtime.ImmutableLifetimeManager<DrawBezierSpline_Tl1PnpTC1E6QXCdTGW8Ld1.ForEach_1>.Iterator oldProcessor_37819 = circleStates.GetIterator();
             SkiaSharp.SKPath path = _VL_Skia_.Graphics.Skia.SKPath.Advanced._Operations_.CreateDefault();
             Vector2 previousC2 = _CoreLibBasics_._2D.Vector2._Operations_.CreateDefault();
             System.Collections.Generic.IEnumerator<Vector2> enumerator_P_In = P_In.GetEnumerator();
@@ -176,14 +176,14 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
                     // one cubic segment, so n points give n-1 segments.
                     if (bool_37928) extendedPath = _VL_Skia_.Graphics.Skia.Paths.Advanced._Operations_.CubicTo(startedPath, P_37918, C1_In_37808, P_In_37808);
                     else extendedPath = startedPath;
-                    var __pin_group_A2pitFCzsF2MjniOT92L9n = iteration.__slot_A2pitFCzsF2MjniOT92L9n;
+                    var circleNode = iteration.__slot_A2pitFCzsF2MjniOT92L9n;
                     // Marker radius is fixed per point and matches the static radius field on
                     // ForEach_1; change both together.
-                    var __pin_Radius_A2pitFCzsF2MjniOT92L9n = 0.05F;
-                    var __pin_Anchor_A2pitFCzsF2MjniOT92L9n = __Anchor_8;
-                    var __pin_Paint_A2pitFCzsF2MjniOT92L9n = __Paint_9;
-                    var __pin_Enabled_A2pitFCzsF2MjniOT92L9n = true;
-                    var updatedCircle = __pin_group_A2pitFCzsF2MjniOT92L9n.Update(P_In_37808, __pin_Radius_A2pitFCzsF2MjniOT92L9n, __pin_Anchor_A2pitFCzsF2MjniOT92L9n, __pin_Paint_A2pitFCzsF2MjniOT92L9n, __pin_Enabled_A2pitFCzsF2MjniOT92L9n, out circleLayer);
+                    var circleRadius = 0.05F;
+                    var circleAnchor = __Anchor_8;
+                    var circlePaint = __Paint_9;
+                    var circleEnabled = true;
+                    var updatedCircle = circleNode.Update(P_In_37808, circleRadius, circleAnchor, circlePaint, circleEnabled, out circleLayer);
                     spreadBuilder_37957.Add(circleLayer);
                     oldProcessor_37819.Update(iteration.__With__(updatedCircle));
                     path = extendedPath;
@@ -197,39 +197,39 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
             {
                 // Runs in finally so the circle states and collected marker layers are committed
                 // even if an enumerator throws partway through.
-                __pin_group_AjuFEHvCJbUNQynWME8ElU = oldProcessor_37819.Commit();
+                circleStates = oldProcessor_37819.Commit();
                 circleLayers = spreadBuilder_37957.Commit();
             }
-            Color4 __pin_Color_FqXYneOF5PgQrVbNjvSXBO = __slot_BbE91ZUfIuiL0vr23xldk5;
-            var __pin_Input_FqXYneOF5PgQrVbNjvSXBO = __Input_10;
-            var __pin_WidthOffset_FqXYneOF5PgQrVbNjvSXBO = 0F;
-            var __pin_Join_FqXYneOF5PgQrVbNjvSXBO = __Join_11;
-            var __pin_Cap_FqXYneOF5PgQrVbNjvSXBO = __Cap_12;
-            var __pin_MiterLimit_FqXYneOF5PgQrVbNjvSXBO = 0F;
+            Color4 strokeColor = __slot_BbE91ZUfIuiL0vr23xldk5;
+            var strokeInputPaint = __Input_10;
+            var strokeWidthOffset = 0F;
+            var strokeJoin = __Join_11;
+            var strokeCap = __Cap_12;
+            var strokeMiterLimit = 0F;
             // A white stroke with zero width offset and zero miter limit, built from a default
             // paint; the resulting paint is what the curve is drawn with.
-            _VL_Skia_.Graphics.Skia.Paint.Stroke_ApdGyamrLDXOTiJpdyhyN9 stroke = __pin_group_MBx7LJGSDZ6Lm0RmP9q8HH.Update(__pin_Input_FqXYneOF5PgQrVbNjvSXBO, __pin_Color_FqXYneOF5PgQrVbNjvSXBO, __pin_WidthOffset_FqXYneOF5PgQrVbNjvSXBO, __pin_Join_FqXYneOF5PgQrVbNjvSXBO, __pin_Cap_FqXYneOF5PgQrVbNjvSXBO, __pin_MiterLimit_FqXYneOF5PgQrVbNjvSXBO, out global::VL.Skia.VaryingSKPaint strokePaint);
-            var __pin_FillPath_ExRrU1IqCZ9LmPT55IwdjY = true;
+            _VL_Skia_.Graphics.Skia.Paint.Stroke_ApdGyamrLDXOTiJpdyhyN9 stroke = strokeNode.Update(strokeInputPaint, strokeColor, strokeWidthOffset, strokeJoin, strokeCap, strokeMiterLimit, out global::VL.Skia.VaryingSKPaint strokePaint);
+            var fillPath = true;
             // The fill flag is set to true, so an open curve's paint decides whether the area it
             // bounds is filled as well.
-            _VL_Skia_.Graphics.Skia.Layers.DrawPath_B5wYA2D334kMvk12hQ0Bw9 drawPath = __pin_group_En3WysXvZ1UO521hYGPOmo.Update(path, strokePaint, __pin_FillPath_ExRrU1IqCZ9LmPT55IwdjY, out global::VL.Skia.ILayer pathLayer);
+            _VL_Skia_.Graphics.Skia.Layers.DrawPath_B5wYA2D334kMvk12hQ0Bw9 drawPath = drawPathNode.Update(path, strokePaint, fillPath, out global::VL.Skia.ILayer pathLayer);
             _VL_Skia_.Graphics.Skia.Group_Spectral_R3dTESX62CMMHp8R1KPp2g circleGroup = this.__slot_O3mUPmSYsA9LGpZxNq3Y2N;
-            IEnumerable<global::VL.Skia.ILayer> __pin_Layer_CVYLdUZ4GqCPuEc8ujqJik = circleLayers;
-            var __pin_Isolated_CVYLdUZ4GqCPuEc8ujqJik = true;
-            _VL_Skia_.Graphics.Skia.Group_Spectral_R3dTESX62CMMHp8R1KPp2g updatedCircleGroup = circleGroup.Update(__pin_Layer_CVYLdUZ4GqCPuEc8ujqJik, __pin_Isolated_CVYLdUZ4GqCPuEc8ujqJik, out global::VL.Skia.ILayer circleGroupLayer);
-            var __pin_Isolated_aqZ3Q4lmntbO2VX7l6Mk1o = true;
+            IEnumerable<global::VL.Skia.ILayer> circleGroupInput = circleLayers;
+            var circleGroupIsolated = true;
+            _VL_Skia_.Graphics.Skia.Group_Spectral_R3dTESX62CMMHp8R1KPp2g updatedCircleGroup = circleGroup.Update(circleGroupInput, circleGroupIsolated, out global::VL.Skia.ILayer circleGroupLayer);
+            var groupIsolated = true;
             // The path layer is added before the marker group, so the markers sit on top of the
             // curve in the combined graphic.
-            global::VL.Core.CompilerServices.CollectionBuilders.SpreadBuilder<global::VL.Skia.ILayer> spreadBuilder_UM1sfttQpThPFcc9uembln = global::VL.Core.CompilerServices.CollectionBuilders.GetBuilder<global::VL.Skia.ILayer>(this.__pin_group_Input_37808, 2);
-            spreadBuilder_UM1sfttQpThPFcc9uembln.Add(pathLayer);
-            spreadBuilder_UM1sfttQpThPFcc9uembln.Add(circleGroupLayer);
-            global::VL.Lib.Collections.Spread<global::VL.Skia.ILayer> layers = spreadBuilder_UM1sfttQpThPFcc9uembln.Commit();
-            _VL_Skia_.Graphics.Skia.Group_TKtMtIW1WMIOfh4AlYkjTy group = __pin_group_OlZKR0J8U35MbmCoIiY60J.Update(layers, __pin_Isolated_aqZ3Q4lmntbO2VX7l6Mk1o, out global::VL.Skia.ILayer groupLayer);
+            global::VL.Core.CompilerServices.CollectionBuilders.SpreadBuilder<global::VL.Skia.ILayer> layersBuilder = global::VL.Core.CompilerServices.CollectionBuilders.GetBuilder<global::VL.Skia.ILayer>(this.__pin_group_Input_37808, 2);
+            layersBuilder.Add(pathLayer);
+            layersBuilder.Add(circleGroupLayer);
+            global::VL.Lib.Collections.Spread<global::VL.Skia.ILayer> layers = layersBuilder.Commit();
+            _VL_Skia_.Graphics.Skia.Group_TKtMtIW1WMIOfh4AlYkjTy group = groupNode.Update(layers, groupIsolated, out global::VL.Skia.ILayer groupLayer);
             Layer_Out = groupLayer;
             // The layer spreads and child node states produced this frame are passed back; in
             // immutable context a new instance is returned only if one of them changed by
             // reference, otherwise this instance is reused.
-            return __With__(layers, __pin_group_AjuFEHvCJbUNQynWME8ElU, drawPath, stroke, updatedCircleGroup, group, circleLayers);
+            return __With__(layers, circleStates, drawPath, stroke, updatedCircleGroup, group, circleLayers);
         }
         
         [global::VL.Core.CompilerServices.CreateDefaultAttribute()]
