@@ -8,7 +8,7 @@ using VL.Lib.Collections;
 using Xenko.Core.Mathematics;
 using Xunit;
 
-// The timeline model (005 _Tilda_Core_ and VL/Tilda).
+// The timeline model (_Tilda_Core_).
 // One collection: both classes initialize the same factory, which must not run twice at once.
 [Collection("Tilda timeline")]
 public class CoreTests

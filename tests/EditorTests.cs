@@ -1,4 +1,4 @@
-// o2: the editor window (005 _Tilda_GUI_), driven through the Editor node with a timeline of four
+// o2: the editor window (_Tilda_GUI_), driven through the Editor node with a timeline of four
 // clips on two tracks. Mouse and keyboard reach it as the renderer window's WinForms events, which
 // the window stand-in turns into notifications. Needs a display (run under xvfb-run).
 using System;

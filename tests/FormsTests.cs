@@ -10,7 +10,7 @@ using VL.Core;
 using VL.Lib.Collections;
 using Xunit;
 
-// The clip inspector (005 _Tilda_Forms_) and the editor's window helpers, on real
+// The clip inspector (_Tilda_Forms_) and the editor's window helpers, on real
 // WinForms. Run under xvfb-run.
 public class FormsTests
 {

@@ -10,7 +10,7 @@ using VL.Core;
 using VL.Lib.Collections;
 using Xunit;
 
-// The 006 nodes a user patches.
+// The VVVV.Tilda nodes a user patches.
 // One collection: both classes initialize the same factory, which must not run twice at once.
 [Collection("Tilda timeline")]
 public class NodesTests

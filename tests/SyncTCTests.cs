@@ -10,7 +10,7 @@ using _Tilda_SyncTC_.VVVV;
 using VL.Core;
 using Xunit;
 
-// UDP timecode sync and the automation editor (005 _Tilda_SyncTC_, _Tilda_Automation_).
+// UDP timecode sync and the automation editor (_Tilda_SyncTC_, _Tilda_Automation_).
 // All UDP goes to 127.0.0.1 only, never to the patch's default broadcast address.
 public class SyncTCTests
 {

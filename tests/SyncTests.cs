@@ -9,7 +9,7 @@ using VL.Core;
 using Xenko.Core.Mathematics;
 using Xunit;
 
-// Redis sync (001_TildaSync) on TClient, two timelines on the redis-server at 127.0.0.1:6379.
+// Redis sync (_Tilda_Sync_) on TClient, two timelines on the redis-server at 127.0.0.1:6379.
 [Collection("Redis")]
 public class SyncTests
 {

@@ -1,7 +1,7 @@
 // Own code (missing from the first commit): the interval search that
 // _Tilda_Core_.VL.Tilda.IntervalTree_NQ0LR8Ejbi2QQ196fE1P6Q calls to find the clips active at a timecode.
 // A centered interval tree; intervals are half-open [Start, End), so a clip at 100 with duration 50
-// is active for frames 100 to 149 (as 006's GetClipsByName counts it).
+// is active for frames 100 to 149 (as the VVVV.Tilda GetClipsByName node counts it).
 using System.Collections.Generic;
 using System.Linq;
 using VL.Lib.Collections;

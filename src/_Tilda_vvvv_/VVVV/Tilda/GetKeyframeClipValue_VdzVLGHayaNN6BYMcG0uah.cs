@@ -1,7 +1,7 @@
 namespace _Tilda_vvvv_.VVVV.Tilda
 {
     /// <summary>
-    /// Sampling a keyframe clip at the timeline-state of a timeline (wraps 005's GetKeyframeClipValue).
+    /// Sampling a keyframe clip at the timeline-state of a timeline (wraps the _Tilda_KeyframesClip_ GetKeyframeClipValue).
     /// </summary>
     [VL.Core.ElementAttribute(PersistentId = "VdzVLGHayaNN6BYMcG0uah")]
     [System.SerializableAttribute()]
