@@ -143,7 +143,7 @@ public class ClipTests
     public void AudioClipReadsWaveformPeaksFromItsFile()
     {
         // One second of a 0.5 sine at 8000 Hz, mono float: 50 peaks at framebase 50.
-        var path = Path.Combine(Path.GetTempPath(), "o3-clip-test-" + Guid.NewGuid() + ".wav");
+        var path = Path.Combine(Path.GetTempPath(), "tilda-clip-test-" + Guid.NewGuid() + ".wav");
         using (var writer = new NAudio.Wave.WaveFileWriter(path, NAudio.Wave.WaveFormat.CreateIeeeFloatWaveFormat(8000, 1)))
             for (var i = 0; i < 8000; i++)
                 writer.WriteSample(0.5f * (float)Math.Sin(2 * Math.PI * 100 * i / 8000.0));
@@ -170,7 +170,7 @@ public class ClipTests
     [Fact]
     public void VideoClipFindsFramesInItsFolderAndPlaysCues()
     {
-        var root = Path.Combine(Path.GetTempPath(), "o3-clip-test-" + Guid.NewGuid());
+        var root = Path.Combine(Path.GetTempPath(), "tilda-clip-test-" + Guid.NewGuid());
         var stack = Path.Combine(root, "stack");
         Directory.CreateDirectory(stack);
         for (var i = 0; i < 10; i++)
@@ -215,7 +215,7 @@ public class ClipTests
     [Fact]
     public void DirectoryScannerAppliesTheSearchPatternToTheFiles()
     {
-        var root = Path.Combine(Path.GetTempPath(), "o3-scan-test-" + Guid.NewGuid());
+        var root = Path.Combine(Path.GetTempPath(), "tilda-scan-test-" + Guid.NewGuid());
         var stack = Path.Combine(root, "stack");
         Directory.CreateDirectory(stack);
         for (var i = 0; i < 3; i++)
@@ -294,7 +294,7 @@ public class ClipTests
     [Fact]
     public void AudioSampleOfAMissingFileIsEmpty()
     {
-        var missing = VL.Lib.IO.PathExtension.ToPath(Path.Combine(Path.GetTempPath(), "o3-missing-" + Guid.NewGuid() + ".wav"));
+        var missing = VL.Lib.IO.PathExtension.ToPath(Path.Combine(Path.GetTempPath(), "tilda-missing-" + Guid.NewGuid() + ".wav"));
         Sample_EzY4bRXGuwLPYjTKQe19My.Create(Ctx).Update(missing, 50, out var peaks, out var length);
         Assert.Empty(peaks);
         Assert.Equal(0, length);

@@ -1,4 +1,4 @@
-// o2: the editor window (_Tilda_GUI_), driven through the Editor node with a timeline of four
+// The editor window (_Tilda_GUI_), driven through the Editor node with a timeline of four
 // clips on two tracks. Mouse and keyboard reach it as the renderer window's WinForms events, which
 // the window stand-in turns into notifications. Needs a display (run under xvfb-run).
 using System;
@@ -318,7 +318,7 @@ public class EditorTests : IDisposable
     public void Show_DrawsAnAudioClipsWaveformFromItsFileBeforeTheMouseFirstMoves()
     {
         // 2 s of a mono 16-bit 22.05 kHz sine, loud in its first second (frames 0-59), quiet in its second.
-        var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "o2-audio-" + Guid.NewGuid() + ".wav");
+        var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tilda-audio-" + Guid.NewGuid() + ".wav");
         using (var writer = new NAudio.Wave.WaveFileWriter(path, new NAudio.Wave.WaveFormat(22050, 16, 1)))
             for (var i = 0; i < 44100; i++)
                 writer.WriteSample((i < 22050 ? 0.9f : 0.1f) * (float)Math.Sin(2 * Math.PI * 441 * i / 22050.0));

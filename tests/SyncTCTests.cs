@@ -54,7 +54,7 @@ public class SyncTCTests
     [Fact]
     public void ATimecodeSetOnOneTimelineIsAppliedOnTheOtherAndTheSettingsAreSaved()
     {
-        var dir = Path.Combine(Path.GetTempPath(), "o4-synctc-" + Guid.NewGuid());
+        var dir = Path.Combine(Path.GetTempPath(), "tilda-synctc-" + Guid.NewGuid());
         Directory.CreateDirectory(dir);
         var fileA = new VL.Lib.IO.Path(Path.Combine(dir, "a.xml"));
         var fileB = new VL.Lib.IO.Path(Path.Combine(dir, "b.xml"));
@@ -143,7 +143,7 @@ public class SyncTCTests
         var b = SyncTCOnUserInteraction_TZRsT6qOHarPLqMqK9a76U.Create(Ctx(51));
         a.TCSettings.SetSending(true);
         b.TCSettings.SetReceiving(true);
-        var dir = Path.Combine(Path.GetTempPath(), "o4-synctc-" + Guid.NewGuid());
+        var dir = Path.Combine(Path.GetTempPath(), "tilda-synctc-" + Guid.NewGuid());
         Directory.CreateDirectory(dir);
         var timelineA = TildaTimeline_C.__Create__(Ctx(52));
         var timelineB = TildaTimeline_C.__Create__(Ctx(53));

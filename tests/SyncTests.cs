@@ -18,7 +18,7 @@ public class SyncTests
     static NodeContext Ctx(uint id) => NodeContext.Default.CreateSubContext(id);
 
     static VL.Lib.IO.Path TempFile(string name) =>
-        new VL.Lib.IO.Path(Path.Combine(Path.GetTempPath(), "o4-sync-" + Guid.NewGuid() + "-" + name));
+        new VL.Lib.IO.Path(Path.Combine(Path.GetTempPath(), "tilda-sync-" + Guid.NewGuid() + "-" + name));
 
     // One TimelineSync node with its timeline, run frame by frame like the editor does.
     sealed class Side : IDisposable
