@@ -109,9 +109,9 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
                 global::VL.Core.CompilationHelper.SafeDispose((System.IDisposable)__slot_RMrnbCp95f1Mt601mEQ9Nx);
             }
             [global::VL.Core.ElementAttribute(TracingId = 32831u, PersistentId="MwrmqLxptXVMLInoePkw8n")]
-            public static float __slot_MwrmqLxptXVMLInoePkw8n = (float)25f;
+            public static float __slot_MwrmqLxptXVMLInoePkw8n = 25f;
             [global::VL.Core.ElementAttribute(TracingId = 32907u, PersistentId="U1jFoFCC0KhOYkyCg5eD5h")]
-            public static float __slot_U1jFoFCC0KhOYkyCg5eD5h = (float)3.5f;
+            public static float __slot_U1jFoFCC0KhOYkyCg5eD5h = 3.5f;
         }
 
         [System.Serializable]
@@ -128,7 +128,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
                 return (Context.IsImmutable) ? this : this;
             }
             [global::VL.Core.ElementAttribute(TracingId = 32870u, PersistentId="KZoXTzMh887OPl7oM76zeW")]
-            public static float __slot_KZoXTzMh887OPl7oM76zeW = (float)0f;
+            public static float __slot_KZoXTzMh887OPl7oM76zeW = 0f;
         }
 
         [System.Serializable]
@@ -144,7 +144,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
                 return (Context.IsImmutable) ? this : this;
             }
             [global::VL.Core.ElementAttribute(TracingId = 33475u, PersistentId="FIcTaZD2QTLP4yXZ4LaZ0R")]
-            public static float __slot_FIcTaZD2QTLP4yXZ4LaZ0R = (float)1f;
+            public static float __slot_FIcTaZD2QTLP4yXZ4LaZ0R = 1f;
             [global::VL.Core.ElementAttribute(TracingId = 33483u, PersistentId="GoWILd1Gn7jNp2OUmi5HQ1")]
             public static float __slot_GoWILd1Gn7jNp2OUmi5HQ1 = (float)-1f;
         }
@@ -373,7 +373,7 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
         {
             var Timeline_In = global::_Tilda_Core_.VL.Tilda.TildaTimeline_C.CreateDefault();
             var EnvelopeClip_In = _VL_Collections_.Collections.Sequence._Operations_.CreateDefault<_Tilda_Core_.VL.Tilda.IClip_I>();
-            var Resolution_In = (int)100;
+            var Resolution_In = 100;
             var ClampTo0M1_In = false;
             global::VL.Lib.Collections.Spread<float> Value_Out;
             return Input_In.Update(Timeline_In, EnvelopeClip_In, Resolution_In, ClampTo0M1_In, out Value_Out);

@@ -308,9 +308,9 @@ namespace _Tilda_GUI_.VL.Tilda
         }
 
         [global::VL.Core.ElementAttribute(TracingId = 113451u, PersistentId = "JRhrIQJEMI5LaAlaXcaXt7")]
-        public static float __slot_JRhrIQJEMI5LaAlaXcaXt7 = (float)0.5;
+        public static float __slot_JRhrIQJEMI5LaAlaXcaXt7 = 0.5f;
         [global::VL.Core.ElementAttribute(TracingId = 113448u, PersistentId = "SadJakHONOpQHStyt1cvZ8")]
-        public static bool __slot_SadJakHONOpQHStyt1cvZ8 = (bool)true;
+        public static bool __slot_SadJakHONOpQHStyt1cvZ8 = true;
 
         static global::VL.Lib.Mathematics.RectangleAnchor __Anchor14 = _CoreLibBasics_._2D.RectangleAnchor._Operations_.CreateDefault();
         static global::VL.Lib.Collections.Spread<float> __Thru_Values15 = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<float>();

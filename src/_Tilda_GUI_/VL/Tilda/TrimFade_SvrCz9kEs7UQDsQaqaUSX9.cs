@@ -275,10 +275,10 @@ namespace _Tilda_GUI_.VL.Tilda
         public static TrimFade_SvrCz9kEs7UQDsQaqaUSX9 __RunTrimFade(TrimFade_SvrCz9kEs7UQDsQaqaUSX9 Input_In)
         {
             var Rect = __Rect7;
-            var Height = (float)1;
-            var UpperCornerFreeSpace = (float)0;
+            var Height = 1f;
+            var UpperCornerFreeSpace = 0f;
             var MousePosition = __MousePosition8;
-            var Zoom = (float)1;
+            var Zoom = 1f;
             // A null clip exercises the branch where both fades are treated as 0.
             _Tilda_Core_.VL.Tilda.IClip_I HoveredClip = null;
             var LeftButton = true;

@@ -337,7 +337,7 @@ namespace _Tilda_GUI_.VL.Tilda
             NodeContext changedContext = Node_Context.CreateSubContext(52422u);
             // Changed is created with this flag set to true. Its exact effect on the first frame
             // is decided inside Changed.
-            bool changedInitialValue = (bool) true;
+            bool changedInitialValue = true;
             // The witness provides the empty key set used as Changed's default value.
             _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS< System.Collections.Immutable.ImmutableHashSet<System.Windows.Forms.Keys>> changedNode = _CoreLibBasics_.Control.Changed_A8JGbead2bxNdnPybiEqVS< System.Collections.Immutable.ImmutableHashSet<System.Windows.Forms.Keys>>.Create<_Tilda_GUI_.VL.Tilda.JumpToNextClip_EHlZjAbDgH2LRIxiPXiRng.__WITNESS__>(changedContext, changedInitialValue);
             NodeContext togEdgeContext = Node_Context.CreateSubContext(52859u);

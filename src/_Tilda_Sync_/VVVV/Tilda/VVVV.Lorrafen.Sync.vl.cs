@@ -263,7 +263,7 @@ namespace _Tilda_Sync_.VVVV.Tilda
                 var subscriptionIterator = subscriptionLoops.GetIterator();
                 // A capacity of 16 only sizes the builder ahead of time. The output still holds
                 // one entry per source, which is two when this branch runs.
-                var subscriptionBuilder = global::VL.Core.CompilerServices.CollectionBuilders.GetBuilder<bool>(subscriptionRegion.Outputs, (int)16);
+                var subscriptionBuilder = global::VL.Core.CompilerServices.CollectionBuilders.GetBuilder<bool>(subscriptionRegion.Outputs, 16);
                 TimelineSync.SubscriptionLoop subscriptionLoop = default(TimelineSync.SubscriptionLoop);
                 int __Ignore__ = default(int);
                 bool Output_856__ = default(bool);
@@ -373,7 +373,7 @@ namespace _Tilda_Sync_.VVVV.Tilda
                     reconnectRegion = new TimelineSync.ReconnectRegion(Context, global::VL.Core.VLObject.NewIdentity(), _VL_Collections_.Collections.Spread._Operations_.CreateDefault<bool>(), global::VL.Lib.Runtime.ImmutableLifetimeManager<TimelineSync.ReconnectLoop>.Default);
                 var reconnectLoops = reconnectRegion.Loops;
                 var reconnectIterator = reconnectLoops.GetIterator();
-                var reconnectBuilder = global::VL.Core.CompilerServices.CollectionBuilders.GetBuilder<bool>(reconnectRegion.Outputs, (int)16);
+                var reconnectBuilder = global::VL.Core.CompilerServices.CollectionBuilders.GetBuilder<bool>(reconnectRegion.Outputs, 16);
                 TimelineSync.ReconnectLoop reconnectLoop = default(TimelineSync.ReconnectLoop);
                 int __Ignore__ = default(int);
                 bool Output_1121__ = default(bool);
