@@ -199,6 +199,22 @@ public class EditorTests : IDisposable
     }
 
     [Fact]
+    public void Keyboard_EnterOnTheUnchangedClockTextKeepsANegativeTimecode()
+    {
+        // -130 frames at 60 fps shows as "-00:02:10"; the timecode field sits at the window's top left.
+        timeline.SetTC(-130, false); Step(3);
+        var field = new PointF(40, 15);
+        Mouse("OnMouseMove", MouseButtons.None, field); Step(3);
+        Mouse("OnMouseDown", MouseButtons.Left, field); Step(3);
+        Mouse("OnMouseUp", MouseButtons.Left, field); Step(3);
+        editorOut.GetState(out var state);
+        Assert.Equal("EditTC", state);
+        Press(Keys.Return);
+        timeline.GetTC(out var tc);
+        Assert.Equal(-130, tc);
+    }
+
+    [Fact]
     public void Mouse_PressOnTheSkalaScrubsThePlayhead()
     {
         // The skala band lies above the first track (between the first track's top and the window top).

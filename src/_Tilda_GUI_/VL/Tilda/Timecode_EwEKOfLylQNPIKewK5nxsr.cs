@@ -328,7 +328,9 @@ namespace _Tilda_GUI_.VL.Tilda
             // Each ":"-separated group is weighted by position and converted to frames. The
             // weights are 60, then 1, then 1/60, each multiplied by the timeline frame rate.
             // "02:31:30" at 30 fps gives 2*60*30 + 31*30 + 30/60*30 = 3600 + 930 + 15 = 4545
-            // frames, which is the inverse of the display above.
+            // frames, which is the inverse of the display above. A leading "-" negates the whole
+            // sum, so "-02:31:30" gives -4545 as the display's sign does.
+            var Sign = EditText.StartsWith("-") ? -1f : 1f;
             var Split_String = _CoreLibBasics_.Primitive.String._Operations_.Split_String(EditText, c_2, EnumSettings);
             var ForEachIterator = ForEachManager.GetIterator();
             var SecondCalculation = 0f;
@@ -358,7 +360,7 @@ namespace _Tilda_GUI_.VL.Tilda
                     // The parsed value is written into ParsedPart, which lives outside the loop
                     // and carries over between groups.
                     var PartParsed = global::VL.Lib.Primitive.StringExtensions.TryParse(Part, out ParsedPart);
-                    var floatMutiply = ParsedPart * Factor;
+                    var floatMutiply = System.Math.Abs(ParsedPart) * Factor * Sign;
                     var Fps_Multiply = floatMutiply * Foreach_Float_Left;
                     var SecondCalculatin = Fps_Multiply + SecondCalculation;
                     ForEachIterator.Update(ForEachState.__With__());
