@@ -73,8 +73,8 @@ namespace _Tilda_Forms_.VL.Tilda
             System.Windows.Forms.Control Controls_In_TryGetValue_7E3C4DF000E542C6B2B2EC45BFD_ControlElementaryType;
             Controls_In_TryGetValue_7E3C4DF000E542C6B2B2EC45BFD = Controls_In.TryGetValue(Name_In, out Controls_In_TryGetValue_7E3C4DF000E542C6B2B2EC45BFD_ControlElementaryType);
             string Controls_In_TryGetValue_7E3C4DF000E542C6B2B2EC45BFD_Text;
-            // TryGetValue's result is ignored, so a missing Name_In leaves the control null and
-            // reading Text throws NullReferenceException rather than skipping the update.
+            // A Name_In with no control skips the update.
+            if (!Controls_In_TryGetValue_7E3C4DF000E542C6B2B2EC45BFD) return this;
             Controls_In_TryGetValue_7E3C4DF000E542C6B2B2EC45BFD_Text = Controls_In_TryGetValue_7E3C4DF000E542C6B2B2EC45BFD_ControlElementaryType.Text;
             // An empty selection does nothing per clip but still records the current text.
             foreach ( System.Guid _forloop_SelectedClipGuid_E2B4BF4E054F49A69B2FD29FC7C in SelectedClips_In)
