@@ -552,4 +552,21 @@ public class NodesTests
         GetKeyframeClipValue_VdzVLGHayaNN6BYMcG0uah.Create(NodeContext.Default).Update(Timeline(200, clip), false, clip, Spread<float>.Empty, out _, out var values, out _, out _, out _);
         Assert.Equal(new[] { 1f, 20f }, values);
     }
+
+    [Fact]
+    public void EachNodeRunsOnTheDefaultInputsOfItsRunEntry()
+    {
+        // A run entry hands its node a default clip, client or timeline; a control name with no control skips the form update.
+        Assert.NotNull(_Tilda_Sync_.VL.Tilda.Timeline_ADthxMeYQG1LUhDaUCaoU5.__RunTimeline(_Tilda_Sync_.VL.Tilda.Timeline_ADthxMeYQG1LUhDaUCaoU5.CreateDefault()));
+        Assert.NotNull(_Tilda_Sync_.VL.Tilda.ClipSerializer_C.__RunClipSerializer(_Tilda_Sync_.VL.Tilda.ClipSerializer_C.CreateDefault()));
+        Assert.NotNull(_Tilda_Sync_.VL.Tilda.SelectClipsStream_A38gLuSU7stPxu92F6dT2D.__RunSelectClipsStream(_Tilda_Sync_.VL.Tilda.SelectClipsStream_A38gLuSU7stPxu92F6dT2D.CreateDefault()));
+        Assert.NotNull(_Tilda_Sync_.VL.Tilda.Streams_VqFCvccMIjRNcf12EISOLe.__RunStreams(_Tilda_Sync_.VL.Tilda.Streams_VqFCvccMIjRNcf12EISOLe.CreateDefault()));
+        Assert.NotNull(_Tilda_GUI_.VL.Tilda.RenderClipDefault_SRJg1J0GuqzLzMvhb6BdMv.__RunRenderClipDefault(_Tilda_GUI_.VL.Tilda.RenderClipDefault_SRJg1J0GuqzLzMvhb6BdMv.CreateDefault()));
+        Assert.NotNull(_Tilda_GUI_.VL.Tilda.SnappingPoints_OlmNahimFitNvjCTcenQIU.__RunSnappingPoints(_Tilda_GUI_.VL.Tilda.SnappingPoints_OlmNahimFitNvjCTcenQIU.CreateDefault()));
+        Assert.NotNull(_Tilda_GUI_.VL.Tilda.ClipRectangle_Nfum81DtUoZOPejVsBDXxy.__RunClipRectangle(_Tilda_GUI_.VL.Tilda.ClipRectangle_Nfum81DtUoZOPejVsBDXxy.CreateDefault()));
+        Assert.NotNull(_Tilda_GUI_.VL.Tilda.ClipRectangleSimple_P9lkA9UteGjPLeJ97Pr8gu.__RunClipRectangleSimple(_Tilda_GUI_.VL.Tilda.ClipRectangleSimple_P9lkA9UteGjPLeJ97Pr8gu.CreateDefault()));
+        Assert.NotNull(_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClipEditor_ATqnOBxA9JuNxRW2fBYHvc.__RunEnvelopeClipEditor(_Tilda_EnvelopeClip_.VL.Tilda.EnvelopeClipEditor_ATqnOBxA9JuNxRW2fBYHvc.CreateDefault()));
+        Assert.NotNull(_Tilda_KeyframesClip_.VL.Tilda.EditorBackground_IItrTPUiZJqLBTosG8IraE.__RunEditorBackground(_Tilda_KeyframesClip_.VL.Tilda.EditorBackground_IItrTPUiZJqLBTosG8IraE.CreateDefault()));
+        Assert.NotNull(_Tilda_Forms_.VL.Tilda.ApplyForm_R.__RunApplyForm(_Tilda_Forms_.VL.Tilda.ApplyForm_R.CreateDefault()));
+    }
 }

@@ -337,11 +337,11 @@ namespace _Tilda_EnvelopeClip_.VL.Tilda
         }
 
         /// <summary>
-        /// Sample run with no clip and a default editor.
+        /// Sample run with a default clip and a default editor.
         /// </summary>
         public static EnvelopeClipEditor_ATqnOBxA9JuNxRW2fBYHvc __RunEnvelopeClipEditor(EnvelopeClipEditor_ATqnOBxA9JuNxRW2fBYHvc Input_In)
         {
-            IClip_I input_Input = null;
+            IClip_I input_Input = global::_Tilda_Core_.VL.Tilda.ControlClip_R.CreateDefault();
             var input_Editor = __editor12;
             var updateResult = Input_In.Update(input_Input, input_Editor, out var output_Output);
             return updateResult;

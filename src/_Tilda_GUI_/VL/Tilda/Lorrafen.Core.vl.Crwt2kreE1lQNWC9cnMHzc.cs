@@ -456,7 +456,7 @@ namespace _Tilda_GUI_.VL.Tilda
 		public static ClipRectangleSimple_P9lkA9UteGjPLeJ97Pr8gu __RunClipRectangleSimple(ClipRectangleSimple_P9lkA9UteGjPLeJ97Pr8gu Input_In)
 		{
 			Editor_R c = ClipRectangleSimple_P9lkA9UteGjPLeJ97Pr8gu.__Editor4;
-			_Tilda_Core_.VL.Tilda.IClip_I s = null;
+			_Tilda_Core_.VL.Tilda.IClip_I s = global::_Tilda_Core_.VL.Tilda.ControlClip_R.CreateDefault();
 			ClipRectangleSimple_P9lkA9UteGjPLeJ97Pr8gu @as;
 			global::Xenko.Core.Mathematics.RectangleF by;
 			global::Xenko.Core.Mathematics.RectangleF @do;

@@ -773,14 +773,14 @@ namespace _Tilda_GUI_.VL.Tilda
         }
         
         /// <summary>
-        /// Runs a single Update with the default editor, a default timeline and no clip. The drawn
+        /// Runs a single Update with the default editor, a new timeline and a default clip. The drawn
         /// layer is dropped and only the node is returned.
         /// </summary>
         public static RenderClipDefault_SRJg1J0GuqzLzMvhb6BdMv __RunRenderClipDefault(RenderClipDefault_SRJg1J0GuqzLzMvhb6BdMv Input_In)
         {
             var editor = __Editor64;
-            _Tilda_Core_.VL.Tilda.IClip_I clip = null;
-            var timeline = _Tilda_Core_.VL.Tilda.TildaTimeline_C.CreateDefault();
+            _Tilda_Core_.VL.Tilda.IClip_I clip = global::_Tilda_Core_.VL.Tilda.ControlClip_R.CreateDefault();
+            var timeline = _Tilda_Core_.VL.Tilda.TildaTimeline_C.__Create__(global::VL.Core.NodeContext.Default);
             RenderClipDefault_SRJg1J0GuqzLzMvhb6BdMv result;
             global::VL.Skia.ILayer output;
             result = Input_In.Update(editor, clip, timeline, out output);

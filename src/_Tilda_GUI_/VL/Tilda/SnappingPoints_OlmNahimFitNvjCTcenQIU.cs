@@ -87,8 +87,8 @@ namespace _Tilda_GUI_.VL.Tilda
         public static SnappingPoints_OlmNahimFitNvjCTcenQIU __RunSnappingPoints(SnappingPoints_OlmNahimFitNvjCTcenQIU Input_In)
         {
             {
-                // Runs Update with a null clip.
-                _Tilda_Core_.VL.Tilda.IClip_I Clip_In=null;
+                // Runs Update with a default clip.
+                _Tilda_Core_.VL.Tilda.IClip_I Clip_In=global::_Tilda_Core_.VL.Tilda.ControlClip_R.CreateDefault();
                 SnappingPoints_OlmNahimFitNvjCTcenQIU __Output__;
                 __Output__ =Input_In.Update( Clip_In, out global::VL.Lib.Collections.Spread<int> Snapping_Points_Out);
                 return __Output__;

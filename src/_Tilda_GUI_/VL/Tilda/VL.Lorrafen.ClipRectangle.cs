@@ -173,9 +173,7 @@ namespace _Tilda_GUI_.VL.Tilda
 
         public static ClipRectangle_Nfum81DtUoZOPejVsBDXxy __RunClipRectangle(ClipRectangle_Nfum81DtUoZOPejVsBDXxy Input_In)
         {
-            // TildaClip_In stays default here, so Update calls Split on a null interface. This
-            // entry point only runs when a clip is supplied some other way.
-            _Tilda_Core_.VL.Tilda.IClip_I TildaClip_In = default;
+            _Tilda_Core_.VL.Tilda.IClip_I TildaClip_In = global::_Tilda_Core_.VL.Tilda.ControlClip_R.CreateDefault();
             float ViewZoom_In = 1f;
             float ViewOffset_In = 0f;
             // The default row height is 30, which gives a rectangle height of 0.3 at the 0.01

@@ -145,7 +145,7 @@ namespace _Tilda_KeyframesClip_.VL.Tilda {
         /// </summary>
         public static EditorBackground_IItrTPUiZJqLBTosG8IraE __RunEditorBackground(EditorBackground_IItrTPUiZJqLBTosG8IraE Input_In) {
             _Tilda_GUI_.VL.Tilda.Editor_R editor = __Editor6;
-            _Tilda_Core_.VL.Tilda.IClip_I clip = default(_Tilda_Core_.VL.Tilda.IClip_I);
+            _Tilda_Core_.VL.Tilda.IClip_I clip = global::_Tilda_Core_.VL.Tilda.ControlClip_R.CreateDefault();
             EditorBackground_IItrTPUiZJqLBTosG8IraE result;
             global::VL.Skia.ILayer layer;
             result = Input_In.Update(editor, clip, out layer);

@@ -426,14 +426,14 @@ namespace _Tilda_Sync_.VL.Tilda
 		private static _Tilda_VideoClip_.VL.Tilda.VideoClip_R __Defaultvalue43 = _Tilda_VideoClip_.VL.Tilda.VideoClip_R.CreateDefault();
 		
 		/// <summary>
-		/// This runs one serialize pass and one deserialize pass with null contexts, a null clip
+		/// This runs one serialize pass and one deserialize pass with null contexts, a default clip
 		/// and a default content object, and returns the instance from the deserialize step.
 		/// </summary>
 		public static ClipSerializer_C __RunClipSerializer(ClipSerializer_C Input_In)
 		{
 			ClipSerializer_C updated = Input_In.Update();
 			global::VL.Core.SerializationContext serializeContext = null;
-			global::_Tilda_Core_.VL.Tilda.IClip_I clip = null;
+			global::_Tilda_Core_.VL.Tilda.IClip_I clip = global::_Tilda_Core_.VL.Tilda.ControlClip_R.CreateDefault();
 			ClipSerializer_C serialized;
 			object content;
 			serialized = updated.Serialize_(serializeContext, clip, out content);

@@ -314,7 +314,7 @@ namespace _Tilda_Sync_.VL.Tilda
         /// </summary>
         public static SelectClipsStream_A38gLuSU7stPxu92F6dT2D __RunSelectClipsStream(SelectClipsStream_A38gLuSU7stPxu92F6dT2D Input_In)
         {
-            global::Tilda.Sync.TClient client = null!;
+            global::Tilda.Sync.TClient client = new global::Tilda.Sync.TClient();
             var __result__ = Input_In.Update(
                 client,
                 out var AddClips_Out,

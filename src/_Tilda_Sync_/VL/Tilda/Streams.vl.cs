@@ -673,7 +673,7 @@ namespace _Tilda_Sync_.VL.Tilda
         /// </summary>
         public static Streams_VqFCvccMIjRNcf12EISOLe __RunStreams(Streams_VqFCvccMIjRNcf12EISOLe Input_In)
         {
-            return Input_In.Update(true, null, global::_Tilda_Core_.VL.Tilda.TildaTimeline_C.CreateDefault(), out global::_Tilda_Core_.VL.Tilda.TildaTimeline_C Timeline_Out, out global::Tilda.Sync.TClient TClient_Out, out bool SetClip_Out, out bool RemoveClip_Out, out System.Collections.Immutable.ImmutableDictionary<string, string> SendedClips_Out, out bool SetCategories_Out, out System.Collections.Immutable.ImmutableDictionary<string, global::_Tilda_Core_.VL.Tilda.TildaCategory_R> Categories_Out);
+            return Input_In.Update(true, new global::Tilda.Sync.TClient(), global::_Tilda_Core_.VL.Tilda.TildaTimeline_C.CreateDefault(), out global::_Tilda_Core_.VL.Tilda.TildaTimeline_C Timeline_Out, out global::Tilda.Sync.TClient TClient_Out, out bool SetClip_Out, out bool RemoveClip_Out, out System.Collections.Immutable.ImmutableDictionary<string, string> SendedClips_Out, out bool SetCategories_Out, out System.Collections.Immutable.ImmutableDictionary<string, global::_Tilda_Core_.VL.Tilda.TildaCategory_R> Categories_Out);
         }
 
         /// <summary>

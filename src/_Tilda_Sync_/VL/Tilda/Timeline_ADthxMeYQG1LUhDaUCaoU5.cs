@@ -305,7 +305,7 @@ namespace _Tilda_Sync_.VL.Tilda
         public static Timeline_ADthxMeYQG1LUhDaUCaoU5 __RunTimeline(Timeline_ADthxMeYQG1LUhDaUCaoU5 Input_In)
         {
             TildaTimeline_C timeline = TildaTimeline_C.CreateDefault();
-            global::Tilda.Sync.TClient client = null;
+            global::Tilda.Sync.TClient client = new global::Tilda.Sync.TClient();
             return Input_In.Update(timeline, client, false, false, DefaultSendedClips, false, DefaultCategories, false, false, true);
         }
 
